@@ -1,0 +1,7 @@
+public enum GameMode
+{
+	/// <summary>
+	/// Only member, so DeadForest, at 0, is also every default value.
+	/// </summary>
+	DeadForest,
+}

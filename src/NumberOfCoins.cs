@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members.
+/// </summary>
+public class NumberOfCoins : MonoBehaviour
+{
+}

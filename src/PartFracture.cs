@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PartFracture : MonoBehaviour {
+
+    public float force;
+    public float radius;
+    public List<GameObject> neighboursGameObjects;
+    [HideInInspector]
+    public bool hited;
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.layer == 17 
+            || other.gameObject.layer == 23)
+        {
+            // hited makes each part break only once. Neighbours are flagged too, so they skip
+            // their own cascade.
+            if (!hited)
+            {
+                hited = true;
+                print("Triggered with " + other.gameObject.layer);
+                // Turning off the trigger and clearing constraints hands the part over to physics.
+                transform.GetComponent<Collider>().isTrigger = false;
+                transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+
+                // The sphere can also return this part's own collider.
+                Collider[] neighbours = Physics.OverlapSphere(transform.position, radius);
+
+                foreach (Collider go in neighbours)
+                {
+                    if (go.gameObject.layer == 9 && go.GetComponent<Rigidbody>() != null)
+                    {
+                        go.gameObject.GetComponent<PartFracture>().hited = true;
+                        go.transform.GetComponent<Collider>().isTrigger = false;
+                        go.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                        print("boom");
+                        // The explosion is centred on the world origin, not on this part.
+                        // VelocityChange makes the push ignore mass.
+                        go.GetComponent<Rigidbody>().AddExplosionForce(force, Vector3.zero, radius, 0, ForceMode.VelocityChange);
+                    }
+
+                }
+            }
+        }
+    }
+}
