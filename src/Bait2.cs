@@ -2,7 +2,6 @@ using System.Linq;
 
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.UI;
 /// <summary>
 /// Landed bait that spawns gas and a shell, then calls units in lureRange every timeBetweenCalls
 /// seconds until lifetime runs out.

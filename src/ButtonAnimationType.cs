@@ -4,5 +4,6 @@ public enum ButtonAnimationType {
 	/// </summary>
 	Scaling,
 	SpriteAnimation,
-	Enabling
+	Enabling,
+	TweenScale
 }

@@ -2,11 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum Cinematic {
-	NONE, INTRO, PROLOG, PROLOG_END, LEVEL2, LEVEL5_RACER, LEVEL2_ZOMBIE, LEVEL8_SURPRISE, LEVEL11_UNICORN, LEVEL18_CERBERUS, LEVEL_20_MANBEARPIG,
-	LEVEL_26_BOULDER, LEVEL_27_DEERGANTUA, LEVEL_29_MARASLENDER, LEVEL_30, LEVEL_30END, ENTER_RACE, ENTRANCE_1, ENTRANCE_2
-}
-
 public class CinematicCamera : MonoBehaviour {
 	public static CinematicCamera instance;
 	public Camera cinematicCamera;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StorageData;
 
 /// <summary>
 /// One prize tile; cash amount and display name are filled from itemType at Awake.

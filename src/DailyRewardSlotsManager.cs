@@ -1,7 +1,6 @@
 using IAP;
 using UnityEngine;
 using System.Collections.Generic;
-using StorageData;
 
 /// <summary>
 /// Builds the three-slot lottery board and limits gold prizes: once gold is won it stays out of the

@@ -2,14 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
 using ParkingGame;
-using ParkingGame.Supersonic;
 using ParkingGame.PluginAgents;
 using ParkingGame.Scoring;
 using System;
 using ParkingGame.Settings;
-using ParkingGame.Levels;
 using ParkingGame.IAP;
 
 /// <summary>

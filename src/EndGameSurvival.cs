@@ -1,12 +1,9 @@
 using UnityEngine;
-using UnityEngine.UI;
 using ParkingGame;
-using ParkingGame.Supersonic;
 using ParkingGame.PluginAgents;
 using ParkingGame.Scoring;
 using System;
 using ParkingGame.Settings;
-using ParkingGame.Levels;
 using ParkingGame.IAP;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ParkingGame;
-using Polenter.Serialization;
 using Random = UnityEngine.Random;
 
 /// <summary>

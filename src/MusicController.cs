@@ -2,31 +2,13 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum CalmMusic
-{
-    NORMAL_1,
-    NORMAL_2,
-    NORMAL_3,
-    NIGHT,
-    CAR
-}
-
 public enum MusicMode
 {
     CALM,
     INTENSIVE,
     BOSS,
-    ZOMBIE
-}
-
-public enum AmbientSound
-{
-    NIGHT,
-    RAIN,
-    SUNNY_DAY,
-    MISSION_FAIL,
-    MISSION_SUCCESS,
-    FOREST
+    ZOMBIE,
+    NONE
 }
 
 /// <summary>

@@ -1,4 +1,3 @@
-using ex2D.Detail;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using ParkingGame.Gameplay;
 
 
-using UnityEngine.UI;
 
 public class OpenUnlockLevelMenu : ButtonCommand
 {

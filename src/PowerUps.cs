@@ -1,4 +1,3 @@
-using Controller;
 using System.Collections.Generic;
 using UnityEngine;
 

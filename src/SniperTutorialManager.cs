@@ -6,7 +6,6 @@ using ex2D;
 using IAP;
 using ParkingGame.Gameplay;
 using UnityEngine;
-using UnityEngine.UI;
 
 #endregion
 
