@@ -3,11 +3,11 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using ParkingGame;
-using ParkingGame.PluginAgents;
+using PluginAgents;
 using ParkingGame.Scoring;
 using System;
 using ParkingGame.Settings;
-using ParkingGame.IAP;
+using IAP;
 
 /// <summary>
 /// Story-mission end screen: scores the run, awards stars and cash, reports achievements and

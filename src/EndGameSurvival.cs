@@ -1,10 +1,10 @@
 using UnityEngine;
 using ParkingGame;
-using ParkingGame.PluginAgents;
+using PluginAgents;
 using ParkingGame.Scoring;
 using System;
 using ParkingGame.Settings;
-using ParkingGame.IAP;
+using IAP;
 
 /// <summary>
 /// Survival end screen: shows run stats, updates best time and achievements, and credits the reward

@@ -14,7 +14,7 @@ public class LevelListManager : BaseLevelListManager<LevelButton> {
     /// Fills the button from its score data and renames its GameObject after the level; the
     /// button's own object is returned.
     /// </summary>
-    protected override GameObject CreateElement(string name, LevelButton button, Scoring.LevelScoreData data) {
+    protected override GameObject CreateElement(string name, LevelButton button, ParkingGame.Scoring.LevelScoreData data) {
         button.State = data.LevelState;
         button.LevelName = name;
         button.Score = data.ScoreBest;

@@ -151,6 +151,11 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A 2D collider: only its enabled state is kept; it takes part in no 3D test.</summary>
+	public class Collider2D : Behaviour
+	{
+	}
+
 	public class BoxCollider : Collider
 	{
 		public Vector3 center;

@@ -182,8 +182,25 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3[0];
+		public Vector3[] normals = new Vector3[0];
 		public Color[] colors = new Color[0];
 		public Bounds bounds = new Bounds(Vector3.zero, Vector3.one);
+
+		public int vertexCount { get { return vertices.Length; } }
+
+		public void RecalculateBounds()
+		{
+			if (vertices.Length == 0) return;
+			Bounds b = new Bounds(vertices[0], Vector3.zero);
+			foreach (Vector3 v in vertices) b.Encapsulate(v);
+			bounds = b;
+		}
+
+		/// <summary>Without triangles the normals point away from the mesh's centre.</summary>
+		public void RecalculateNormals()
+		{
+			normals = Array.ConvertAll(vertices, v => (v - bounds.center).normalized);
+		}
 	}
 
 	public class MeshFilter : Component
@@ -297,6 +314,8 @@ namespace UnityEngine
 
 		readonly List<Particle> particles = new List<Particle>();
 		bool playing;
+
+		public bool enableEmission = true;
 
 		public bool isPlaying { get { return playing; } }
 		public int particleCount { get { return particles.Count; } }

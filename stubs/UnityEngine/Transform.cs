@@ -220,6 +220,12 @@ namespace UnityEngine
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
 		}
 
+		/// <summary>Legacy form: the angle is in radians, about an axis of this transform.</summary>
+		public void RotateAroundLocal(Vector3 axis, float angle)
+		{
+			Rotate(axis, angle * Mathf.Rad2Deg, Space.Self);
+		}
+
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
