@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using ex2D;
 using IAP;
 using ParkingGame.Gameplay;
 using UnityEngine;
