@@ -124,6 +124,7 @@ namespace UnityEngine
 		/// <summary>All objects, time, prefs, input, registrations and the random seed back to new.</summary>
 		public static void Reset()
 		{
+			Runtime.DestroyAll();
 			Runtime.ResetAll();
 			scenes.Clear();
 			resources.Clear();

@@ -42,6 +42,23 @@ namespace UnityEngine
 		internal static string activeScene = "";
 		internal static float fixedAccumulator;
 
+		/// <summary>Destroys every object of the scene, as unloading it would.</summary>
+		internal static void DestroyAll()
+		{
+			foreach (GameObject go in objects.ToArray())
+			{
+				if (go.destroyed || go.transform.parent != null && !go.transform.parent.gameObject.destroyed) continue;
+				try
+				{
+					DestroyNow(go);
+				}
+				catch (Exception e)
+				{
+					Engine.Log(LogType.Exception, e.ToString());
+				}
+			}
+		}
+
 		internal static void ResetAll()
 		{
 			objects.Clear();
@@ -154,8 +171,9 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
+				// As in the engine, a message that throws is logged and the frame goes on.
+				Engine.Log(LogType.Exception, e.InnerException.ToString());
+				return null;
 			}
 			IEnumerator routine = result as IEnumerator;
 			if (routine != null && !returnRoutine && c is MonoBehaviour)
@@ -366,10 +384,10 @@ namespace UnityEngine
 			{
 				more = state.routine.MoveNext();
 			}
-			catch
+			catch (Exception e)
 			{
-				Finish(state);
-				throw;
+				Engine.Log(LogType.Exception, e.ToString());
+				more = false;
 			}
 			if (!more || state.done)
 			{
