@@ -14,7 +14,7 @@ public class GameEventKillEnemies : GameEvent
 	public string enemyNotToKill;
 	public string enemyType = string.Empty;
 	public int enemiesToKill = 10;
-	public List<Unit> pointedUnits;
+	public List<UnitBase> pointedUnits;
 	public int enemiesKilled = 0;
 	public bool printText = false;
 	
