@@ -1030,7 +1030,7 @@ public class GameData
 			level16_2.onComplete += GameEnd;
 			// The timer's completion is tied to the fail screen, so the level is lost when time
 			// runs out.
-			level16_1.onComplete += GameEndFail;
+			level16_1.onComplete += e => GameEndFail(e);
 			level16_2.StartEvent ();
 			level16_3.StartEvent ();
 			level16_4.StartEvent ();
@@ -1068,7 +1068,7 @@ public class GameData
 
 			level17_3.onComplete += GameEnd;
 			
-			level17_1.onComplete += GameEndFail;
+			level17_1.onComplete += e => GameEndFail(e);
 			
 			level17_1.StartEvent ();
 			level17_3.StartEvent ();
@@ -1321,7 +1321,7 @@ public class GameData
 			level22_3.eventsToStartAtComplete.Add (level22_2);
 			
 			level22_1.onComplete += GameEnd;
-			level22_2.onComplete += GameEndFail;
+			level22_2.onComplete += e => GameEndFail(e);
 			level22_0.StartEvent ();
 			level22_1.StartEvent ();
 			level22_3.StartEvent ();
@@ -1359,7 +1359,7 @@ public class GameData
 			level23_12.eventsToStartAtComplete.Add (level23_6);
 			
 			// Killing even one boar triggers the fail screen.
-			level23_8.onComplete += GameEndFail;	
+			level23_8.onComplete += e => GameEndFail(e);	
 			level23_9.onComplete += GameEnd;
 			level23_9.StartEvent ();
 			level23_8.StartEvent ();
@@ -1453,7 +1453,7 @@ public class GameData
 			
 			
 			level25_1.onComplete += GameEnd;
-			level25_10.onComplete += GameEndFail;
+			level25_10.onComplete += e => GameEndFail(e);
 			level25_1.StartEvent ();
 			level25_2.StartEvent ();
 			level25_3.StartEvent ();
@@ -2043,7 +2043,7 @@ public class GameData
 			Debug.LogWarning ("Game End");
 			// The unlock is keyed by game mode, difficulty and vehicle type from the level
 			// settings, plus the number of the level just finished.
-			ParkingGame.Scoring.LevelScoreDataManager.Instance.UnlockLevel(Settings.GameSettings.Instance.levelSettings.GameMode, Settings.GameSettings.Instance.levelSettings.GameDifficulty, Settings.GameSettings.Instance.levelSettings.VehicleType , levelNumber);
+			ParkingGame.Scoring.LevelScoreDataManager.Instance.UnlockLevel(ParkingGame.Settings.GameSettings.Instance.levelSettings.GameMode, ParkingGame.Settings.GameSettings.Instance.levelSettings.GameDifficulty, ParkingGame.Settings.GameSettings.Instance.levelSettings.VehicleType , levelNumber);
 			SniperEngineGUI.instance.ShowEndGameScreen (true);
 			foreach (UnitBase unit in Spawner.instance.enemies) {
 				unit.StopAttack ();

@@ -195,7 +195,7 @@ public class GameEventsManager:MonoBehaviour {
 				return gameEvent;
 		}
 		
-		public GameEvent CreateKillEnemiesEvent(GameEventKillEnemies.KillMode killMode, int enemiesToKill, string  enemyName, bool printText = false) {
+		public GameEvent CreateKillEnemiesEvent(GameEventKillEnemies.KillMode killMode, int enemiesToKill, string  enemyName = null, bool printText = false) {
 				GameEventKillEnemies gameEvent = gameObject.AddComponent<GameEventKillEnemies>();
 				gameEvent.mode = killMode;
 				gameEvent.enemiesToKill = enemiesToKill;
@@ -272,7 +272,7 @@ public class GameEventsManager:MonoBehaviour {
 				return gameEvent;
 		}
 		
-		public GameEvent CreateAggroEvent(GameEventAggro.AggroMode aggroMode,string  affectedEnemyType) {
+		public GameEvent CreateAggroEvent(GameEventAggro.AggroMode aggroMode,string  affectedEnemyType = null) {
 				GameEventAggro gameEvent = gameObject.AddComponent<GameEventAggro>();
 				gameEvent.affectedUnitType = affectedEnemyType;
 				gameEvent.mode = aggroMode;

@@ -95,7 +95,7 @@ public class MissionCheckOut : MonoBehaviour
     /// </summary>
     private void ShowPanel() // called by MenuManager
     {
-        Conf.loadLevel = Settings.GameSettings.Instance.levelSettings.LevelName;
+        Conf.loadLevel = ParkingGame.Settings.GameSettings.Instance.levelSettings.LevelName;
         // The parsed number is matched against Mission.mission, which counts from 0 in the order
         // missions are added in InitMissions.
         Conf.level = int.Parse(Conf.loadLevel.Remove(0, 5));

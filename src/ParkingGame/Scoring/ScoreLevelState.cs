@@ -1,0 +1,8 @@
+namespace ParkingGame.Scoring
+{
+	public enum ScoreLevelState
+	{
+		Locked,
+		Unlocked
+	}
+}
