@@ -1,0 +1,6 @@
+/// <summary>
+/// The car's health bar.
+/// </summary>
+public class HPBarCar : HPBar
+{
+}
