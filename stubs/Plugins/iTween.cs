@@ -23,7 +23,7 @@ public class iTween : MonoBehaviour
 	{
 		if (args.Length % 2 != 0)
 		{
-			Debug.LogError("Tween Error: Hash requires an even number of arguments!");
+			Debug.LogError("iTween.Hash takes pairs of key and value");
 			return null;
 		}
 		Hashtable table = new Hashtable(args.Length / 2);
