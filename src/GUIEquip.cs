@@ -293,7 +293,7 @@ public class GUIEquip : MonoBehaviour
 	
 	public void ShowProperPanel(ItemsType itemType)
 	{
-		if(itemType == ItemsType.Gun)
+		if(itemType == ItemsType.Guns)
 		{
 			ShowGuns();
 		}

@@ -30,7 +30,7 @@ public class GunsParameters : MonoBehaviour
 	void ShowGunParameters(ItemGame obj)
 	{
 		Debug.Log("[Show Guns Parameters]");
-		if(obj.itemType == ItemsType.Gun) 
+		if(obj.itemType == ItemsType.Guns) 
 		{
 			WeaponStats temp = WeaponsDefinitions.GetWeaponStats(obj.item.ToString(), obj.level);
 			accuracy.transform.localScale = new Vector3(temp.accuracy, 1, 1);

@@ -170,7 +170,7 @@ public class PanelItems : MonoBehaviour
 		{
 			buttonBuy.gameObject.SetActive(false);
 		}
-		if(itemObj.itemType == ItemsType.Vehicle)
+		if(itemObj.itemType == ItemsType.Guns)
 		{
 			IAP.IAPItemID targetIAP = IAP.IAPItemID.none;			
 			IAP.IAPItemID currentIAPUpgrade = IAP.IAPItemID.none;
@@ -204,7 +204,7 @@ public class PanelItems : MonoBehaviour
 			{
 				buttonBuy.gameObject.SetActive (true);
 			}
-			else if(currentUpgradeResult > 0 && currentUpgradeResult<5 && (itemObj.itemType == ItemsType.Vehicle) && buttonUpgrade!=null)
+			else if(currentUpgradeResult > 0 && currentUpgradeResult<5 && (itemObj.itemType == ItemsType.Guns) && buttonUpgrade!=null)
 			{
 				buttonUpgrade.gameObject.SetActive(true);
 			}

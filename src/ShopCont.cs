@@ -97,18 +97,18 @@ public class ShopCont : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only vehicles below their maximum level qualify.
+    /// Only guns below their maximum level qualify.
     /// </summary>
     private bool CanUpgrade(Items item)
     {
         ItemGame ig = FoundItem(item);
-        if (ig.itemType == ItemsType.Vehicles && !ig.IsMaxLevel())
+        if (ig.itemType == ItemsType.Guns && !ig.IsMaxLevel())
             return true;
         return false;
     }
 
     /// <summary>
-    /// Picks a purchase route by item type. Vehicles go through CurrencyMenus by VehicleType. Bait
+    /// Picks a purchase route by item type. Guns go through CurrencyMenus by VehicleType. Bait
     /// and Items go through CurrencyMenusGameItem by the IAP.GameItemID of the same name. Anything
     /// else goes through IAP.IAPItemID. Each route attaches a cancel handler and a success handler.
     /// Each handler detaches itself, so a completed purchase credits the item once.
@@ -116,7 +116,7 @@ public class ShopCont : MonoBehaviour {
     public void BuyItem(Items item) {
         ItemGame result = FoundItem(item);
         
-        if (result.itemType == ItemsType.Vehicles)
+        if (result.itemType == ItemsType.Guns)
         {
             VehicleType vt = (VehicleType)System.Enum.Parse(typeof(VehicleType), item.ToString());
 
@@ -134,8 +134,8 @@ public class ShopCont : MonoBehaviour {
                 IAP.StoreManager.Instance.GameItemPurchased += HandleGameItemPurchased;
             }
         } else {
-            // The IAP id is the item name with an "iap_" prefix, e.g. Items.HAMMER parses as
-            // "iap_HAMMER". Guns, truck parts and the bait launcher all take this route.
+            // The IAP id is the item name with an "iap_" prefix, e.g. Items.GUN_MONOPOD parses as
+            // "iap_GUN_MONOPOD". Truck parts and the bait launcher take this route.
             object o = System.Enum.Parse(typeof(IAP.IAPItemID), "iap_"+item.ToString());
             if (o != null) {
                 CurrencyMenus.NothingBought += HandleNothingBought;
@@ -377,7 +377,7 @@ public class ShopCont : MonoBehaviour {
     }
 
     /// <summary>
-    /// Vehicles always report "0". An unknown item gives an empty string.
+    /// Guns always report "0". An unknown item gives an empty string.
     /// </summary>
     public string GetAmount(Items item)
     {
@@ -385,7 +385,7 @@ public class ShopCont : MonoBehaviour {
         if (ig == null)
             return string.Empty;
 
-        if (ig.itemType == ItemsType.Vehicles)
+        if (ig.itemType == ItemsType.Guns)
             return "0";
 
         if (ig.amount == 0)
@@ -395,14 +395,14 @@ public class ShopCont : MonoBehaviour {
     }
 
     /// <summary>
-    /// Numeric form of GetAmount: unknown items and vehicles give 0.
+    /// Numeric form of GetAmount: unknown items and guns give 0.
     /// </summary>
     public int GetAmountCount(Items item)
     {
         ItemGame ig = FoundItem(item);
         if (ig == null)
             return 0;
-        if (ig.itemType == ItemsType.Vehicles)
+        if (ig.itemType == ItemsType.Guns)
             return 0; 
         return ig.amount;
     }

@@ -7,7 +7,7 @@ using IAP;
 /// Same popup flow keyed by IAPItemID, with extra entry points for the garage and upgrades. The
 /// static calls go through CurrencyMenus.
 /// </summary>
-public class CurrencyMenusItem : MonoBehaviour {
+public class CurrencyMenus : MonoBehaviour {
 	public static readonly string CommonEnoughCurrencyMenuName = "CommonCurrencyEnoughMenu";
 	public static readonly string CommonNotEnoughCurrencyMenuName = "CommonCurrencyNotEnoughMenu";
 	public static readonly string EndScreenEnoughCurrencyMenuName = "EndScreenCurrencyEnoughMenu";
@@ -240,7 +240,10 @@ public class CurrencyMenusItem : MonoBehaviour {
 	
 	void EnoughCurrencyMenuOpen()
 	{
-		StoreManager.Instance.GameItemPurchased += HandleGameItemPurchased;
+		StoreManager.Instance.InAppPurchuaseSuccess += HandleInAppPurchuaseSuccess;
+		// The item bought here: the item page's id, else the garage vehicle's unlock.
+		if (CurrencyMenus.iapIDType != IAPItemID.none) currentIAP = CurrencyMenus.iapIDType; else IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP);
+		itemCurrencyCondition.itemID = currentIAP;
 		
 		Debug.Log("EnoughCurrencyMenuOpen ");
 		// Only item-page opens set iapIDType; garage opens set it to none and skip this block.
@@ -279,14 +282,15 @@ public class CurrencyMenusItem : MonoBehaviour {
 		}
 	}
 	
-	void HandleGameItemPurchased(GameItemID obj)
+	void HandleInAppPurchuaseSuccess(string obj)
 	{
 		
 		// Closes only once the current item or its dependencies count as purchased, not on every
-		// game item purchase.
+		// purchase.
 		if (Store.Instance.ItemOrDependenciesPurchaseCheck(currentIAP))
 		{
 			MenuManager.Instance.CloseMenu(EnoughCurrencyMenu);
+			OnSpecificGarageVehicleBought();
 		}
 	}
 
@@ -294,7 +298,7 @@ public class CurrencyMenusItem : MonoBehaviour {
 	{
 		if (StoreManager.Instance != null)
 		{
-			StoreManager.Instance.GameItemPurchased -= HandleGameItemPurchased;
+			StoreManager.Instance.InAppPurchuaseSuccess -= HandleInAppPurchuaseSuccess;
 		}
 	}
 	#endregion

@@ -1,0 +1,51 @@
+/// <summary>
+/// Everything the shop sells, by the name its saved keys use (ITEM_amount, ITEM_isInEquipment and the
+/// equipment slots). Gun names are also VehicleType and WeaponType names, consumables GameItemID
+/// names, and "iap_" plus a truck part, the bait launcher or a consumable an IAP.IAPItemID name.
+/// </summary>
+public enum Items
+{
+	NONE,
+	TIMBERMAN_20,
+	ANGEL_KING,
+	BETTY_50,
+	SHEPHERD_36,
+	CRAWLER_A4,
+	HARRIS_HEAVY_50,
+	WOODPECKER,
+	VETERAN,
+	SPIDER_A3,
+	CROSSBOLT,
+	THUNDERBOLT,
+	BLACK_WIDOW,
+	HAMMER,
+	GRIZZLY,
+	TARANTULA,
+	BLACK_FALCON,
+	SPEAR,
+	JASON_45,
+	RAZIEL_AUTO,
+	SCREAMER_10,
+	IRON_STORM,
+	BREAKER_12,
+	BAITLAUNCHER,
+	MEATBOX,
+	SMALLPOWERBAIT,
+	MEDIUMPOWERBAIT,
+	HIGHPOWERBAIT,
+	HEALTHLARGE,
+	HEALTHMEDIUM,
+	HEALTHSMALL,
+	DEFENCE_FLAMETHROWER,
+	DEFENCE_HIGH_VOLTAGE,
+	DEFENCE_SPIKES,
+	FENCE_LVL_1,
+	FENCE_LVL_2,
+	FENCE_LVL_3,
+	MEDIUM_WHEELS,
+	MONSTER_WHEELS,
+	GUN_MONOPOD,
+	SUPPORT_LVL1,
+	SUPPORT_LVL2,
+	ADRENALINE_SHOT
+}
