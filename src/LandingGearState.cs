@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether the landing gear is shown or hidden.
+/// </summary>
+public enum LandingGearState
+{
+	isShow,
+	isHide
+}

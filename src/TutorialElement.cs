@@ -1,0 +1,31 @@
+/// <summary>
+/// The controls the shop tutorial highlights. DISABLED, the default, marks a control that stays live
+/// at every step.
+/// </summary>
+public enum TutorialElement
+{
+	DISABLED,
+	SHOP_MENU,
+	LEFT_GUN,
+	RIGHT_GUN,
+	BUY_GUN,
+	UPGRADE_GUN,
+	TRUCK_BUTTON_IN_STORE,
+	LEFT_TRUCK,
+	RIGHT_TRUCK,
+	BUY_TRUCK,
+	UPGRADE_TRUCK,
+	TRUCK_BUTTON_IN_MENU,
+	EQUIP_BUTTON_IN_STORE,
+	EQUIP_BUTTON_IN_MENU,
+	LEFT_EQUIP_GUN,
+	RIGHT_EQUIP_GUN,
+	EQUIP_GUN,
+	TRUCK_BUTTON_IN_EQUIP,
+	LEFT_EQUIP_TRUCK,
+	RIGHT_EQUIP_TRUCK,
+	EQUIP_TRUCK,
+	EQUIP_GAME,
+	SHOP_ENDSCREEN,
+	HUNT
+}
