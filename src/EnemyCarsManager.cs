@@ -69,6 +69,7 @@ public class EnemyCarsManager : MonoBehaviour
 		listLanesToUse = new List<int>();
 		TrackManager.Instance.eventTrackAdd 		+=  HandleTrackAdd;
 		TrackManager.Instance.eventTrackRemove 		+=  HandleEventTrackRemove;
+		PlayerVehicleController.Instance.eventStartGame	+=  HandleEventStartGame;
 
 		InitEnemyVehicles();
 	}
