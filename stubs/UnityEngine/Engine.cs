@@ -71,6 +71,11 @@ namespace UnityEngine
 			}
 		}
 
+		public static bool IsPrefab(GameObject go)
+		{
+			return go.isAsset;
+		}
+
 		/// <summary>Adds a prefab child under a prefab, outside the scene as well.</summary>
 		public static GameObject CreatePrefabChild(GameObject parent, string name)
 		{
