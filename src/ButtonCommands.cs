@@ -140,7 +140,7 @@ public class MenuBackAnimCommand : ButtonCommand
 		MenuManager.Instance.MenuOpened -= HandleMenuOpened;
 		if (obj.name == "Play" && animator != null)
 		{
-			animator.ResetTrigger("Menu");
+			animator.ResetTrigger(triggerName);
 		}
 	}
 }
