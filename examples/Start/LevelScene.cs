@@ -213,14 +213,13 @@ namespace Start
 			Fill(Add<PausePanel>(pause), pause);
 			Window(menus, "SettingsGame", MenuWindowType.PopupWindow);
 			// the end screens live on the menus, their parts in the windows they open
-			GameObject endScreen = Window(menus, "EndScreen", MenuWindowType.PopupWindow);
+			GameObject endScreen = Window(menus, "EndScreen", MenuWindowType.NormalWindow);
 			EndGame endGame = Add<EndGame>(menus);
 			Fill(endGame, endScreen);
-			Add<exSpriteFont>(endGame.cashEarnedText.gameObject);
 			endGame.stars = Children(endScreen, "Star", 3);
 			endGame.starsAnimated = Children(endScreen, "StarAnimated", 3);
 			endGame.starAnimations = Array.ConvertAll(endGame.starsAnimated, s => Add<GameObjectAnimation>(s));
-			Fill(Add<EndGameSurvival>(menus), Window(menus, "SurvivalEndScreen", MenuWindowType.PopupWindow));
+			Fill(Add<EndGameSurvival>(menus), Window(menus, "SurvivalEndScreen", MenuWindowType.NormalWindow));
 			Add<BackButtonHandler>(menus);
 
 			// music, weather and cinematics
@@ -358,7 +357,7 @@ namespace Start
 		static GameObject HealthBarPrefab(string name, Type type)
 		{
 			GameObject root = Engine.CreatePrefab(name);
-			Fill((Component)root.AddComponent(type), root);
+			Fill((Component)root.AddComponent(type), root, "myUnit");
 			return root;
 		}
 
@@ -435,7 +434,13 @@ namespace Start
 					else if (type == typeof(Transform))
 						f.SetValue(component, Child(under, f.Name).transform);
 					else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-						f.SetValue(component, Child(under, f.Name).AddComponent(type));
+					{
+						GameObject part = Child(under, f.Name);
+						f.SetValue(component, part.AddComponent(type));
+						// texts that count or animate show through a sprite font
+						if (type == typeof(GameObjectAnimation) || typeof(DisplayItemCount).IsAssignableFrom(type))
+							part.AddComponent<exSpriteFont>();
+					}
 					else if (type.IsArray && !type.GetElementType().IsValueType)
 						f.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
 					else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))

@@ -10,7 +10,7 @@ namespace Start
 	/// The start: does the engine's part for one level. Usage: Start &lt;level&gt; [seconds]. It registers
 	/// what the level's scene and prefabs hold, loads the level through GameData.LoadLevel, steps the
 	/// engine for the given seconds (20 by default) and prints the level's course: events started and
-	/// ended, units spawned and killed, the end screen and the coins.
+	/// ended, units spawned and killed, the end screen and the coins. It exits with 1 if a script threw.
 	/// </summary>
 	public static class Program
 	{
@@ -25,8 +25,10 @@ namespace Start
 			float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 20f;
 
 			Engine.Reset();
+			int exceptions = 0;
 			Engine.Logged += (type, message) =>
 			{
+				if (type == LogType.Exception) exceptions++;
 				if (type != LogType.Log) Print(type + ": " + message);
 			};
 			LevelScene.Register();
@@ -44,7 +46,8 @@ namespace Start
 				log.Frame();
 			}
 			Print("end: " + log.Summary() + ", coins " + coinsBefore + " -> " + StoreManager.Instance.CurrencyCount);
-			return 0;
+			// a script that threw fails the run
+			return exceptions == 0 ? 0 : 1;
 		}
 
 		internal static void Print(string line)
@@ -76,7 +79,7 @@ namespace Start
 				menus.MenuOpened += window =>
 				{
 					Program.Print("menu " + window.name + " opened");
-					if (window.name.StartsWith("EndGame")) endScreen = window.name;
+					if (window.name.EndsWith("EndScreen")) endScreen = window.name;
 				};
 			}
 			if (GameEventsManager.instance != null)

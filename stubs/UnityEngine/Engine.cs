@@ -139,6 +139,8 @@ namespace UnityEngine
 			Physics.ResetAll();
 			Animation.ResetAll();
 			Application.ResetAll();
+			AudioListener.volume = 1f;
+			QualitySettings.SetQualityLevel(QualitySettings.names.Length - 1);
 			Screen.width = 1280;
 			Screen.height = 720;
 			Random.InitState(0);

@@ -172,7 +172,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				// As in the engine, a message that throws is logged and the frame goes on.
-				Engine.Log(LogType.Exception, e.InnerException.ToString());
+				Engine.Log(LogType.Exception, "in " + name + " of '" + c.name + "': " + e.InnerException);
 				return null;
 			}
 			IEnumerator routine = result as IEnumerator;
