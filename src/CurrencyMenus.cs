@@ -141,6 +141,7 @@ public class CurrencyMenus : MonoBehaviour {
 		if (IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out iapID))
         {
             CurrencyMenus.vehicleType = vehicleType;
+			CurrencyMenus.iapIDType = (IAPItemID.none);
 			// from end screen
 			if (Store.Instance.CanAffordCurrencyPurchase(iapID))
 				MenuManager.Instance.OpenMenu(CurrencyMenus.EndScreenEnoughCurrencyMenuName);
@@ -196,7 +197,7 @@ public class CurrencyMenus : MonoBehaviour {
 		MenuManager.Instance.MenuOpen += HandleMenuOpen;
 		MenuManager.Instance.MenuClose += HandleMenuClose;
 		
-		foreach (var cancelButton in transform.GetComponentsInChildren<CloseMenuCommand>())
+		foreach (var cancelButton in transform.GetComponentsInChildren<CloseMenuCommand>(true))
 		{
 			cancelButton.GetComponent<Button>().ButtonUp += CancelButtonClicked;
 		}
@@ -244,6 +245,8 @@ public class CurrencyMenus : MonoBehaviour {
 		// The item bought here: the item page's id, else the garage vehicle's unlock.
 		if (CurrencyMenus.iapIDType != IAPItemID.none) currentIAP = CurrencyMenus.iapIDType; else IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP);
 		itemCurrencyCondition.itemID = currentIAP;
+		unlockCarDisplayIAPCurrencyCount.itemID = currentIAP;
+		unlockCarDisplayIAPCurrencyCount.Refresh();
 		
 		Debug.Log("EnoughCurrencyMenuOpen ");
 		// Only item-page opens set iapIDType; garage opens set it to none and skip this block.
@@ -310,10 +313,10 @@ public class CurrencyMenus : MonoBehaviour {
 		StoreManager.Instance.CurrencyCountChanged += HandleCurrencyCountChanged;
 		
 		StoreManager.Instance.InAppPurchuaseSuccess +=NotEnoughCurrencyInAppSuccess;
-		// A vehicle mapped in vehiclesToIAPsMap takes precedence; otherwise the item id from the
-		// item page is used. The same order is repeated in HandleCurrencyCountChanged and
+		// The item page's or upgrade's id when set, else the vehicle's unlock, as in the enough
+		// menu. The same order is repeated in HandleCurrencyCountChanged and
 		// NotEnoughCurrencyInAppSuccess, so the three must stay matched.
-		if (IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
+		if (CurrencyMenus.iapIDType == IAPItemID.none && IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
         {
             buyCoinsPackIAPCondition.itemID = StoreManager.Instance.GetLowestCurrencyPackAllowingToBuyItem(currentIAP);
             notEnoughCurrencyIAPCurrencyCount.itemID = currentIAP;
@@ -332,7 +335,7 @@ public class CurrencyMenus : MonoBehaviour {
 		
 	void HandleCurrencyCountChanged(int obj)
 	{
-        if (IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
+        if (CurrencyMenus.iapIDType == IAPItemID.none && IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
         {
             if (StoreManager.Instance.CanAffordCurrencyPurchase(currentIAP))
             {
@@ -365,7 +368,7 @@ public class CurrencyMenus : MonoBehaviour {
     /// </summary>
     void NotEnoughCurrencyInAppSuccess(string iapID)
     {
-        if (IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
+        if (CurrencyMenus.iapIDType == IAPItemID.none && IAPStoreData.vehiclesToIAPsMap.TryGetValue(vehicleType, out currentIAP))
         {
             if (Store.Instance.ItemOrDependenciesPurchaseCheck(currentIAP))
             {

@@ -138,7 +138,7 @@ public class CurrencyMenusGameItem : MonoBehaviour {
 		MenuManager.Instance.MenuOpen += HandleMenuOpen;
 		MenuManager.Instance.MenuClose += HandleMenuClose;
 		
-		foreach (var cancelButton in transform.GetComponentsInChildren<CloseMenuCommand>())
+		foreach (var cancelButton in transform.GetComponentsInChildren<CloseMenuCommand>(true))
 		{
 			cancelButton.GetComponent<Button>().ButtonUp += CancelButtonClicked;
 		}

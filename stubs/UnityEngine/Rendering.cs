@@ -215,7 +215,7 @@ namespace UnityEngine
 			{
 				if (!instanced && sharedMesh != null)
 				{
-					sharedMesh = new Mesh { name = sharedMesh.name, vertices = sharedMesh.vertices, colors = sharedMesh.colors, bounds = sharedMesh.bounds };
+					sharedMesh = new Mesh { name = sharedMesh.name, vertices = sharedMesh.vertices, normals = sharedMesh.normals, colors = sharedMesh.colors, bounds = sharedMesh.bounds };
 					instanced = true;
 				}
 				return sharedMesh;
