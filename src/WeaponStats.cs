@@ -15,6 +15,8 @@ public class WeaponStats
 
 	public int clipSize;
 
+	public int coinsPrice;
+
 	/// <summary>
 	/// All zero: a weapon kind with no table.
 	/// </summary>
@@ -24,8 +26,8 @@ public class WeaponStats
 
 	/// <summary>
 	/// Keeps the entries at weaponLevel of the tables that have a field here: firepower as
-	/// storePower, fireRate as rateOfFire, spreadAngle as accuracy and the reloadTime table as
-	/// clipSize. The price, line and aim-dot tables have no reader.
+	/// storePower, fireRate as rateOfFire, spreadAngle as accuracy, the reloadTime table as
+	/// clipSize, and coinsPrice (the store's price of that level). The other tables have no reader.
 	/// </summary>
 	public WeaponStats(int weaponLevel, WeaponType type, int[] firepower, int[] coinsPrice, int[] cashPrice, float[] fireRate, float[] spreadAngle, int[] reloadTime, float[] volumetricLineWidth, float[] volumetricLineMinAlpha, float[] volumetricLineSpeed, float[] volumetricLineFadeOffSpeed, float[] aimDotMinScale, float[] aimDotMaxScale, float[] speedCoeff, float[] levelCoeff, float[] price)
 	{
@@ -33,5 +35,6 @@ public class WeaponStats
 		rateOfFire = fireRate[weaponLevel];
 		accuracy = spreadAngle[weaponLevel];
 		clipSize = reloadTime[weaponLevel];
+		this.coinsPrice = coinsPrice[weaponLevel];
 	}
 }

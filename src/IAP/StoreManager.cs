@@ -104,7 +104,7 @@ namespace IAP
 
 		/// <summary>
 		/// Coin price: a gun's unlock costs the gun's catalogue price, upgrade step k the price of
-		/// level k + 1 (IAPStoreData.levelPrices), "iap_" plus an item the item's catalogue price.
+		/// level k + 1 (the coinsPrice of the gun's six-level table), "iap_" plus an item the item's catalogue price.
 		/// 0 means no coin price (sold for real money only).
 		/// </summary>
 		public int GetCurrencyPrice(IAPItemID itemID)
@@ -118,8 +118,7 @@ namespace IAP
 				if (name.StartsWith(upgrade))
 				{
 					int level = int.Parse(name.Substring(upgrade.Length)) + 1;
-					int[] prices = IAPStoreData.levelPrices[vehicle.Key];
-					return level < prices.Length ? prices[level] : 0;
+					return level < 6 ? WeaponsDefinitions.GetWeaponStats(vehicle.Key.ToString(), level).coinsPrice : 0;
 				}
 			}
 			return CataloguePrice(name.Replace("iap_", string.Empty));
