@@ -239,7 +239,7 @@ public class Pickup : MonoBehaviour
 			supportLvl1.gameObject.SetActive(true);
 			break;
 		case 2:
-			supportLvl1.gameObject.SetActive(true);
+			supportLvl2.gameObject.SetActive(true);
 			// Subtracted rather than multiplied: with a level-3 fence, 0.25 - 0.07 = 0.18.
 			PlayerController.instance.damageMultiplierByDefence -= 0.07f;
 			break;

@@ -50,8 +50,7 @@ public class PickupController : MonoBehaviour
 
 	private void SetupPosition(int position)
 	{
-		// An index equal to Length passes this check.
-		if (playerPositions.Length >= position)
+		if (playerPositions.Length > position)
 		{
 			Vector3 position2 = playerPositions[position].transform.position;
 			// Spawn lines and the spawner origin follow the chosen position, so enemies come from

@@ -32,7 +32,7 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		/// <summary>The project's layer table.</summary>
+		/// <summary>The project's layer table (Ground is 12, as UtilsDeadForest.groundLayerID has it).</summary>
 		static readonly string[] layers = new string[32];
 
 		static LayerMask()
@@ -42,11 +42,11 @@ namespace UnityEngine
 			layers[2] = "Ignore Raycast";
 			layers[4] = "Water";
 			layers[5] = "UI";
-			layers[8] = "Ground";
+			layers[8] = "BodyCollider";
 			layers[9] = "Obstacle";
 			layers[10] = "Unit";
 			layers[11] = "HeadCollider";
-			layers[12] = "BodyCollider";
+			layers[12] = "Ground";
 			layers[13] = "EnemyCar";
 			layers[14] = "EnemyDriveControl";
 		}

@@ -1,0 +1,290 @@
+using System.Collections.Generic;
+using System.Linq;
+using Start;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class UnitsTests : EngineTest
+	{
+		static int Count(string unitName)
+		{
+			return Spawner.instance.enemies.FindAll(u => u.unitName == unitName).Count;
+		}
+
+		[Fact]
+		public void SpawnPlacesLiveUnitsAndThePoolKeepsThemComing()
+		{
+			UnitsScene.Build();
+			UnitBase deer = Spawner.instance.SpawnUnit("deer");
+			Vector3 at = deer.transform.position;
+			Frames(1);
+			// on a spawn line of player position 0: 60 or 70 ahead of it, up to 30 to either side
+			Assert.True((at.z == 60f || at.z == 70f) && Mathf.Abs(at.x) <= 30f, at.ToString());
+			Assert.Contains(deer, Spawner.instance.enemies);
+			Assert.Equal(3f, deer.maxHealth);
+			Assert.Same(deer, deer.hsBar.myUnit);
+			foreach (UnitBodyPart part in deer.GetComponentsInChildren<UnitBodyPart>())
+				Assert.Same(deer, part.UnitBase);
+
+			Spawner.instance.AddUnitToSpawn(new UnitToSpawn(GameData.GetMobPrefab("wolf"), 1f, 2, false));
+			Frames(110);
+			Assert.Equal(2, Count("wolf"));
+			UnitBase wolf = Spawner.instance.enemies.Find(u => u.unitName == "wolf");
+			wolf.TakeDamage(10f, wolf.transform.position, Vector3.forward);
+			Assert.Equal(1, Count("wolf"));
+			Frames(100);
+			Assert.Equal(2, Count("wolf"));
+			Frames(110);
+			Assert.Equal(2, Count("wolf"));
+		}
+
+		[Fact]
+		public void SeekingUnitRoamsDetectsThePlayerAndHitsFromItsPoint()
+		{
+			UnitsScene.Build();
+			GameData.GetMobPrefab("wolf").GetComponent<UnitBase>().aiAction = AIAction.WANDERING;
+			UnitBase wolf = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 40f));
+			Frames(50);
+			Assert.Equal(AIAction.WANDERING, wolf.aiAction);
+			Assert.NotEqual(new Vector3(0f, 0f, 40f), wolf.transform.position);
+
+			// the player (the camera at the origin) comes within distanceToDetect (25)
+			wolf.transform.position = new Vector3(0f, 0f, 24f);
+			Frames(1);
+			Assert.Equal(AIAction.ATTACKING, wolf.aiAction);
+			UnitAttackPoint point = PickupController.instance.pickup.attackPoints[0];
+			Assert.True(point.used);
+			Animator animator = wolf.GetComponent<Animator>();
+			Assert.True(UnitsScene.StepUntil(() => animator.GetBool("attack"), 300));
+			Assert.True(Vector3.Distance(wolf.transform.position, point.transform.position) <= 2f);
+
+			float health = PlayerController.instance.health + PlayerController.instance.healthCar;
+			wolf.AttackEffect(); // the attack clip's event
+			Assert.Equal(health - 1f, PlayerController.instance.health + PlayerController.instance.healthCar);
+			Assert.Equal(1f, GameStatsGatherer.instance.damageTaken);
+		}
+
+		[Fact]
+		public void UnitDiesOnceAndTheKillIsCounted()
+		{
+			UnitsScene.Build();
+			UnitBase wolf = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 40f));
+			wolf.BeginEnemyAttack();
+			UnitAttackPoint point = PickupController.instance.pickup.attackPoints[0];
+			List<UnitBase> killed = new List<UnitBase>();
+			GameStatsGatherer.instance.EventEnemyKilled += killed.Add;
+
+			wolf.TakeDamage(1f, wolf.transform.position, Vector3.forward);
+			Assert.Equal(2f, wolf.health);
+			Assert.Empty(killed);
+			wolf.TakeDamage(2f, wolf.transform.position, Vector3.forward);
+			wolf.TakeDamage(2f, wolf.transform.position, Vector3.forward);
+			Frames(1);
+			Assert.Equal(new[] { wolf }, killed);
+			Assert.Equal(AIAction.DEAD, wolf.aiAction);
+			Assert.Equal(10, GameStatsGatherer.instance.coins);
+			Assert.Equal(1, PlayerPrefs.GetInt("Kill_wolf"));
+			Assert.DoesNotContain(wolf, Spawner.instance.enemies);
+			Assert.False(point.used);
+			Assert.False(wolf.GetComponent<Collider>().enabled);
+		}
+
+		[Fact]
+		public void BaitLuresUnitsAndTheyGoBackToTheAttack()
+		{
+			UnitsScene.Build();
+			UnitBase attacker = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 30f));
+			UnitBase idle = UnitsScene.Unit("deer", new Vector3(6f, 0f, 30f));
+			attacker.BeginEnemyAttack();
+			// a bait grenade dropped on the ground between them
+			GameObject go = new GameObject("Bait");
+			go.transform.position = new Vector3(3f, 0.5f, 29f);
+			go.AddComponent<Rigidbody>();
+			go.AddComponent<SphereCollider>().radius = 0.2f;
+			go.AddComponent<Bait2>().lifetime = 4f;
+
+			Assert.True(UnitsScene.StepUntil(() => idle.aiAction == AIAction.GO_TO_BAIT, 50));
+			Assert.Equal(AIAction.GO_TO_BAIT, attacker.aiAction);
+			Assert.False(PickupController.instance.pickup.attackPoints[0].used);
+			Frames(150);
+			Vector3 stays = attacker.transform.position;
+			Frames(10);
+			Assert.Equal(stays, attacker.transform.position);
+			Assert.True(Vector3.Distance(stays, go.transform.position) <= 10f);
+
+			Assert.True(UnitsScene.StepUntil(() => idle.aiAction == AIAction.ATTACKING, 100));
+			Assert.Equal(AIAction.ATTACKING, attacker.aiAction);
+			Assert.Equal(2, PickupController.instance.pickup.attackPoints.FindAll(p => p.used).Count);
+			Frames(10);
+			Assert.NotEqual(stays, attacker.transform.position);
+		}
+
+		[Fact]
+		public void ProtectedObjectLostShowsTheFailScreen()
+		{
+			LevelScene.Register();
+			LevelScene.NewPlayerAfterTutorial();
+			ParkingGame.Settings.GameSettings.Instance.levelSettings.LevelName = "Level07";
+			GameData.LoadLevel(7);
+			Frames(2);
+			ProtectedObject van = PickupController.instance.protectedObject;
+			UnitBase wolf = UnitsScene.Unit("wolf", van.transform.position + new Vector3(0f, 0f, 15f));
+			wolf.BeginEnemyAttack();
+			Animator animator = wolf.GetComponent<Animator>();
+			Assert.True(UnitsScene.StepUntil(() => animator.GetBool("attack"), 300));
+			float playerHealth = PlayerController.instance.health + PlayerController.instance.healthCar;
+
+			for (int i = 0; i < 19; i++) wolf.AttackEffect(); // the attack clip's event, once a hit
+			Frames(2);
+			Assert.Equal(1f, van.health);
+			Assert.NotEqual("EndScreen", MenuManager.Instance.CurrentMenu?.name);
+			wolf.AttackEffect();
+			Frames(2);
+			Assert.Equal("EndScreen", MenuManager.Instance.CurrentMenu.name);
+			Assert.True(EndGame.Instance.failGame.activeSelf);
+			Assert.False(EndGame.Instance.endGame.activeSelf);
+			Assert.Equal("MISSION FAILED", EndGame.Instance.textMissionTime.text);
+			Assert.Equal(playerHealth, PlayerController.instance.health + PlayerController.instance.healthCar);
+		}
+
+		[Fact]
+		public void SpawnerModesPoolRulesAndClearing()
+		{
+			UnitsScene.Build();
+			Spawner spawner = Spawner.instance;
+			spawner.spawnMode = Spawner.SpawnMode.POINTS;
+			UnitBase zombie = spawner.SpawnUnit("zombie");
+			Assert.Contains(zombie.transform.position, new[] { 0, 1, 2, 3 }.Select(i => spawner.transform.GetChild(i).position));
+			spawner.spawnMode = Spawner.SpawnMode.LINES;
+
+			// the pool waits for a bait when spawnForBaitsOnly; an aggressive entry attacks at once
+			spawner.spawnForBaitsOnly = true;
+			spawner.AddUnitToSpawn(new UnitToSpawn(GameData.GetMobPrefab("wolf"), 1f, 1, true));
+			Frames(5);
+			Assert.Single(spawner.enemies);
+			new GameObject("Meat").AddComponent<Bait>();
+			Frames(1);
+			UnitBase wolf = spawner.enemies[1];
+			Assert.Equal(AIAction.ATTACKING, wolf.aiAction);
+			Assert.True(wolf.isAgressive);
+			spawner.ClearUnitsToSpawn();
+			wolf.TakeDamage(10f, wolf.transform.position, Vector3.forward);
+			Frames(110);
+			Assert.Equal(new[] { zombie }, spawner.enemies);
+
+			Assert.Equal(new[] { zombie }, spawner.GetEnemiesInArea(zombie.transform.position + Vector3.right, 1f));
+			Assert.Empty(spawner.GetEnemiesInArea(zombie.transform.position + Vector3.right, 0.5f));
+			int kills = GameStatsGatherer.instance.kills;
+			spawner.AddUnitToSpawn(new UnitToSpawn(GameData.GetMobPrefab("deer"), 1f, 1, false));
+			spawner.KillAllUnits();
+			Frames(110);
+			Assert.Empty(spawner.enemies);
+			Assert.True(zombie == null);
+			Assert.Equal(kills, GameStatsGatherer.instance.kills);
+		}
+
+		[Fact]
+		public void AttackRulesEscapeRunPoisonAndTheDead()
+		{
+			UnitsScene.Build();
+			List<UnitAttackPoint> points = PickupController.instance.pickup.attackPoints;
+			foreach (UnitAttackPoint p in points) p.used = true;
+			UnitBase wolf = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 40f));
+			wolf.BeginEnemyAttack();
+			Assert.Equal(AIAction.ESCAPE, wolf.aiAction);
+			points[2].used = false;
+			Frames(260); // escapeDuration 5 s
+			Assert.Equal(AIAction.ATTACKING, wolf.aiAction);
+			Assert.True(points[2].used);
+			wolf.RunForSec(1f);
+			Assert.Equal(AIAction.RUNNING, wolf.aiAction);
+			Assert.False(points[2].used);
+			Frames(60);
+			Assert.Equal(AIAction.ATTACKING, wolf.aiAction);
+			Assert.True(points[2].used);
+
+			UnitBase deer = UnitsScene.Unit("deer", new Vector3(10f, 0f, 40f));
+			deer.AttackEffect(); // not attacking: the event hurts nobody
+			Assert.Equal(0f, GameStatsGatherer.instance.damageTaken);
+			deer.aiAction = AIAction.WANDERING;
+			deer.TakeDamage(1f, deer.transform.position, Vector3.forward);
+			Assert.Equal(AIAction.ESCAPE, deer.aiAction); // hit while wandering: to the attack, but no point is free
+			deer.TakeDamage(5f, deer.transform.position, Vector3.forward);
+			points[1].used = false;
+			deer.AttackObject(points[1]);
+			Assert.Equal(AIAction.DEAD, deer.aiAction);
+			Assert.False(points[1].used);
+
+			UnitBase lagomorph = UnitsScene.Unit("lagomorph", new Vector3(-10f, 0f, 40f));
+			lagomorph.BeginEnemyAttack();
+			lagomorph.AttackEffect(); // the attack clip's event: poison, damage / toxicTime each 2 s
+			Assert.Equal(10f, PlayerController.instance.healthCar);
+			Assert.Equal(9.8f, PlayerController.instance.health, 4);
+			Frames(101);
+			Assert.Equal(9.6f, PlayerController.instance.health, 4);
+		}
+
+		[Fact]
+		public void DeathByExplosionSurvivalPayAndRadarBlips()
+		{
+			UnitsScene.Build();
+			UnitBase deer = UnitsScene.Unit("deer", new Vector3(0f, 0f, 40f));
+			UnitsScene.Unit("wolf", new Vector3(0f, 0f, 300f));
+			Transform radar = Radar.instance.transform;
+			// a blip for each unit, shown within range (100)
+			Assert.Equal(new[] { true, false }, Blips(radar));
+
+			deer.TakeDamage(5f, deer.transform.position, Vector3.forward, Bullet.HitMode.EXPLOSION);
+			Frames(1);
+			Assert.Equal(AIAction.DEAD, deer.aiAction);
+			Assert.False(deer.gameObject.activeSelf);
+			Assert.Equal(10, GameStatsGatherer.instance.coins);
+			Assert.Equal(new[] { false, false }, Blips(radar));
+			Object.Destroy(deer.gameObject);
+			Frames(2);
+			Assert.Equal(new[] { false }, Blips(radar));
+
+			// a survival stage pays preyValueSurvival
+			GameData.levelNumber = 100;
+			UnitBase survivor = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 50f));
+			survivor.TakeDamage(5f, survivor.transform.position, Vector3.forward);
+			Assert.Equal(15, GameStatsGatherer.instance.coins);
+		}
+
+		static bool[] Blips(Transform radar)
+		{
+			List<bool> shown = new List<bool>();
+			foreach (Transform blip in radar)
+				if (blip.name != "Blip") shown.Add(blip.gameObject.activeSelf); // all but the template
+			return shown.ToArray();
+		}
+
+		[Fact]
+		public void PickupTakesItsPositionAndTheEquippedSupport()
+		{
+			LevelScene.Register();
+			LevelScene.NewPlayerAfterTutorial();
+			// the vehicle's support parts show only with their upgrade
+			Pickup prefab = Resources.Load<Transform>("SniperEngine/Prefabs/Pickup/Pickup_lvl_" + GameData.GetPickupLvl()).GetComponent<Pickup>();
+			prefab.supportLvl1.gameObject.SetActive(false);
+			prefab.supportLvl2.gameObject.SetActive(false);
+			ShopCont.Instance.FoundItem(Items.SUPPORT_LVL2).IsInEquipment = true;
+			GameData.SetupItems(); // as LoadLevel does
+			UnitsScene.Open();
+			Pickup pickup = PickupController.instance.pickup;
+			Assert.True(pickup.supportLvl2.gameObject.activeSelf);
+			Assert.False(pickup.supportLvl1.gameObject.activeSelf);
+
+			PickupController controller = PickupController.instance;
+			controller.SetupPickup(5);
+			Transform position5 = controller.playerPositions[5].transform;
+			Assert.Equal(position5.position, controller.transform.position);
+			Assert.Equal(position5.position, Spawner.instance.transform.position);
+			Assert.Same(controller.playerPositions[5].spawnLines, Spawner.instance.spawnLines);
+			controller.SetupPickup(6); // one past the last position: logged, the player stays
+			Assert.Equal(position5.position, controller.transform.position);
+		}
+	}
+}
