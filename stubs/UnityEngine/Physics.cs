@@ -44,11 +44,11 @@ namespace UnityEngine
 			layers[5] = "UI";
 			layers[8] = "BodyCollider";
 			layers[9] = "Obstacle";
-			layers[10] = "Unit";
+			layers[10] = "EnemyDriveControl";
 			layers[11] = "HeadCollider";
 			layers[12] = "Ground";
 			layers[13] = "EnemyCar";
-			layers[14] = "EnemyDriveControl";
+			layers[14] = "Unit";
 		}
 
 		public static int NameToLayer(string layerName)
