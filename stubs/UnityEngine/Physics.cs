@@ -32,7 +32,7 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		/// <summary>The project's layer table (Ground is 12, as UtilsDeadForest.groundLayerID has it).</summary>
+		/// <summary>The project's layer table (UtilsDeadForest fixes Ground at 12 and Unit at 14).</summary>
 		static readonly string[] layers = new string[32];
 
 		static LayerMask()
