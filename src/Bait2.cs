@@ -139,10 +139,8 @@ public class Bait2 : Bait {
 		onLand=false;
 		if(baitGasParticle!=null)
 			baitGasParticle.GetComponent<BaitParticleController>().Emit = false;
-		// RemoveBullet also runs right away. The scheduled call needs this object alive, so it
-		// does nothing once it has been destroyed.
+		// The gas stops emitting and fades out for 8 seconds before the bait goes with it.
 		Invoke ("RemoveBullet", 8);
-		RemoveBullet();
 		}
             
     protected void RemoveBullet() {

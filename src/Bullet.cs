@@ -110,6 +110,7 @@ public class Bullet:Ammo {
                 direction = (hitSpot - transform.position).normalized;
                 break;
             case TravelMode.INSTANT: {
+				direction = ray.direction;
 				if(Physics.Raycast(ray,out hit,1000,hitLayerMask)) {
 					var hitPoint=hit.point;
 					// Each collider is damaged at most once per bullet, and every new collider hit
@@ -124,8 +125,6 @@ public class Bullet:Ammo {
 								var unit=bodyPart.UnitBase;
 								
 								GameStatsGatherer.instance.ShotHitted();
-								// direction is never set for an instant bullet, so the damage
-								// direction here is Vector3.zero.
 								unit.TakeDamage(damage*bodyPart.damageMultiplier,hitPoint,direction);
 							}
 							break;

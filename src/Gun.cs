@@ -612,11 +612,11 @@ public class Gun : MonoBehaviour
 			{
 			case Gun.AmmoMode.LIMITED_CLIP_AMOUNT:
 				// Tops the clip up from the pocket. Example: clipSize 10, currentAmmo 3, pocket 5:
-				// 5 < 7, so the clip becomes 5 and the pocket 0; with pocket 20 the pocket becomes
+				// 5 < 7, so the clip becomes 8 and the pocket 0; with pocket 20 the pocket becomes
 				// 13 and the clip 10.
 				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
 				{
-					this.currentAmmo = this.currentPocketAmmo;
+					this.currentAmmo += this.currentPocketAmmo;
 					this.currentPocketAmmo = 0f;
 				}
 				else
@@ -628,7 +628,7 @@ public class Gun : MonoBehaviour
 			case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
 				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
 				{
-					this.currentAmmo = this.currentPocketAmmo;
+					this.currentAmmo += this.currentPocketAmmo;
 					this.currentPocketAmmo = 0f;
 				}
 				else

@@ -270,6 +270,16 @@ namespace Start
 			PowerUps powerUpsComponent = Add<PowerUps>(powerUps);
 			powerUpsComponent.texturesReference = new List<PowerUpTextureReference>();
 			powerUpsComponent.PowerUpObject = new List<PowerUpObject>();
+			powerUpsComponent.mediFlash = Add<ParticleSystem>(Child(powerUps, "MediFlash"));
+			// the six HUD slots, typed by the equipped items and bites
+			for (int i = 0; i < 6; i++)
+			{
+				GameObject slot = Child(gui.gui, "PowerUp" + i);
+				slot.transform.localPosition = new Vector3(-7f, -4f + i * 1.5f, 0f);
+				Add<BoxCollider>(slot);
+				Add<QButton>(slot);
+				powerUpsComponent.PowerUpObject.Add(new PowerUpObject { button = Add<PowerUpButton>(slot), icon = Add<SpriteRenderer>(slot), count = Add<exSpriteFont>(Child(slot, "Count")) });
+			}
 			return root;
 		}
 
@@ -327,15 +337,19 @@ namespace Start
 				Engine.AddClip(anim, clip, 0.5f);
 			Gun gun = Add<Gun>(root);
 			gun.firePoint = Child(root, "FirePoint").transform;
-			gun.zoomLevels = new List<float> { 30f, 15f };
+			gun.zoomType = Gun.ZoomType.SNIPER_ZOOM;
+			gun.zoomLevels = new List<float> { 60f, 30f, 15f };
+			gun.zoomPosition = new Vector3(0f, -0.1f, 0.1f);
+			gun.zoomCrosshairID = 1;
 			gun.fireSound = new SoundDefinition();
 			gun.reloadSound = new SoundDefinition();
-			GameObject bullet = Child(root, "Bullet");
-			bullet.SetActive(false);
+			GameObject bullet = Engine.CreatePrefab(name + "Bullet");
 			gun.bulletPrefab = Add<Bullet>(bullet);
-			gun.bulletPrefab.hitGroundSounds = new List<string>();
-			gun.bulletPrefab.hitObjectSounds = new List<string>();
-			Add<GranadeBaitLauncher>(root);
+			// a hit picks one of these by index: neither may be empty
+			gun.bulletPrefab.hitGroundSounds = new List<string> { "hit_ground" };
+			gun.bulletPrefab.hitObjectSounds = new List<string> { "hit_object" };
+			GranadeBaitLauncher launcher = Add<GranadeBaitLauncher>(root);
+			launcher.blueGranade = launcher.redGranade = launcher.greenGranade = launcher.yellowGranade = GranadePrefab(name);
 			return root;
 		}
 
@@ -344,7 +358,19 @@ namespace Start
 			GameObject bait = Engine.CreatePrefab("Meat");
 			Add<Rigidbody>(bait);
 			Add<SphereCollider>(bait).radius = 0.2f;
+			Add<Bait2>(bait);
 			return bait.transform;
+		}
+
+		/// <summary>The bait grenade a gun launches; it lands and lures as the meat does.</summary>
+		static Ammo GranadePrefab(string gun)
+		{
+			GameObject granade = Engine.CreatePrefab(gun + "BaitGranade");
+			Add<Rigidbody>(granade);
+			Add<SphereCollider>(granade).radius = 0.1f;
+			BaitGranade bait = Add<BaitGranade>(granade);
+			bait.type = BaitType.GRANATE;
+			return bait;
 		}
 
 		static GameObject HeadShotBarPrefab()
@@ -364,11 +390,10 @@ namespace Start
 		// ---- the creatures ----
 
 		/// <summary>A creature: its unit class on a body with an agent, an animator, a sound source,
-		/// a body collider and a head collider.</summary>
+		/// a body collider and a head collider; bullets find the parts on the "Unit" layer.</summary>
 		public static GameObject UnitPrefab(string spawnId, string className, string unitName)
 		{
 			GameObject root = Engine.CreatePrefab(spawnId);
-			root.layer = LayerMask.NameToLayer("Unit");
 			Add<NavMeshAgent>(root).speed = 6f;
 			Add<Animator>(root);
 			Add<AudioSource>(root);
@@ -380,13 +405,13 @@ namespace Start
 			unit.preyValue = 10;
 			unit.preyValueSurvival = 5;
 			GameObject body = Child(root, "Body");
-			body.layer = LayerMask.NameToLayer("BodyCollider");
+			body.layer = LayerMask.NameToLayer("Unit");
 			body.transform.localPosition = new Vector3(0f, 1f, 0f);
 			Add<BoxCollider>(body).size = new Vector3(1f, 1f, 2f);
 			UnitBodyPart bodyPart = Add<UnitBodyPart>(body);
 			bodyPart.damageMultiplier = 1f;
 			GameObject head = Child(root, "Head");
-			head.layer = LayerMask.NameToLayer("HeadCollider");
+			head.layer = LayerMask.NameToLayer("Unit");
 			head.transform.localPosition = new Vector3(0f, 1.8f, 1.2f);
 			Add<SphereCollider>(head).radius = 0.3f;
 			UnitBodyPart headPart = Add<UnitBodyPart>(head);

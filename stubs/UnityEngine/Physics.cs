@@ -32,7 +32,8 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		/// <summary>The project's layer table.</summary>
+		/// <summary>The project's layer table; the scripts name Ground 12 and Unit 14
+		/// (UtilsDeadForest).</summary>
 		static readonly string[] layers = new string[32];
 
 		static LayerMask()
@@ -42,13 +43,13 @@ namespace UnityEngine
 			layers[2] = "Ignore Raycast";
 			layers[4] = "Water";
 			layers[5] = "UI";
-			layers[8] = "Ground";
+			layers[8] = "BodyCollider";
 			layers[9] = "Obstacle";
-			layers[10] = "Unit";
+			layers[10] = "EnemyDriveControl";
 			layers[11] = "HeadCollider";
-			layers[12] = "BodyCollider";
+			layers[12] = "Ground";
 			layers[13] = "EnemyCar";
-			layers[14] = "EnemyDriveControl";
+			layers[14] = "Unit";
 		}
 
 		public static int NameToLayer(string layerName)
