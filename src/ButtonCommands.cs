@@ -91,7 +91,7 @@ public class LoadTestSceneButtonCommand : ButtonCommand
 		// Lets a frame render the loading label before the level starts.
 		yield return new WaitForEndOfFrame();
 		yield return new WaitForFixedUpdate();
-		GUIEvents.OnStartSurvival(Locations.LocationE);
+		GUIEvents.OnStartSurvival(Survival.Ins.currentArea);
 		yield return new WaitForEndOfFrame();
 	}
 }

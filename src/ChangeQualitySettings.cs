@@ -64,6 +64,7 @@ public class ChangeQualitySettings: ChangeParametersOnTargetPerformanceBaseClass
 			{
 				if (QualitySettings.names[i] == paramValue)
 				{
+					QualitySettings.SetQualityLevel(i);
 					break;
 				}
 			}

@@ -1,0 +1,38 @@
+using Performance;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class QualityTests : EngineTest
+	{
+		static ChangeQualitySettings Quality(ChangeQualitySettings.QualityClassChange[] classes, ChangeQualitySettings.QualityDeviceChange[] devices)
+		{
+			GameObject go = new GameObject("Quality");
+			go.SetActive(false);
+			ChangeQualitySettings quality = go.AddComponent<ChangeQualitySettings>();
+			quality.qualityClass = classes;
+			quality.qualityDevices = devices;
+			go.SetActive(true);
+			return quality;
+		}
+
+		static ChangeQualitySettings.QualityClassChange Class(DevicePerformanceClass c, string name)
+		{
+			return new ChangeQualitySettings.QualityClassChange { devicePerformance = c, qualitySettingName = name };
+		}
+
+		[Fact]
+		public void QualityLevelOfTheDevicesClassIsApplied()
+		{
+			QualitySettings.SetQualityLevel(5);
+			new GameObject("App").AddComponent<ApplicationInitialization>();
+			// the stand-in device is of class Fast: the lowest listed class at or above it counts
+			Quality(new[] { Class(DevicePerformanceClass.Fast, "Simple"), Class(DevicePerformanceClass.Slow, "Fastest") },
+				new ChangeQualitySettings.QualityDeviceChange[0]);
+			Assert.Equal(DevicePerformanceClass.Fast, DevicePerformance.Instance.PerformanceClass);
+			Assert.Equal("Simple", QualitySettings.names[QualitySettings.GetQualityLevel()]);
+			Assert.Equal(60, Application.targetFrameRate);
+		}
+	}
+}
