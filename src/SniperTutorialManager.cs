@@ -340,8 +340,7 @@ public class SniperTutorialManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Highlights the truck controls on the equip screen. The guards check the *_EQUIP_GUN keys but
-    /// index *_EQUIP_TRUCK, so a missing truck key throws.
+    /// Highlights the truck controls on the equip screen.
     /// </summary>
     public void SetEquipTruckButton()
     {
@@ -359,13 +358,13 @@ public class SniperTutorialManager : MonoBehaviour
             tutorialElements[TutorialElement.EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
                 .SetActive(true);
         }
-        if (tutorialElements.ContainsKey(TutorialElement.LEFT_EQUIP_GUN))
+        if (tutorialElements.ContainsKey(TutorialElement.LEFT_EQUIP_TRUCK))
         {
             tutorialElements[TutorialElement.LEFT_EQUIP_TRUCK].enabled = true;
             tutorialElements[TutorialElement.LEFT_EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
                 .SetActive(true);
         }
-        if (tutorialElements.ContainsKey(TutorialElement.RIGHT_EQUIP_GUN))
+        if (tutorialElements.ContainsKey(TutorialElement.RIGHT_EQUIP_TRUCK))
         {
             tutorialElements[TutorialElement.RIGHT_EQUIP_TRUCK].enabled = true;
             tutorialElements[TutorialElement.RIGHT_EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
@@ -390,12 +389,12 @@ public class SniperTutorialManager : MonoBehaviour
             tutorialElements[TutorialElement.EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
                 .SetActive(false);
         }
-        if (tutorialElements.ContainsKey(TutorialElement.LEFT_EQUIP_GUN))
+        if (tutorialElements.ContainsKey(TutorialElement.LEFT_EQUIP_TRUCK))
         {
             tutorialElements[TutorialElement.LEFT_EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
                 .SetActive(false);
         }
-        if (tutorialElements.ContainsKey(TutorialElement.RIGHT_EQUIP_GUN))
+        if (tutorialElements.ContainsKey(TutorialElement.RIGHT_EQUIP_TRUCK))
         {
             tutorialElements[TutorialElement.RIGHT_EQUIP_TRUCK].GetComponent<SniperTutorialElement>().animations
                 .SetActive(false);
