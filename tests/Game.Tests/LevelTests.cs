@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class LevelTests : EngineTest
+	{
+		[Fact]
+		public void DebugPanelSpawnsEachMonsterAndTogglesGodMode()
+		{
+			LevelScene.Build();
+			GameObject panel = new GameObject("Debug");
+			panel.SetActive(false);
+			DebugGUI debug = panel.AddComponent<DebugGUI>();
+			// its buttons in the order declared: the fifteen monsters as LevelScene names them, then god mode
+			FieldInfo[] fields = typeof(DebugGUI).GetFields();
+			for (int i = 0; i < fields.Length; i++)
+				fields[i].SetValue(debug, Gui.Button<QButton>(fields[i].Name, panel.transform, LevelScene.HUD(i - 7.5f, 0f)));
+			MenusScene.Child("Label", debug.toggleGodmode.transform).AddComponent<TMPro.TextMeshPro>();
+			panel.SetActive(true);
+			Engine.Step(0.02f);
+
+			for (int i = 0; i < 15; i++) Gui.Tap(LevelScene.HUD(i - 7.5f, 0f));
+			Assert.Equal(LevelScene.Monsters, Spawner.instance.enemies.ConvertAll(u => u.unitName));
+			Assert.Equal(new Vector3(0f, 0f, 20f), Spawner.instance.enemies[14].transform.position);
+
+			PlayerController player = PlayerController.instance;
+			Gui.Tap(LevelScene.HUD(7.5f, 0f));
+			Assert.True(player.GODMODE);
+			Assert.Equal("GODMODE\nTrue", debug.toggleGodmode.GetComponentInChildren<TMPro.TextMeshPro>().text);
+			player.TakeDamage(5f);
+			Assert.Equal(10f, player.health);
+			Assert.Equal(10f, player.healthCar);
+			Gui.Tap(LevelScene.HUD(7.5f, 0f));
+			Assert.False(player.GODMODE);
+			Assert.Equal("GODMODE\nFalse", debug.toggleGodmode.GetComponentInChildren<TMPro.TextMeshPro>().text);
+		}
+
+		[Fact]
+		public void PointersShowAnIconOverEachLiveUnitInRangeAndView()
+		{
+			LevelScene.Build();
+			Engine.Step(0.02f);
+			List<UnitBase> units = new List<UnitBase>();
+			for (int i = 0; i < 4; i++) units.Add(Spawner.instance.SpawnUnit("wolfFinal"));
+			units[0].transform.position = new Vector3(4f, 0f, 20f);
+			units[1].transform.position = new Vector3(0f, 0f, -20f);
+			units[2].transform.position = new Vector3(0f, 0f, 100f);
+			Frames(2);
+			units[3].TakeDamage(1000f, units[3].transform.position, Vector3.forward);
+			Frames(2);
+
+			PointerObject[] slots = LevelScene.pointer.pointerObjects;
+			Assert.Equal(units, System.Array.ConvertAll(slots, p => p.myUnit));
+			Assert.Equal(new[] { true, false, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
+			Vector3 over = Gui.camera.ViewportToWorldPoint(LevelScene.view.WorldToViewportPoint(new Vector3(4f, 3f, 20f)));
+			Assert.Equal(new Vector3(over.x, over.y, 2f), slots[0].transform.position);
+			Assert.True(over.x > 1000f && over.y > 0f);
+
+			// the one behind walks into view as the first dies
+			units[1].transform.position = new Vector3(-4f, 0f, 20f);
+			units[0].TakeDamage(1000f, units[0].transform.position, Vector3.forward);
+			Frames(1);
+			Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
+		}
+	}
+}
