@@ -1996,8 +1996,8 @@ public class GameData
 	/// Runs when a level's finishing event completes. The endGame latch makes it act only once per
 	/// level, because several event chains can end in GameEnd. SetupLevel clears the latch again.
 	/// Level 0 does not show a win screen. It freezes time, shuts down the HUD, music and enemies,
-	/// then loads level 1. Every other level unlocks the current level number and shows the win
-	/// screen.
+	/// then loads level 1. Every other level unlocks the current level number and its story pages
+	/// (on the scene's Story) and shows the win screen.
 	/// </summary>
 	public static void GameEnd (GameEvent gameEvent)
 	{
@@ -2044,6 +2044,8 @@ public class GameData
 			// The unlock is keyed by game mode, difficulty and vehicle type from the level
 			// settings, plus the number of the level just finished.
 			ParkingGame.Scoring.LevelScoreDataManager.Instance.UnlockLevel(ParkingGame.Settings.GameSettings.Instance.levelSettings.GameMode, ParkingGame.Settings.GameSettings.Instance.levelSettings.GameDifficulty, ParkingGame.Settings.GameSettings.Instance.levelSettings.VehicleType , levelNumber);
+			if (Story.instance != null)
+				Story.instance.UnlockStory (levelNumber);
 			SniperEngineGUI.instance.ShowEndGameScreen (true);
 			foreach (UnitBase unit in Spawner.instance.enemies) {
 				unit.StopAttack ();

@@ -65,5 +65,35 @@ namespace Game.Tests
 			Frames(1);
 			Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
 		}
+
+		[Fact]
+		public void WinningALevelUnlocksItsStoryPages()
+		{
+			LevelScene.Build();
+			MenuWindow window = Gui.Window("Story");
+			Story story = window.gameObject.AddComponent<Story>();
+			story.next = Gui.Button<Button>("Next", window.transform, LevelScene.HUD(2f, -4f));
+			story.back = Gui.Button<Button>("Back", window.transform, LevelScene.HUD(-2f, -4f));
+			story.listIndicators = new List<GameObject>();
+			story.listStorys = new List<GameObject>();
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject dot = MenusScene.Child("Dot" + i, window.transform);
+				dot.AddComponent<exSprite>();
+				story.listIndicators.Add(MenusScene.Child("On", dot.transform));
+				story.listStorys.Add(MenusScene.Child("Page" + i, window.transform));
+			}
+			Engine.Step(0.02f);
+			Gui.menus.OpenMenu("Story", false);
+			Gui.Tap(LevelScene.HUD(2f, -4f));
+			Assert.True(story.listStorys[0].activeSelf);
+			Gui.menus.CloseMenu("Story", false);
+
+			// level 5 is won: its finishing event ends the game (the end screen comes next frame)
+			GameData.levelNumber = 5;
+			GameData.GameEnd(null);
+			Assert.Equal(3, PlayerPrefs.GetInt("storyUnlock"));
+			Assert.Equal(new[] { 1f, 1f, 1f, 1f, 0.4f }, story.listUnlockedIndicators.ConvertAll(s => s.color.a));
+		}
 	}
 }
