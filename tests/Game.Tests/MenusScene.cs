@@ -20,7 +20,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>The "Survival" window: an arena button per location at (x, -3) for x = location - 4,
-		/// each arena at difficulty location % 3 + 1, and the "SurvivalBriefing" popup whose start
+		/// each arena at difficulty location % 3 + 1, and the "SurvivalBriefing" window over it (an
+		/// independent window: the back key closes it as the briefing, not as a popup) whose start
 		/// button (at (0, 2)) loads the current arena.</summary>
 		public static Survival SurvivalScreen()
 		{
@@ -42,7 +43,7 @@ namespace Game.Tests
 				survival.arenas.Add(arena);
 			}
 
-			MenuWindow briefing = Gui.Window("SurvivalBriefing", MenuWindowType.PopupWindow);
+			MenuWindow briefing = Gui.Window("SurvivalBriefing", MenuWindowType.IndependentWindow);
 			Button start = Gui.Button<Button>("Start", briefing.transform, new Vector3(0f, 2f, 0f));
 			start.gameObject.AddComponent<LoadTestSceneButtonCommand>();
 			Text("Label", start.transform);

@@ -66,7 +66,7 @@ namespace Game.Tests
 
 			Gui.menus.OpenMenu("Survival", false);
 			Gui.Tap(new Vector3(-2f, -3f, 0f));
-			Assert.Equal("SurvivalBriefing", Gui.menus.CurrentPopupMenu.name);
+			Assert.Equal(MenuWindow.MenuState.Open, Gui.menus.GetMenu("SurvivalBriefing").CurrentMenuState);
 			Assert.True(survival.briefingPanelIsOpen);
 			Assert.False(survival.panel.activeSelf);
 			Assert.Equal("ARENA C", survival.arenaName.text);
