@@ -112,5 +112,58 @@ namespace Game.Tests
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(Application.quitRequested);
 		}
+
+		[Fact]
+		public void BackKeyAsksToQuitBeforeTheTutorialAndLeavesResultScreensIgnoredPopupsAndCrashReports()
+		{
+			Engine.RegisterScene(UnitySceneManager.MenuSceneName, () =>
+			{
+				Gui.Build();
+				Gui.Window("Play");
+				Gui.Window("EndScreen");
+				Gui.Window("DrivePopup", MenuWindowType.PopupWindow);
+				Gui.Window("Settings", MenuWindowType.PopupWindow);
+				new GameObject("Back").AddComponent<BackButtonHandler>();
+			});
+			Engine.LoadScene(UnitySceneManager.MenuSceneName);
+			List<string> popups = new List<string>();
+			Engine.Logged += (type, message) => { if (message.StartsWith("Popup: ")) popups.Add(message); };
+			Frames(60);
+			Gui.menus.OpenMenu("Play", false);
+			Gui.menus.OpenMenu("Settings", false);
+
+			// before the tutorial the menu only asks to quit
+			Escape();
+			Assert.Single(popups);
+			Assert.Equal("Settings", Gui.menus.CurrentPopupMenu.name);
+			PluginManager.PopupButtonClickEvent("NO");
+			GameData.WasTutorial = true;
+
+			// one press a second: this one closes the popup, the next at once is not taken
+			Engine.SetKey(KeyCode.Escape, true);
+			Engine.Step(0.02f);
+			Engine.SetKey(KeyCode.Escape, false);
+			Assert.Null(Gui.menus.CurrentPopupMenu);
+			Gui.menus.OpenMenu("Settings", false);
+			Escape();
+			Assert.Equal("Settings", Gui.menus.CurrentPopupMenu.name);
+
+			// nor while the crash reporter is up, nor for an ignored popup
+			CrashHandling crash = new GameObject("Crash").AddComponent<CrashHandling>();
+			crash.IsHandlingCrash = true;
+			Escape();
+			Assert.Equal("Settings", Gui.menus.CurrentPopupMenu.name);
+			crash.IsHandlingCrash = false;
+			Gui.menus.CloseMenu("Settings", false);
+			Gui.menus.OpenMenu("DrivePopup", false);
+			Escape();
+			Assert.Equal("DrivePopup", Gui.menus.CurrentPopupMenu.name);
+
+			// a result screen keeps it
+			Gui.menus.OpenMenu("EndScreen", false);
+			Escape();
+			Assert.Equal("EndScreen", Gui.menus.CurrentMenu.name);
+			Assert.Single(popups);
+		}
 	}
 }

@@ -146,5 +146,62 @@ namespace Game.Tests
 			Assert.Equal("Level08", mode.LevelName);
 			Assert.Equal(8, GameData.levelNumber);
 		}
+
+		[Fact]
+		public void UnlockLevelLoadsNoLockedOrMissingLevel()
+		{
+			Gui.Build();
+			LevelSettings mode = GameSettings.Instance.levelSettings;
+			mode.LevelName = "Level07";
+			new GameObject("GameManager").AddComponent<ParkingGame.Gameplay.GameManager>();
+			UnlockLevel unlock = MenusScene.UnlockLevelMenu();
+			Gui.Button<Button>("Next", Gui.menus.transform, new Vector3(2f, 2f, 0f)).gameObject.AddComponent<OpenUnlockLevelMenu>();
+			List<string> seen = new List<string>();
+			Engine.RegisterScene("DF_lake_cloudy_v2", () => seen.Add("scene DF_lake_cloudy_v2"));
+			Engine.Step(0.02f);
+
+			// after the last level there is none to load
+			mode.LevelName = "Level31";
+			Gui.Tap(new Vector3(2f, 2f, 0f));
+			Assert.Equal("LEVEL 32", unlock.levelText.text);
+			// level 8 is locked: its menu opens, but neither the opening nor the play button loads it
+			mode.LevelName = "Level07";
+			Gui.Tap(new Vector3(2f, 2f, 0f));
+			Assert.Equal("LEVEL 8", unlock.levelText.text);
+			Gui.Tap(new Vector3(0f, -2f, 0f));
+			Assert.Empty(seen);
+			Assert.Equal("Level07", mode.LevelName);
+			LevelScoreDataManager.Instance.UnlockLevel(mode.GameMode, mode.GameDifficulty, mode.VehicleType, 7);
+			Gui.Tap(new Vector3(0f, -2f, 0f));
+			Assert.Equal(new[] { "scene DF_lake_cloudy_v2" }, seen);
+		}
+
+		[Fact]
+		public void BriefingFollowsThePickedLevelAndHuntingLevelOneLoadsLevelZero()
+		{
+			Gui.Build();
+			MenusScene.SurvivalScreen();
+			MissionCheckOut check = MenusScene.MissionMap(new Items[0], new EnumAnimals[0], new[] { Locations.LocationJ });
+			Gui.Window("Levels");
+			Gui.Window("Loading", MenuWindowType.PopupWindow);
+			List<string> seen = new List<string>();
+			Engine.RegisterScene("ZDH_scene_autumn_road_RACER_END", () => seen.Add("scene level 0"));
+			Engine.Step(0.02f);
+
+			GameSettings.Instance.levelSettings.LevelName = "Level03";
+			Gui.menus.OpenMenu("MissionMap", false);
+			Frames(100);
+			Assert.Equal("Shoot 6 animals.", check.objective_describe.text);
+			Gui.menus.OpenMenu("Levels", false);
+
+			GameSettings.Instance.levelSettings.LevelName = "Level01";
+			Gui.menus.OpenMenu("MissionMap", false);
+			Frames(100);
+			Assert.Equal("MISSION 1 BRIEFING", check.missionNumber.text);
+			Assert.Equal("Last until the rescue troops arrive.", check.objective_describe.text);
+			Gui.Tap(new Vector3(3f, -3f, 0f));
+			Assert.Equal(new[] { "scene level 0" }, seen);
+			Assert.Equal(0, GameData.levelNumber);
+		}
 	}
 }

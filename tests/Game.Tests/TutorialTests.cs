@@ -121,5 +121,20 @@ namespace Game.Tests
 			Assert.False(ShopScene.Highlighted("Store/BuyGun"));
 			Assert.Equal(coins, store.CurrencyCount);
 		}
+
+		[Fact]
+		public void AnOwnedAllGunsBundleSkipsTheTutorial()
+		{
+			// the bundle was bought before (no billing here: the test grants it)
+			Engine.RegisterScene(UnitySceneManager.MenuSceneName, ShopScene.Build);
+			IAP.StoreManager.Instance.ForceUnlockIAP(IAP.IAPItemID.iap_unlock_all_cars.ToString());
+			Engine.LoadScene(UnitySceneManager.MenuSceneName);
+			Engine.Step(0.02f);
+
+			Assert.True(GameData.WasTutorial);
+			Assert.Equal(0, IAP.StoreManager.Instance.CurrencyCount);
+			Gui.Tap(P.Settings);
+			Assert.Equal("Settings", Popup());
+		}
 	}
 }
