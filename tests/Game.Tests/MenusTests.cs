@@ -14,13 +14,14 @@ namespace Game.Tests
 			Gui.Build();
 			MenusScene.SurvivalScreen();
 			MissionCheckOut check = MenusScene.MissionMap(new[] { Items.GRIZZLY, Items.SPEAR }, new[] { EnumAnimals.Bear, EnumAnimals.Wolf }, new[] { Locations.LocationF, Locations.LocationD });
+			// "Loading" opens over the briefing, which stays awake to load the level
 			Gui.Window("Loading", MenuWindowType.PopupWindow);
 			List<string> seen = new List<string>();
 			Gui.menus.MenuOpen += w => seen.Add(w.name);
 			Engine.RegisterScene("DF_train_sunny", () => seen.Add("scene DF_train_sunny"));
 			Engine.Step(0.02f);
 
-			ParkingGame.Settings.GameSettings.Instance.levelSettings.LevelName = "Level07";
+			GameSettings.Instance.levelSettings.LevelName = "Level07";
 			Gui.menus.OpenMenu("MissionMap", false);
 			Frames(100);
 			Assert.Equal("MISSION 7 BRIEFING", check.missionNumber.text);
