@@ -53,7 +53,7 @@ namespace Game.Tests
 		public void InALevelBackKeySkipsTheCinematicThenPausesAndResumesThenAsksToQuit()
 		{
 			GameData.WasTutorial = true;
-			LevelScene.Build();
+			DebugLevelScene.Build();
 			new GameObject("GameManager").AddComponent<ParkingGame.Gameplay.GameManager>();
 			new GameObject("Back").AddComponent<BackButtonHandler>();
 			// the intro cinematic: its camera, the black belts' camera, the dimmer and the dialogs
@@ -94,13 +94,13 @@ namespace Game.Tests
 			Escape();
 			Assert.True(intro.eventCompleted);
 			Assert.False(cinematic.cinematicCameraOn);
-			Assert.False(LevelScene.hud.IsGamePaused);
+			Assert.False(DebugLevelScene.hud.IsGamePaused);
 			Escape();
-			Assert.True(LevelScene.hud.IsGamePaused);
+			Assert.True(DebugLevelScene.hud.IsGamePaused);
 			Assert.Equal("Pause", Gui.menus.CurrentPopupMenu.name);
 			Assert.Equal(0f, Time.timeScale);
 			Escape();
-			Assert.False(LevelScene.hud.IsGamePaused);
+			Assert.False(DebugLevelScene.hud.IsGamePaused);
 			Assert.Null(Gui.menus.CurrentPopupMenu);
 			Assert.Equal(1f, Time.timeScale);
 

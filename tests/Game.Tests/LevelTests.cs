@@ -10,30 +10,30 @@ namespace Game.Tests
 		[Fact]
 		public void DebugPanelSpawnsEachMonsterAndTogglesGodMode()
 		{
-			LevelScene.Build();
+			DebugLevelScene.Build();
 			GameObject panel = new GameObject("Debug");
 			panel.SetActive(false);
 			DebugGUI debug = panel.AddComponent<DebugGUI>();
 			// its buttons in the order declared: the fifteen monsters as LevelScene names them, then god mode
 			FieldInfo[] fields = typeof(DebugGUI).GetFields();
 			for (int i = 0; i < fields.Length; i++)
-				fields[i].SetValue(debug, Gui.Button<QButton>(fields[i].Name, panel.transform, LevelScene.HUD(i - 7.5f, 0f)));
+				fields[i].SetValue(debug, Gui.Button<QButton>(fields[i].Name, panel.transform, DebugLevelScene.HUD(i - 7.5f, 0f)));
 			MenusScene.Child("Label", debug.toggleGodmode.transform).AddComponent<TMPro.TextMeshPro>();
 			panel.SetActive(true);
 			Engine.Step(0.02f);
 
-			for (int i = 0; i < 15; i++) Gui.Tap(LevelScene.HUD(i - 7.5f, 0f));
-			Assert.Equal(LevelScene.Monsters, Spawner.instance.enemies.ConvertAll(u => u.unitName));
+			for (int i = 0; i < 15; i++) Gui.Tap(DebugLevelScene.HUD(i - 7.5f, 0f));
+			Assert.Equal(DebugLevelScene.Monsters, Spawner.instance.enemies.ConvertAll(u => u.unitName));
 			Assert.Equal(new Vector3(0f, 0f, 20f), Spawner.instance.enemies[14].transform.position);
 
 			PlayerController player = PlayerController.instance;
-			Gui.Tap(LevelScene.HUD(7.5f, 0f));
+			Gui.Tap(DebugLevelScene.HUD(7.5f, 0f));
 			Assert.True(player.GODMODE);
 			Assert.Equal("GODMODE\nTrue", debug.toggleGodmode.GetComponentInChildren<TMPro.TextMeshPro>().text);
 			player.TakeDamage(5f);
 			Assert.Equal(10f, player.health);
 			Assert.Equal(10f, player.healthCar);
-			Gui.Tap(LevelScene.HUD(7.5f, 0f));
+			Gui.Tap(DebugLevelScene.HUD(7.5f, 0f));
 			Assert.False(player.GODMODE);
 			Assert.Equal("GODMODE\nFalse", debug.toggleGodmode.GetComponentInChildren<TMPro.TextMeshPro>().text);
 		}
@@ -41,7 +41,7 @@ namespace Game.Tests
 		[Fact]
 		public void PointersShowAnIconOverEachLiveUnitInRangeAndView()
 		{
-			LevelScene.Build();
+			DebugLevelScene.Build();
 			Engine.Step(0.02f);
 			List<UnitBase> units = new List<UnitBase>();
 			for (int i = 0; i < 4; i++) units.Add(Spawner.instance.SpawnUnit("wolfFinal"));
@@ -52,10 +52,10 @@ namespace Game.Tests
 			units[3].TakeDamage(1000f, units[3].transform.position, Vector3.forward);
 			Frames(2);
 
-			PointerObject[] slots = LevelScene.pointer.pointerObjects;
+			PointerObject[] slots = DebugLevelScene.pointer.pointerObjects;
 			Assert.Equal(units, System.Array.ConvertAll(slots, p => p.myUnit));
 			Assert.Equal(new[] { true, false, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
-			Vector3 over = Gui.camera.ViewportToWorldPoint(LevelScene.view.WorldToViewportPoint(new Vector3(4f, 3f, 20f)));
+			Vector3 over = Gui.camera.ViewportToWorldPoint(DebugLevelScene.view.WorldToViewportPoint(new Vector3(4f, 3f, 20f)));
 			Assert.Equal(new Vector3(over.x, over.y, 2f), slots[0].transform.position);
 			Assert.True(over.x > 1000f && over.y > 0f);
 
@@ -69,11 +69,11 @@ namespace Game.Tests
 		[Fact]
 		public void WinningALevelUnlocksItsStoryPages()
 		{
-			LevelScene.Build();
+			DebugLevelScene.Build();
 			MenuWindow window = Gui.Window("Story");
 			Story story = window.gameObject.AddComponent<Story>();
-			story.next = Gui.Button<Button>("Next", window.transform, LevelScene.HUD(2f, -4f));
-			story.back = Gui.Button<Button>("Back", window.transform, LevelScene.HUD(-2f, -4f));
+			story.next = Gui.Button<Button>("Next", window.transform, DebugLevelScene.HUD(2f, -4f));
+			story.back = Gui.Button<Button>("Back", window.transform, DebugLevelScene.HUD(-2f, -4f));
 			story.listIndicators = new List<GameObject>();
 			story.listStorys = new List<GameObject>();
 			for (int i = 0; i < 5; i++)
@@ -85,7 +85,7 @@ namespace Game.Tests
 			}
 			Engine.Step(0.02f);
 			Gui.menus.OpenMenu("Story", false);
-			Gui.Tap(LevelScene.HUD(2f, -4f));
+			Gui.Tap(DebugLevelScene.HUD(2f, -4f));
 			Assert.True(story.listStorys[0].activeSelf);
 			Gui.menus.CloseMenu("Story", false);
 

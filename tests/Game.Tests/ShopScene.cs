@@ -90,6 +90,8 @@ namespace Game.Tests
 			currency.EnoughCurrencyMenu = window;
 			currency.listIcons = new List<GUIIconItem>();
 			currency.itemCurrencyCondition = Cmd<GameItemCondition>(Btn("Buy", window.transform, buy, TutorialElement.DISABLED));
+			currency.unlockCarDisplayIAPCurrencyCount = MenusScene.Child("Price", window.transform).AddComponent<DisplayIAPCurrencyCost>();
+			currency.unlockCarDisplayIAPCurrencyCount.gameObject.AddComponent<exSpriteFont>();
 		}
 
 		static SlideListManager EquipList(MenuWindow window, params Items[] items)

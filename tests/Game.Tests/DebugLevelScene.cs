@@ -8,7 +8,7 @@ namespace Game.Tests
 	/// fixture's camera moved to x = 1000 (HUD(x, y) is a point on it), the HUD script, the player,
 	/// the pickup, the spawner (units appear at (0, 0, 20)), the radar, the pointers and the monster
 	/// prefabs the debug panel spawns by name.</summary>
-	public static class LevelScene
+	public static class DebugLevelScene
 	{
 		public static readonly string[] Monsters = { "deerFinal", "stagFinal", "boarFinal", "cerberusFinal", "wolfFinal",
 			"duckFinal", "bearFinal1", "beaverFinal", "bloodger", "boulder", "centaur", "lagomorph", "unicorn", "Deergantua", "manbearpig" };
