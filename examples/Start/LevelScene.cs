@@ -204,7 +204,7 @@ namespace Start
 			pc.healthCarText = HPBar<HPBarCar>(hud, "CarHealthBar");
 			Radar radar = Add<Radar>(Child(hud, "Radar"));
 			radar.blipPrefab = Child(radar.gameObject, "Blip").transform;
-			Add<DialogController>(Child(hud, "Dialogs"));
+			Add<DialogController>(Child(hud, "Dialogs")).dialogsDisplay = new List<DialogDisplay>();
 
 			GameObject menus = Child(hud, "Menus");
 			Add<MenuManager>(menus);
@@ -270,6 +270,7 @@ namespace Start
 			PowerUps powerUpsComponent = Add<PowerUps>(powerUps);
 			powerUpsComponent.texturesReference = new List<PowerUpTextureReference>();
 			powerUpsComponent.PowerUpObject = new List<PowerUpObject>();
+			RaceScene.Add(root, name);
 			return root;
 		}
 

@@ -420,9 +420,9 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		static bool Moves(Collider c)
+		static bool Moves(Collider c, Rigidbody body)
 		{
-			return c is CharacterController || c.attachedRigidbody != null;
+			return c is CharacterController || body != null;
 		}
 
 		/// <summary>One fixed step: bodies move, then contacts that began or ended send their messages.</summary>
@@ -432,17 +432,24 @@ namespace UnityEngine
 				((Rigidbody)o).Integrate(dt);
 
 			List<Collider> all = Colliders(~0, true);
+			// each collider's box and body once per step: both walk the hierarchy
+			Bounds[] boxes = new Bounds[all.Count];
+			Rigidbody[] bodies = new Rigidbody[all.Count];
+			for (int i = 0; i < all.Count; i++)
+			{
+				boxes[i] = all[i].bounds;
+				bodies[i] = all[i].attachedRigidbody;
+			}
 			HashSet<long> now = new HashSet<long>();
 			for (int i = 0; i < all.Count; i++)
 			{
 				Collider a = all[i];
-				Bounds ab = a.bounds;
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider b = all[j];
-					if (!Moves(a) && !Moves(b)) continue;
-					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (!ab.Intersects(b.bounds)) continue;
+					if (!Moves(a, bodies[i]) && !Moves(b, bodies[j])) continue;
+					if (bodies[i] != null && bodies[i] == bodies[j]) continue;
+					if (!boxes[i].Intersects(boxes[j])) continue;
 					long key = Key(a, b);
 					now.Add(key);
 					pairs[key] = new[] { a, b };
