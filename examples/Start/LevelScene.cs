@@ -204,7 +204,7 @@ namespace Start
 			pc.healthCarText = HPBar<HPBarCar>(hud, "CarHealthBar");
 			Radar radar = Add<Radar>(Child(hud, "Radar"));
 			radar.blipPrefab = Child(radar.gameObject, "Blip").transform;
-			Add<DialogController>(Child(hud, "Dialogs"));
+			Add<DialogController>(Child(hud, "Dialogs")).dialogsDisplay = new List<DialogDisplay>();
 
 			GameObject menus = Child(hud, "Menus");
 			Add<MenuManager>(menus);
@@ -280,6 +280,7 @@ namespace Start
 				Add<QButton>(slot);
 				powerUpsComponent.PowerUpObject.Add(new PowerUpObject { button = Add<PowerUpButton>(slot), icon = Add<SpriteRenderer>(slot), count = Add<exSpriteFont>(Child(slot, "Count")) });
 			}
+			RaceScene.Add(root, name);
 			return root;
 		}
 

@@ -21,6 +21,7 @@ namespace Game.Tests
 		{
 			LevelScene.NewPlayerAfterTutorial();
 			GameData.levelNumber = 2;
+			GameData.SetupItems();
 			GameObject ground = new GameObject("Ground");
 			ground.layer = LayerMask.NameToLayer("Ground");
 			ground.transform.position = new Vector3(0f, -0.5f, 0f);
