@@ -119,18 +119,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AnimatorControllerParameterType
-	{
-		Float = 1,
-		Int = 3,
-		Bool = 4,
-		Trigger = 9
-	}
-
 	public class AnimatorControllerParameter
 	{
 		public string name { get; internal set; }
-		public AnimatorControllerParameterType type { get; internal set; }
 	}
 
 	public struct AnimatorStateInfo
@@ -139,7 +130,6 @@ namespace UnityEngine
 
 		/// <summary>The missing clips have no length.</summary>
 		public float length { get { return 0f; } }
-		public bool IsName(string name) { return stateName == name; }
 	}
 
 	public class Animator : Behaviour
@@ -156,15 +146,7 @@ namespace UnityEngine
 			{
 				List<AnimatorControllerParameter> list = new List<AnimatorControllerParameter>();
 				foreach (string n in declared)
-				{
-					object v;
-					values.TryGetValue(n, out v);
-					list.Add(new AnimatorControllerParameter
-					{
-						name = n,
-						type = v is float ? AnimatorControllerParameterType.Float : v is int ? AnimatorControllerParameterType.Int : AnimatorControllerParameterType.Bool
-					});
-				}
+					list.Add(new AnimatorControllerParameter { name = n });
 				return list.ToArray();
 			}
 		}
@@ -186,7 +168,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { Set(name, value); }
 		public bool GetBool(string name) { return Get<bool>(name); }
 		public void SetInteger(string name, int value) { Set(name, value); }
-		public int GetInteger(string name) { return Get<int>(name); }
 		public void SetFloat(string name, float value) { Set(name, value); }
 		public float GetFloat(string name) { return Get<float>(name); }
 

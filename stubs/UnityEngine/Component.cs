@@ -68,10 +68,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
-		{
-			get { return enabledState && owner != null && owner.activeInHierarchy; }
-		}
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -47,11 +47,8 @@ namespace UnityEngine
 
 		public static bool GetMouseButton(int button) { return buttons[button]; }
 		public static bool GetMouseButtonDown(int button) { return buttons[button] && !buttonsBefore[button]; }
-		public static bool GetMouseButtonUp(int button) { return !buttons[button] && buttonsBefore[button]; }
 
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !keysBefore.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && keysBefore.Contains(key); }
 
 		/// <summary>By key name: "x", "escape", "space", "1".</summary>
 		public static bool GetKeyDown(string name)

@@ -64,23 +64,12 @@ namespace UnityEngine
 		public float distance { get; set; }
 		public Collider collider { get; set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
-	}
-
-	public struct ContactPoint
-	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
-		public ContactPoint[] contacts { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public class Collider : Component
@@ -255,32 +244,19 @@ namespace UnityEngine
 			get { return BoxBounds(center, new Vector3(radius * 2f, Math.Max(height, radius * 2f), radius * 2f)); }
 		}
 
-		public bool isGrounded { get; private set; }
 		public Vector3 velocity { get; private set; }
 
 		/// <summary>Moves the transform by the motion (no obstacles are swept).</summary>
-		public CollisionFlags Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
 			transform.position += motion;
 			velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
-			isGrounded = false;
-			return CollisionFlags.None;
 		}
-	}
-
-	[Flags]
-	public enum CollisionFlags
-	{
-		None = 0,
-		Sides = 1,
-		Above = 2,
-		Below = 4
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public float mass = 1f;
 		public bool useGravity = true;
 		public bool isKinematic;
@@ -492,17 +468,7 @@ namespace UnityEngine
 			GameObject target = self.attachedRigidbody != null ? self.attachedRigidbody.gameObject : self.gameObject;
 			object arg = other;
 			if (message.StartsWith("OnCollision"))
-			{
-				Rigidbody mine = self.attachedRigidbody, theirs = other.attachedRigidbody;
-				Vector3 point = other.bounds.ClosestPoint(self.bounds.center);
-				Vector3 normal = (self.bounds.center - point).normalized;
-				arg = new Collision
-				{
-					collider = other,
-					relativeVelocity = (mine == null ? Vector3.zero : mine.velocity) - (theirs == null ? Vector3.zero : theirs.velocity),
-					contacts = new[] { new ContactPoint { point = point, normal = normal } }
-				};
-			}
+				arg = new Collision { collider = other };
 			Runtime.SendTo(self.gameObject, message, arg);
 			if (target != self.gameObject) Runtime.SendTo(target, message, arg);
 		}

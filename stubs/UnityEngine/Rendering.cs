@@ -21,7 +21,6 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 5f;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public float depth;
 
 		/// <summary>The first enabled camera tagged "MainCamera".</summary>
 		public static Camera main

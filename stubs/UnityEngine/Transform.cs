@@ -160,11 +160,6 @@ namespace UnityEngine
 			return rotation * direction;
 		}
 
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
 		// ---- moving ----
 
 		public void Translate(Vector3 translation)
@@ -224,13 +219,6 @@ namespace UnityEngine
 		public void RotateAroundLocal(Vector3 axis, float angle)
 		{
 			Rotate(axis, angle * Mathf.Rad2Deg, Space.Self);
-		}
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 
 		public void LookAt(Transform target)
