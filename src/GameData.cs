@@ -285,10 +285,6 @@ public class GameData
 			GameEvent level1_6 = GameEventsManager.instance.CreateSpawnEnemiesEvent ("stagFinal", 1);
 			GameEvent level1_7 = GameEventsManager.instance.CreateSurvivalModeEvent (2f, false);
 
-			// Event 4 is added to the list of event 3 here and again below, so event 3 may be
-			// started twice when event 4 completes.
-			level1_4.eventsToStartAtComplete.Add (level1_3);
-
 			level1_0.eventsToStartAtComplete.Add (level1_1);
 			level1_0.eventsToStartAtComplete.Add (level1_2);
 			level1_0.eventsToStartAtComplete.Add (level1_4);
@@ -1289,9 +1285,9 @@ public class GameData
 			level21_14.eventsToStartAtComplete.Add (level21_2);
 			
 			level21_16.eventsToStartAtComplete.Add (level21_15);
-			// Event 16 adds itself to its own completion list, so the 60-second aggro pulse
+			// Event 16 restarts itself once it has completed, so the 60-second aggro pulse
 			// repeats for as long as the level runs.
-			level21_16.eventsToStartAtComplete.Add (level21_16);
+			level21_16.onComplete += e => e.StartEvent ();
 
 			level21_18.eventsToStartAtComplete.Add (level21_17);
 

@@ -27,9 +27,9 @@ public class GameEventInstantKill : GameEvent
 				// value.
 				unit.preyValue = 0;
 			}
-			// Damage equal to current health; the camera position serves as both hit point and
-			// origin.
-			unit.TakeDamage(unit.health, Camera.main.transform.position, Camera.main.transform.position);	
+			// Damage equal to current health; the hit point is the camera's position, the hit
+			// direction runs from the camera to the unit.
+			unit.TakeDamage(unit.health, Camera.main.transform.position, (unit.transform.position - Camera.main.transform.position).normalized);	
 		}
 		
 		EndEvent();

@@ -178,8 +178,9 @@ public class SniperEngineGUI : MonoBehaviour
 	/// The end of the level, won or lost; only the first call counts. The HUD goes away at once;
 	/// the end screen comes the next frame, once the caller has finished the level (GameEndFail
 	/// zeroes the coins of a lost level after this call), and time stops under it. Survival stages
-	/// (100 and up) use EndGameSurvival, the story levels EndGame. endScreenType 1, the only one
-	/// the levels pass, is that end screen.
+	/// (100 and up) use EndGameSurvival, the story levels EndGame. A survival stage has no win: the
+	/// player's death ends the run, which its end screen records by the time survived. endScreenType
+	/// 1, the only one the levels pass, is that end screen.
 	/// </summary>
 	public void ShowEndGameScreen(bool win, int endScreenType = 1)
 	{
@@ -204,7 +205,7 @@ public class SniperEngineGUI : MonoBehaviour
 		int healthLost = Mathf.RoundToInt(stats.damageTaken);
 		if (GameData.levelNumber >= 100)
 		{
-			EndGameSurvival.Instance.ShowEndScreenPanel(win, mission, timeFromStart, creaturesKilled, stats.hs, accuracy, healthLost, stats.shotsFired, stats.coins);
+			EndGameSurvival.Instance.ShowEndScreenPanel(true, mission, timeFromStart, creaturesKilled, stats.hs, accuracy, healthLost, stats.shotsFired, stats.coins);
 		}
 		else
 		{

@@ -48,6 +48,14 @@ namespace Start
 		{
 			foreach (string scene in levelScenes)
 				Engine.RegisterScene(scene, BuildLevelRoot);
+			// the prologue's scene also holds the rescuers' Land Rover the closing film brings in
+			Engine.RegisterScene("ZDH_scene_foggy_new_CutScene_NIGHT", () =>
+			{
+				BuildLevelRoot();
+				GameObject rescue = new GameObject("LandroverRescu");
+				rescue.SetActive(false);
+				new GameObject("Prolog").AddComponent<PrologAnimator>().goLandroverRescu = rescue;
+			});
 			foreach (string name in new[] { "BaseGameElements", "BaseGameElementsLR", "BaseGameElementsPickup", "BaseGameElementsRacer" })
 				Engine.RegisterResource("SniperEngine/Prefabs/" + name, BaseGameElements(name));
 			Engine.RegisterResource("SniperEngine/Prefabs/HeadShotBar", HeadShotBarPrefab());
@@ -63,7 +71,15 @@ namespace Start
 			}
 			for (int i = 0; i < Units.GetLength(0); i++)
 				Engine.RegisterResource("SniperEngine/Prefabs/NewZombies/" + Units[i, 0], UnitPrefab(Units[i, 0], Units[i, 1], Units[i, 2]));
+			// the game's first scene: the intro film, with the level's elements and the intro's dimmers
+			Engine.RegisterScene(IntroScene, () => new GameObject("IntroRoot").AddComponent<IntroLevelInitializer>());
+			GameObject intro = BaseGameElements("IntroLevelGameElements");
+			Dimmers<DimmManagerIntro>(intro).name = "DimmersIntro";
+			Engine.RegisterResource("SniperEngine/Prefabs/IntroLevelGameElements", intro);
 		}
+
+		/// <summary>The scene the game starts in.</summary>
+		public const string IntroScene = "Intro";
 
 		/// <summary>
 		/// A new player has no gun until the shop tutorial: levels other than 0, 1, 22 and 31 take
@@ -204,7 +220,15 @@ namespace Start
 			pc.healthCarText = HPBar<HPBarCar>(hud, "CarHealthBar");
 			Radar radar = Add<Radar>(Child(hud, "Radar"));
 			radar.blipPrefab = Child(radar.gameObject, "Blip").transform;
-			Add<DialogController>(Child(hud, "Dialogs"));
+			DialogController dialogs = Add<DialogController>(Child(hud, "Dialogs"));
+			dialogs.portraits = new Sprite[0];
+			dialogs.dialogsDisplay = new List<DialogDisplay>();
+			for (int i = 0; i < 3; i++)
+			{
+				GameObject panel = Child(dialogs.gameObject, "Dialog" + i);
+				panel.SetActive(false);
+				dialogs.dialogsDisplay.Add(new DialogDisplay { parent = panel, text = Add<TMPro.TextMeshPro>(panel), portraitRenderer = Add<SpriteRenderer>(Child(panel, "Portrait")) });
+			}
 
 			GameObject menus = Child(hud, "Menus");
 			Add<MenuManager>(menus);
@@ -219,7 +243,18 @@ namespace Start
 			endGame.stars = Children(endScreen, "Star", 3);
 			endGame.starsAnimated = Children(endScreen, "StarAnimated", 3);
 			endGame.starAnimations = Array.ConvertAll(endGame.starsAnimated, s => Add<GameObjectAnimation>(s));
-			Fill(Add<EndGameSurvival>(menus), Window(menus, "SurvivalEndScreen", MenuWindowType.NormalWindow));
+			EndGameSurvival endGameSurvival = Add<EndGameSurvival>(menus);
+			Fill(endGameSurvival, Window(menus, "SurvivalEndScreen", MenuWindowType.NormalWindow));
+			Tappable(endGame.HomeButton, endGame.playAgain, endGame.nextMission);
+			Tappable(endGameSurvival.HomeButton, endGameSurvival.playAgain, endGameSurvival.map);
+			// what the end screens open next: the mission map and each level's briefing and closing info
+			Window(menus, "MissionMap", MenuWindowType.NormalWindow);
+			Window(menus, "Survival", MenuWindowType.NormalWindow);
+			for (int i = 0; i < 32; i++)
+			{
+				Window(menus, "Info" + i, MenuWindowType.PopupWindow);
+				Window(menus, "InfoEnd" + i, MenuWindowType.PopupWindow);
+			}
 			Add<BackButtonHandler>(menus);
 
 			// music, weather and cinematics
@@ -227,11 +262,16 @@ namespace Start
 			MusicController mc = Add<MusicController>(music);
 			mc.calmMusicSource = Add<AudioSource>(Child(music, "Calm"));
 			mc.ambientSource = Add<AudioSource>(Child(music, "Ambient"));
-			mc.intensiveMusic = new List<AudioClip>();
-			mc.bossAttackingSounds = new List<AudioClip>();
-			mc.zombieAttackingSounds = new List<AudioClip>();
+			mc.intensiveMusicSource = Add<AudioSource>(Child(music, "Intensive"));
+			mc.bossAttackingSource = Add<AudioSource>(Child(music, "Boss"));
+			mc.zombieAttackingSource = Add<AudioSource>(Child(music, "Zombie"));
+			mc.intensiveMusic = new List<AudioClip> { Engine.CreateAudioClip("intensive", 60f) };
+			mc.bossAttackingSounds = new List<AudioClip> { Engine.CreateAudioClip("boss", 60f) };
+			mc.zombieAttackingSounds = new List<AudioClip> { Engine.CreateAudioClip("zombies", 60f) };
 			mc.sources = new List<AudioSource>();
-			mc.calmMusic = new MusicController.CalmClips[0];
+			// a calm track of each kind: the three normal ones, the night's and the car's
+			mc.calmMusic = Array.ConvertAll((CalmMusic[])Enum.GetValues(typeof(CalmMusic)),
+				m => new MusicController.CalmClips { calmMusicSound = m, calmMusicClip = Engine.CreateAudioClip(m.ToString(), 120f) });
 			SniperSoundController sounds = Add<SniperSoundController>(Child(root, "Sounds"));
 			sounds.clips = new AudioClip[0];
 			sounds.newClips = new AudioClip[0];
@@ -252,7 +292,22 @@ namespace Start
 			cinematic.blackBeltCamera = Child(cinematics, "BlackBelts");
 			cinematic.cinematicBlackBelts = new[] { Child(cinematic.blackBeltCamera, "Top").transform, Child(cinematic.blackBeltCamera, "Bottom").transform };
 			Add<AnimationEventReciver>(cinematics);
-			DimmManager dimm = Add<DimmManager>(Child(root, "Dimmers"));
+			// what the last-kill film shows flying and flashing
+			cinematic.slowMotionBulletPrefab = Engine.CreatePrefab("SlowMotionBullet").transform;
+			cinematic.slowMotionFireEffectPrefab = Engine.CreatePrefab("SlowMotionFireEffect").transform;
+			Dimmers<DimmManager>(root);
+
+			GameObject powerUps = Child(root, "PowerUps");
+			PowerUps powerUpsComponent = Add<PowerUps>(powerUps);
+			powerUpsComponent.texturesReference = new List<PowerUpTextureReference>();
+			powerUpsComponent.PowerUpObject = new List<PowerUpObject>();
+			return root;
+		}
+
+		/// <summary>A dimmer for each DimmLayer, under a manager of type T.</summary>
+		static T Dimmers<T>(GameObject root) where T : DimmManager
+		{
+			T dimm = Add<T>(Child(root, "Dimmers"));
 			dimm.dimmers = new DimmManager.DimmerSlot[Enum.GetValues(typeof(DimmLayer)).Length];
 			for (int i = 0; i < dimm.dimmers.Length; i++)
 			{
@@ -265,12 +320,7 @@ namespace Start
 				dimmer.colorsTransparent = new[] { Color.clear, Color.clear };
 				dimm.dimmers[i] = new DimmManager.DimmerSlot { dimmer = dimmer };
 			}
-
-			GameObject powerUps = Child(root, "PowerUps");
-			PowerUps powerUpsComponent = Add<PowerUps>(powerUps);
-			powerUpsComponent.texturesReference = new List<PowerUpTextureReference>();
-			powerUpsComponent.PowerUpObject = new List<PowerUpObject>();
-			return root;
+			return dimm;
 		}
 
 		static Transform SpawnLine(GameObject position, string name, float distance)
@@ -297,6 +347,16 @@ namespace Start
 			Add<MenuWindow>(go).windowType = type;
 			go.SetActive(false);
 			return go;
+		}
+
+		/// <summary>The buttons side by side across the screen, each with a collider to tap.</summary>
+		static void Tappable(params Button[] buttons)
+		{
+			for (int i = 0; i < buttons.Length; i++)
+			{
+				buttons[i].transform.localPosition = new Vector3((i - 1) * 3f, -3f, 0f);
+				Add<BoxCollider>(buttons[i].gameObject);
+			}
 		}
 
 		// ---- the vehicle, guns, baits ----
@@ -330,8 +390,8 @@ namespace Start
 			gun.zoomLevels = new List<float> { 30f, 15f };
 			gun.fireSound = new SoundDefinition();
 			gun.reloadSound = new SoundDefinition();
-			GameObject bullet = Child(root, "Bullet");
-			bullet.SetActive(false);
+			// a prefab of its own, so the bullets made from it are live objects
+			GameObject bullet = Engine.CreatePrefab(name + "Bullet");
 			gun.bulletPrefab = Add<Bullet>(bullet);
 			gun.bulletPrefab.hitGroundSounds = new List<string>();
 			gun.bulletPrefab.hitObjectSounds = new List<string>();
@@ -391,6 +451,11 @@ namespace Start
 			Add<SphereCollider>(head).radius = 0.3f;
 			UnitBodyPart headPart = Add<UnitBodyPart>(head);
 			headPart.damageMultiplier = 10f;
+			// the blood a death throws back along the hit
+			GameObject blood = Engine.CreatePrefab(spawnId + "Blood");
+			Add<ParticleSystem>(blood);
+			Add<BloodstainVelocityController>(blood);
+			unit.unitDeathEffect = blood.transform;
 			Fill(unit, root);
 			return root;
 		}
