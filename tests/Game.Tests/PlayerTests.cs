@@ -209,11 +209,8 @@ namespace Game.Tests
 			PlayerScene.Load();
 			Gun gun = PlayerScene.Gun;
 			UnitBase stag = PlayerScene.UnitAhead("stag", 20f, false);
-			foreach (Transform effect in new[] { stag.unitHitEffect, stag.unitDeathEffect })
-			{
-				effect.gameObject.AddComponent<ParticleSystem>();
-				effect.gameObject.AddComponent<BloodstainVelocityController>();
-			}
+			stag.unitHitEffect.gameObject.AddComponent<ParticleSystem>();
+			stag.unitHitEffect.gameObject.AddComponent<BloodstainVelocityController>();
 
 			Vector3 shot = CameraLook.instance.transform.forward;
 			PlayerScene.Press("FireButton");
