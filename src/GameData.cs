@@ -230,6 +230,8 @@ public class GameData
 			GameDataSurvival.SetupSurvivalLevel ();
 			return;
 		}
+		// A story level the player dies in is lost.
+		PlayerController.instance.PlayerDied += player => GameEndFail ();
 
 		switch (levelNumber) {
 		case 0:

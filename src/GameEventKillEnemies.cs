@@ -29,6 +29,8 @@ public class GameEventKillEnemies : GameEvent
 	{
 		base.StartEvent();
         enemiesKilled = 0;
+        // An event started again while it runs listens once, so a kill counts once.
+        GameStatsGatherer.instance.EventEnemyKilled -= EnemyKilled;
         GameStatsGatherer.instance.EventEnemyKilled += EnemyKilled;
 	}
 

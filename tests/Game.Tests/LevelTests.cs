@@ -360,6 +360,9 @@ namespace Game.Tests
 			Assert.False(events.IsLastKill(cerberus, 10f)); // not the kind counted
 			events.CreateSurvivalModeEvent(5f, false).StartEvent();
 			Assert.False(events.IsLastKill(wolf, 10f)); // a timer still runs
+			wolves.StartEvent(); // started again while it runs, as level 10's chain does
+			Levels.Kill(u => u == wolf);
+			Assert.Equal("Wolfs To Kill: 1/2", wolves.GetText()); // a kill counts once
 		}
 
 		[Fact]

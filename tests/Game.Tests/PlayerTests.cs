@@ -171,6 +171,7 @@ namespace Game.Tests
 			Assert.True(HitView.instance.hit.activeSelf);
 			Assert.Equal(0, died);
 
+			GameStatsGatherer.instance.coins = 30;
 			player.TakeDamage(3f);
 			Frames(2);
 			Assert.Equal(1, died);
@@ -178,6 +179,8 @@ namespace Game.Tests
 			EndGame end = EndGame.Instance;
 			Assert.True(end.failGame.activeSelf);
 			Assert.Equal("15 HP", end.textHealthLost.text);
+			// a lost level pays nothing
+			Assert.Equal(0, GameStatsGatherer.instance.coins);
 		}
 
 		[Fact]
