@@ -1900,8 +1900,9 @@ public class GameData
 			level31_5.eventsToStartAtComplete.Add (level31_6);
 			level31_5.eventsToStartAtComplete.Add (level31_2);
 			level31_10.eventsToStartAtComplete.Add (level31_11);
-			// Event 10 restarts itself, so random spawns keep coming every 50 seconds.
-			level31_10.eventsToStartAtComplete.Add (level31_10);
+			// Event 10 restarts itself once it has completed, so random spawns keep coming every
+			// 50 seconds.
+			level31_10.onComplete += e => e.StartEvent ();
 			
 			
 			level31_13.onComplete += GameEnd;
