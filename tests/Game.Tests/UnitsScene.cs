@@ -1,4 +1,3 @@
-using System;
 using Start;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -38,13 +37,6 @@ namespace Game.Tests
 			unit.transform.position = at;
 			Engine.Step(0.02f);
 			return unit;
-		}
-
-		/// <summary>Steps frames until the condition holds (at most max frames); says whether it did.</summary>
-		public static bool StepUntil(Func<bool> condition, int max = 1000)
-		{
-			for (int i = 0; i < max && !condition(); i++) Engine.Step(0.02f);
-			return condition();
 		}
 	}
 }

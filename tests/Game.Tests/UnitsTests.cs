@@ -57,7 +57,7 @@ namespace Game.Tests
 			UnitAttackPoint point = PickupController.instance.pickup.attackPoints[0];
 			Assert.True(point.used);
 			Animator animator = wolf.GetComponent<Animator>();
-			Assert.True(UnitsScene.StepUntil(() => animator.GetBool("attack"), 300));
+			Assert.True(Levels.Until(() => animator.GetBool("attack"), 6f));
 			Assert.True(Vector3.Distance(wolf.transform.position, point.transform.position) <= 2f);
 
 			float health = PlayerController.instance.health + PlayerController.instance.healthCar;
@@ -105,7 +105,7 @@ namespace Game.Tests
 			go.AddComponent<SphereCollider>().radius = 0.2f;
 			go.AddComponent<Bait2>().lifetime = 4f;
 
-			Assert.True(UnitsScene.StepUntil(() => idle.aiAction == AIAction.GO_TO_BAIT, 50));
+			Assert.True(Levels.Until(() => idle.aiAction == AIAction.GO_TO_BAIT, 1f));
 			Assert.Equal(AIAction.GO_TO_BAIT, attacker.aiAction);
 			Assert.False(PickupController.instance.pickup.attackPoints[0].used);
 			Frames(150);
@@ -114,7 +114,7 @@ namespace Game.Tests
 			Assert.Equal(stays, attacker.transform.position);
 			Assert.True(Vector3.Distance(stays, go.transform.position) <= 10f);
 
-			Assert.True(UnitsScene.StepUntil(() => idle.aiAction == AIAction.ATTACKING, 100));
+			Assert.True(Levels.Until(() => idle.aiAction == AIAction.ATTACKING, 2f));
 			Assert.Equal(AIAction.ATTACKING, attacker.aiAction);
 			Assert.Equal(2, PickupController.instance.pickup.attackPoints.FindAll(p => p.used).Count);
 			Frames(10);
@@ -133,7 +133,7 @@ namespace Game.Tests
 			UnitBase wolf = UnitsScene.Unit("wolf", van.transform.position + new Vector3(0f, 0f, 15f));
 			wolf.BeginEnemyAttack();
 			Animator animator = wolf.GetComponent<Animator>();
-			Assert.True(UnitsScene.StepUntil(() => animator.GetBool("attack"), 300));
+			Assert.True(Levels.Until(() => animator.GetBool("attack"), 6f));
 			float playerHealth = PlayerController.instance.health + PlayerController.instance.healthCar;
 
 			for (int i = 0; i < 19; i++) wolf.AttackEffect(); // the attack clip's event, once a hit
