@@ -119,7 +119,6 @@ namespace UnityEngine
 		public static void SetKey(KeyCode key, bool down) { if (down) Input.keys.Add(key); else Input.keys.Remove(key); }
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 		public static void SetTouches(params Touch[] touches) { Input.currentTouches = touches; }
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
 		public static void SetApplicationPause(bool paused)
 		{
