@@ -87,7 +87,7 @@ public class BearFinal : SeekingUnit
     {
         base.TakeDamage(damage, hitPoint, hitDirection);
         isAgressive = true;
-        if (aiAction == AIAction.DEAD)
+        if (aiAction != AIAction.DEAD)
             Roar();
     }
 

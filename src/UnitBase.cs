@@ -180,9 +180,9 @@ public class UnitBase : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The shared death: the attack point is freed, the unit is DEAD, silent but for a death sound,
-	/// stops and can no longer be hit; the spawner and the statistics are told, the prey value is
-	/// paid and the kill is counted in PlayerPrefs under "Kill_" + unitName.
+	/// The shared death: the attack point and the unit's pointer are freed, the unit is DEAD, silent
+	/// but for a death sound, stops and can no longer be hit; the spawner and the statistics are
+	/// told, the prey value is paid and the kill is counted in PlayerPrefs under "Kill_" + unitName.
 	/// </summary>
 	public virtual void Death()
 	{
@@ -203,6 +203,7 @@ public class UnitBase : MonoBehaviour
 		}
 		agent.DisableAgent();
 		GetComponent<Collider>().enabled = false;
+		if (Pointer.instance != null) Pointer.instance.RemoveUnit(this);
 		Spawner.instance.UnitDied(this);
 		GameStatsGatherer.instance.EnemyKilled(this);
 		deathTime = Time.time;

@@ -83,11 +83,12 @@ namespace Start
 
 		/// <summary>
 		/// A new player has no gun until the shop tutorial: levels other than 0, 1, 22 and 31 take
-		/// the equipped guns. With none equipped, the player gets what the tutorial leaves: its coins,
-		/// the VETERAN bought with them and equipped.
+		/// the equipped guns. The player is past the tutorial; with no gun equipped, the player gets
+		/// what the tutorial leaves: its coins, the VETERAN bought with them and equipped.
 		/// </summary>
 		public static void NewPlayerAfterTutorial()
 		{
+			GameData.WasTutorial = true;
 			foreach (ItemGame item in ShopCont.Instance.FindItemsInEquipment())
 				if (item.itemType == ItemsType.Guns) return;
 			IAP.StoreManager.Instance.SetCurrencyCount(5500);
@@ -111,13 +112,26 @@ namespace Start
 				if (type == AdditionalLevelElementType.NONE) continue;
 				GameObject element = new GameObject(type.ToString());
 				element.transform.parent = root.transform;
-				element.transform.localPosition = new Vector3(0f, 0f, 8f);
+				element.transform.localPosition = new Vector3(PlayerSpot(GameData.levelNumber) * 200f, 0f, 8f);
 				if (type != AdditionalLevelElementType.Hood && type != AdditionalLevelElementType.NotProtected)
 					Protected(element);
 				elements.Add(new AdditionalLevelElement { elementType = type, objects = new[] { element.transform } });
 			}
 			root.AddComponent<SniperLevelInitializer>().elements = elements.ToArray();
 			root.SetActive(true);
+		}
+
+		/// <summary>The player position (of the base elements' PlayerPositions, 200 m apart) where the
+		/// level puts the player: its protected element stands 8 m in front of it.</summary>
+		static int PlayerSpot(int level)
+		{
+			switch (level)
+			{
+				case 4: return 1;
+				case 7: case 14: case 28: case 30: return 4;
+				case 17: case 21: return 5;
+				default: return 0;
+			}
 		}
 
 		/// <summary>What the units besiege instead of the player: health and points to attack it from.</summary>
@@ -198,6 +212,7 @@ namespace Start
 			Camera guiCam = Add<Camera>(guiCamera);
 			guiCam.orthographic = true;
 			Add<QGUIManager>(hud).GUICamera = guiCam;
+			Add<GUICamera>(guiCamera).camera = guiCam;
 			Add<ButtonManager>(hud).InputCameras = new List<Camera> { guiCam };
 			SniperEngineGUI gui = Add<SniperEngineGUI>(hud);
 			gui.gui = Child(hud, "GUI");
@@ -218,6 +233,13 @@ namespace Start
 			Fill(hitView, hud);
 			pc.healthText = HPBar<HPBar>(hud, "HealthBar");
 			pc.healthCarText = HPBar<HPBarCar>(hud, "CarHealthBar");
+			Pointer pointer = Add<Pointer>(Child(hud, "Pointer"));
+			pointer.pointerObjects = new PointerObject[5];
+			for (int i = 0; i < pointer.pointerObjects.Length; i++)
+			{
+				pointer.pointerObjects[i] = Add<PointerObject>(Child(pointer.gameObject, "Pointer" + i));
+				pointer.pointerObjects[i].myIcon = Add<SpriteRenderer>(pointer.pointerObjects[i].gameObject);
+			}
 			Radar radar = Add<Radar>(Child(hud, "Radar"));
 			radar.blipPrefab = Child(radar.gameObject, "Blip").transform;
 			DialogController dialogs = Add<DialogController>(Child(hud, "Dialogs"));
@@ -234,7 +256,9 @@ namespace Start
 			Add<MenuManager>(menus);
 			Window(menus, "Loading", MenuWindowType.IndependentWindow);
 			GameObject pause = Window(menus, "Pause", MenuWindowType.PopupWindow);
-			Fill(Add<PausePanel>(pause), pause);
+			PausePanel pausePanel = Add<PausePanel>(pause);
+			Fill(pausePanel, pause);
+			Tappable(pausePanel.exit, pausePanel.resume, pausePanel.restart, pausePanel.help, pausePanel.setup);
 			Window(menus, "SettingsGame", MenuWindowType.PopupWindow);
 			// the end screens live on the menus, their parts in the windows they open
 			GameObject endScreen = Window(menus, "EndScreen", MenuWindowType.NormalWindow);
@@ -288,10 +312,13 @@ namespace Start
 			GameObject film = Child(cinematics, "FilmCamera");
 			film.tag = "MainCamera";
 			cinematic.cinematicCamera = Add<Camera>(film);
-			Add<Animator>(film);
+			// the films' clips, each ending in the event the film waits for
+			Animator filmAnimator = Add<Animator>(film);
+			foreach (string trigger in filmTriggers)
+				Engine.AddTriggerClip(filmAnimator, trigger, 3f).AddEvent(new AnimationEvent { time = 3f, functionName = "animationEnd" });
 			cinematic.blackBeltCamera = Child(cinematics, "BlackBelts");
 			cinematic.cinematicBlackBelts = new[] { Child(cinematic.blackBeltCamera, "Top").transform, Child(cinematic.blackBeltCamera, "Bottom").transform };
-			Add<AnimationEventReciver>(cinematics);
+			Add<AnimationEventReciver>(film);
 			// what the last-kill film shows flying and flashing
 			cinematic.slowMotionBulletPrefab = Engine.CreatePrefab("SlowMotionBullet").transform;
 			cinematic.slowMotionFireEffectPrefab = Engine.CreatePrefab("SlowMotionFireEffect").transform;
@@ -314,6 +341,13 @@ namespace Start
 			RaceScene.Add(root, name);
 			return root;
 		}
+
+		/// <summary>The triggers of the films that wait for their clip's end.</summary>
+		static readonly string[] filmTriggers =
+		{
+			"INTRO", "LEVEL0", "PROLOG", "PROLOG_END", "LEVEL2", "LEVEL2_ZOMBIE", "PROLOG_RACER", "UNICORN",
+			"CERBERUS", "MANBEARPIG", "BOULDER", "DEERGANTUA", "MARA", "LEVEL30", "LEVEL30END"
+		};
 
 		/// <summary>A dimmer for each DimmLayer, under a manager of type T.</summary>
 		static T Dimmers<T>(GameObject root) where T : DimmManager
@@ -365,7 +399,7 @@ namespace Start
 		{
 			for (int i = 0; i < buttons.Length; i++)
 			{
-				buttons[i].transform.localPosition = new Vector3((i - 1) * 3f, -3f, 0f);
+				buttons[i].transform.localPosition = new Vector3((i - buttons.Length / 2) * 3f, -3f, 0f);
 				Add<BoxCollider>(buttons[i].gameObject);
 			}
 		}
@@ -404,9 +438,11 @@ namespace Start
 			gun.zoomCrosshairID = 1;
 			gun.fireSound = new SoundDefinition();
 			gun.reloadSound = new SoundDefinition();
-			// a prefab of its own, so the bullets made from it are live objects
-			GameObject bullet = Engine.CreatePrefab(name + "Bullet");
-			gun.bulletPrefab = Add<Bullet>(bullet);
+			// a prefab of its own, so the bullets made from it are live objects; they fly
+			Bullet bullet = Add<Bullet>(Engine.CreatePrefab(name + "Bullet"));
+			bullet.travelMode = Bullet.TravelMode.FLY_OVER_TIME;
+			bullet.speed = 200f;
+			gun.bulletPrefab = bullet;
 			// a hit picks one of these by index: neither may be empty
 			gun.bulletPrefab.hitGroundSounds = new List<string> { "hit_ground" };
 			gun.bulletPrefab.hitObjectSounds = new List<string> { "hit_object" };
@@ -451,16 +487,19 @@ namespace Start
 
 		// ---- the creatures ----
 
-		/// <summary>A creature: its unit class on a body with an agent, an animator, a sound source,
-		/// a body collider and a head collider; bullets find the parts on the "Unit" layer.</summary>
+		/// <summary>A creature, wandering: its unit class on a body with an agent, an animator, a sound
+		/// source, a body collider and renderer and a head collider; bullets find the parts on the
+		/// "Unit" layer.</summary>
 		public static GameObject UnitPrefab(string spawnId, string className, string unitName)
 		{
 			GameObject root = Engine.CreatePrefab(spawnId);
 			Add<NavMeshAgent>(root).speed = 6f;
-			Add<Animator>(root);
+			// the attack clip lands its hit half way through
+			Engine.AddTriggerClip(Add<Animator>(root), "attack", 1f).AddEvent(new AnimationEvent { time = 0.5f, functionName = "AttackEffect" });
 			Add<AudioSource>(root);
 			Add<CapsuleCollider>(root);
 			UnitBase unit = (UnitBase)root.AddComponent(Type.GetType(className + ", Game"));
+			unit.aiAction = AIAction.WANDERING;
 			unit.unitName = unitName;
 			unit.health = 3f;
 			unit.damage = 1f;
@@ -470,6 +509,7 @@ namespace Start
 			body.layer = LayerMask.NameToLayer("Unit");
 			body.transform.localPosition = new Vector3(0f, 1f, 0f);
 			Add<BoxCollider>(body).size = new Vector3(1f, 1f, 2f);
+			Add<MeshRenderer>(body);
 			UnitBodyPart bodyPart = Add<UnitBodyPart>(body);
 			bodyPart.damageMultiplier = 1f;
 			GameObject head = Child(root, "Head");

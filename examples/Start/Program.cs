@@ -10,7 +10,8 @@ namespace Start
 	/// The start: does the engine's part for one level. Usage: Start &lt;level&gt; [seconds]. It registers
 	/// what the level's scene and prefabs hold, loads the level through GameData.LoadLevel, steps the
 	/// engine for the given seconds (20 by default) and prints the level's course: events started and
-	/// ended, units spawned and killed, the end screen and the coins. It exits with 1 if a script threw.
+	/// ended, units spawned and killed, the health lost to attacks, the race vehicle's speed, the end
+	/// screen and the coins. It exits with 1 if a script threw.
 	/// </summary>
 	public static class Program
 	{
@@ -65,6 +66,8 @@ namespace Start
 		MenuManager menus;
 		int kills;
 		string endScreen = "none";
+		string health = "";
+		int vehicleSpeed;
 
 		public void Frame()
 		{
@@ -93,12 +96,28 @@ namespace Start
 					return true;
 				});
 			}
+			string now = Health();
+			if (now != health && health != "" && now != "") Program.Print(now);
+			health = now;
+			int speed = PlayerVehicleController.Instance == null ? 0 : Mathf.RoundToInt(PlayerVehicleController.Instance.speed);
+			if (speed != vehicleSpeed) Program.Print("vehicle speed " + speed);
+			vehicleSpeed = speed;
 			if (Spawner.instance != null)
 			{
 				foreach (UnitBase unit in Spawner.instance.enemies)
 					if (unit != null && units.Add(unit)) Program.Print("spawned " + unit.unitName);
 				units.RemoveWhere(unit => unit == null);
 			}
+		}
+
+		/// <summary>The health of the player, the car and what the player guards.</summary>
+		static string Health()
+		{
+			PlayerController player = PlayerController.instance;
+			if (player == null || PickupController.instance == null) return "";
+			ProtectedObject guarded = PickupController.instance.protectedObject;
+			return "health: player " + player.health.ToString("0.#") + ", car " + player.healthCar.ToString("0.#")
+				+ (guarded == null ? "" : ", " + guarded.name + " " + guarded.health.ToString("0.#"));
 		}
 
 		static string Describe(GameEvent e)

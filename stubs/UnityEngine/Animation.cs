@@ -1,17 +1,43 @@
 // Stand-in for the Unity engine's animation, as state holders. Animator keeps its parameters and
-// current state; Animation plays the clips the host added (Engine.AddClip) for their length. The
-// clips themselves, and the animation events in them, are not here: nothing raises those events.
+// current state; Animation plays the clips the host added (Engine.AddClip) for their length, and an
+// Animator plays the clip the host gave a trigger (Engine.AddTriggerClip) when that trigger is set.
+// A playing clip sends each of its animation events (AnimationClip.AddEvent) to its object as the
+// clip's time passes the event's time. Nothing is drawn or moved.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	public class AnimationEvent
+	{
+		public float time;
+		public string functionName;
+	}
+
 	public class AnimationClip : Object
 	{
 		internal float clipLength;
+		readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
 		public float length { get { return clipLength; } }
+
+		public void AddEvent(AnimationEvent evt)
+		{
+			events.Add(evt);
+		}
+
+		/// <summary>Plays the clip on from one time to the next: the events in between go to the
+		/// object. Returns the new time; at the end, where the events left go too, the clip stops.</summary>
+		internal float Advance(GameObject go, float from, float deltaTime, out bool ended)
+		{
+			float to = from + deltaTime;
+			ended = to >= clipLength;
+			foreach (AnimationEvent e in events.ToArray())
+				if (e.time >= from && (e.time < to || ended) && go.activeInHierarchy)
+					go.SendMessage(e.functionName);
+			return to;
+		}
 	}
 
 	public class AnimationState
@@ -101,6 +127,7 @@ namespace UnityEngine
 		internal static void ResetAll()
 		{
 			all.Clear();
+			Animator.playing.Clear();
 		}
 
 		internal static void StepAll(float deltaTime)
@@ -109,13 +136,19 @@ namespace UnityEngine
 			{
 				if (a.destroyed) { all.Remove(a); continue; }
 				if (!a.enabled || !a.gameObject.activeInHierarchy) continue;
-				foreach (AnimationState s in a.states.Values)
+				foreach (AnimationState s in new List<AnimationState>(a.states.Values))
 				{
 					if (!s.playing) continue;
-					s.time += deltaTime * s.speed;
-					if (s.time >= s.length) s.playing = false;
+					float from = s.time, to = from;
+					bool ended = true;
+					if (s.clip != null) to = s.clip.Advance(a.gameObject, from, deltaTime * s.speed, out ended);
+					// an event may have played the clip again
+					if (s.time != from) continue;
+					s.time = to;
+					if (ended) s.playing = false;
 				}
 			}
+			Animator.StepAll(deltaTime);
 		}
 	}
 
@@ -136,7 +169,11 @@ namespace UnityEngine
 	{
 		internal readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		internal readonly List<string> declared = new List<string>();
+		internal readonly Dictionary<string, AnimationClip> triggerClips = new Dictionary<string, AnimationClip>();
+		internal static readonly List<Animator> playing = new List<Animator>();
 		internal string state = "";
+		AnimationClip clip;
+		float clipTime;
 		public float speed = 1f;
 
 		/// <summary>The parameters of the controller (those the host declared, and any set since).</summary>
@@ -163,7 +200,18 @@ namespace UnityEngine
 			return values.TryGetValue(name, out v) && v is T ? (T)v : default(T);
 		}
 
-		public void SetTrigger(string name) { Set(name, true); }
+		/// <summary>Sets the trigger; a trigger the host gave a clip plays that clip from its start.</summary>
+		public void SetTrigger(string name)
+		{
+			Set(name, true);
+			AnimationClip triggered;
+			if (!triggerClips.TryGetValue(name, out triggered)) return;
+			state = name;
+			clip = triggered;
+			clipTime = 0f;
+			if (!playing.Contains(this)) playing.Add(this);
+		}
+
 		public void ResetTrigger(string name) { Set(name, false); }
 		public void SetBool(string name, bool value) { Set(name, value); }
 		public bool GetBool(string name) { return Get<bool>(name); }
@@ -176,6 +224,28 @@ namespace UnityEngine
 		public void Play(string stateName, int layer, float normalizedTime) { state = stateName; }
 		public void CrossFade(string stateName, float transitionDuration) { state = stateName; }
 		public void SetTime(double time) { }
+
+		internal static void StepAll(float deltaTime)
+		{
+			foreach (Animator a in playing.ToArray())
+			{
+				// as in the engine, an animator turned off goes back to its default state
+				if (a.destroyed || a.clip == null || !a.enabled || !a.gameObject.activeInHierarchy)
+				{
+					a.clip = null;
+					playing.Remove(a);
+					continue;
+				}
+				AnimationClip current = a.clip;
+				float from = a.clipTime;
+				bool ended;
+				float time = current.Advance(a.gameObject, from, deltaTime * a.speed, out ended);
+				// an event may have started a clip
+				if (a.clip != current || a.clipTime != from) continue;
+				a.clipTime = time;
+				if (ended) a.clip = null;
+			}
+		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{

@@ -100,6 +100,14 @@ namespace UnityEngine
 			return clip;
 		}
 
+		/// <summary>The clip of the state that the trigger leads to: setting the trigger plays it.</summary>
+		public static AnimationClip AddTriggerClip(Animator animator, string trigger, float length)
+		{
+			AnimationClip clip = new AnimationClip { name = trigger, clipLength = length };
+			animator.triggerClips[trigger] = clip;
+			return clip;
+		}
+
 		/// <summary>The parameters the animator's controller declares.</summary>
 		public static void DeclareParameters(Animator animator, params string[] names)
 		{

@@ -3,19 +3,17 @@ using UnityEngine;
 
 namespace Game.Tests
 {
-	/// <summary>The least of a level scene the debug panel, the pointers, the back key and the level's
-	/// end need: the player's view at the origin looking along +z (Camera.main), the HUD under the Gui
+	/// <summary>The least of a level scene the debug panel, the back key and the level's end need:
+	/// the player's view at the origin looking along +z (Camera.main), the HUD under the Gui
 	/// fixture's camera moved to x = 1000 (HUD(x, y) is a point on it), the HUD script, the player,
-	/// the pickup, the spawner (units appear at (0, 0, 20)), the radar, the pointers and the monster
-	/// prefabs the debug panel spawns by name.</summary>
+	/// the pickup, the spawner (units appear at (0, 0, 20)), the radar and the monster prefabs the
+	/// debug panel spawns by name.</summary>
 	public static class DebugLevelScene
 	{
 		public static readonly string[] Monsters = { "deerFinal", "stagFinal", "boarFinal", "cerberusFinal", "wolfFinal",
 			"duckFinal", "bearFinal1", "beaverFinal", "bloodger", "boulder", "centaur", "lagomorph", "unicorn", "Deergantua", "manbearpig" };
 
-		public static Camera view;
 		public static SniperEngineGUI hud;
-		public static Pointer pointer;
 
 		public static Vector3 HUD(float x, float y)
 		{
@@ -27,12 +25,11 @@ namespace Game.Tests
 			Gui.Build();
 			Gui.camera.tag = "Untagged";
 			Gui.camera.transform.position = new Vector3(1000f, 0f, -10f);
-			Gui.camera.gameObject.AddComponent<GUICamera>().camera = Gui.camera;
 			new GameObject("QGUIManager").AddComponent<QGUIManager>().GUICamera = Gui.camera;
 
 			GameObject eye = new GameObject("Main Camera");
 			eye.tag = "MainCamera";
-			view = eye.AddComponent<Camera>();
+			eye.AddComponent<Camera>();
 			eye.AddComponent<CameraLook>();
 			new GameObject("Input").AddComponent<InputController>();
 
@@ -58,18 +55,6 @@ namespace Game.Tests
 			radar.SetActive(false);
 			radar.AddComponent<Radar>().blipPrefab = Engine.CreatePrefab("Blip").transform;
 			radar.SetActive(true);
-			GameObject pointers = new GameObject("Pointer");
-			pointers.SetActive(false);
-			pointer = pointers.AddComponent<Pointer>();
-			List<PointerObject> slots = new List<PointerObject>();
-			for (int i = 0; i < 4; i++)
-			{
-				PointerObject slot = MenusScene.Child("Pointer" + i, pointers.transform).AddComponent<PointerObject>();
-				slot.myIcon = slot.gameObject.AddComponent<SpriteRenderer>();
-				slots.Add(slot);
-			}
-			pointer.pointerObjects = slots.ToArray();
-			pointers.SetActive(true);
 
 			GameObject bar = Engine.CreatePrefab("HeadShotBar");
 			bar.AddComponent<HeadShotBar>();
@@ -78,7 +63,6 @@ namespace Game.Tests
 			{
 				GameObject prefab = Engine.CreatePrefab(name);
 				prefab.AddComponent<NavMeshAgent>();
-				prefab.AddComponent<MeshRenderer>();
 				prefab.AddComponent<BoxCollider>();
 				prefab.AddComponent<AudioSource>();
 				prefab.AddComponent<UnitBase>().unitName = name;

@@ -39,34 +39,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PointersShowAnIconOverEachLiveUnitInRangeAndView()
-		{
-			DebugLevelScene.Build();
-			Engine.Step(0.02f);
-			List<UnitBase> units = new List<UnitBase>();
-			for (int i = 0; i < 4; i++) units.Add(Spawner.instance.SpawnUnit("wolfFinal"));
-			units[0].transform.position = new Vector3(4f, 0f, 20f);
-			units[1].transform.position = new Vector3(0f, 0f, -20f);
-			units[2].transform.position = new Vector3(0f, 0f, 100f);
-			Frames(2);
-			units[3].TakeDamage(1000f, units[3].transform.position, Vector3.forward);
-			Frames(2);
-
-			PointerObject[] slots = DebugLevelScene.pointer.pointerObjects;
-			Assert.Equal(units, System.Array.ConvertAll(slots, p => p.myUnit));
-			Assert.Equal(new[] { true, false, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
-			Vector3 over = Gui.camera.ViewportToWorldPoint(DebugLevelScene.view.WorldToViewportPoint(new Vector3(4f, 3f, 20f)));
-			Assert.Equal(new Vector3(over.x, over.y, 2f), slots[0].transform.position);
-			Assert.True(over.x > 1000f && over.y > 0f);
-
-			// the one behind walks into view as the first dies
-			units[1].transform.position = new Vector3(-4f, 0f, 20f);
-			units[0].TakeDamage(1000f, units[0].transform.position, Vector3.forward);
-			Frames(1);
-			Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(slots, p => p.myIcon.enabled));
-		}
-
-		[Fact]
 		public void WinningALevelUnlocksItsStoryPages()
 		{
 			DebugLevelScene.Build();

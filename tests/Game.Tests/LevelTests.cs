@@ -130,11 +130,10 @@ namespace Game.Tests
 			Assert.Equal(11, Levels.Kill(u => true)); // with a new giant and the beavers
 			Assert.Equal("Enemies killed: 17", counter.GetText());
 
-			Frames(10);
-			PlayerController.instance.TakeDamage(10f);
-			Frames(1);
+			// the next wave reaches the player
+			Assert.True(Levels.Until(() => Levels.Screen() == "SurvivalEndScreen", 300f));
+			Assert.Equal(0f, PlayerController.instance.health);
 			EndGameSurvival end = EndGameSurvival.Instance;
-			Assert.Equal("SurvivalEndScreen", Levels.Screen());
 			Assert.Equal("17", end.textCreaturesKilled.text);
 			float time = SniperEngineGUI.instance.timeFromStart;
 			Assert.Equal(time.ToString("00.0") + " s", end.textMissionTime.text); // the run's result: the time survived
@@ -163,10 +162,11 @@ namespace Game.Tests
 				Assert.True(CinematicCamera.instance.cinematicCamera.GetComponent<Animator>().GetBool("INTRO"));
 				Frames(20);
 				Assert.True(DimmManagerIntro.Instance.dimmers[(int)DimmLayer.Cinematic].dimmer.GetComponent<Renderer>().enabled);
-				AnimationEventReciver.Instance.animationEnd(); // the end of the intro clip
-				Assert.False(SniperEngineGUI.instance.gui.activeSelf);
-				Assert.True(MenuManager.Instance.GetMenu("Loading").gameObject.activeSelf);
-				Frames(1);
+				bool loading = false;
+				MenuManager.Instance.MenuOpened += w => loading |= w.name == "Loading";
+				// the intro clip ends
+				Assert.True(Levels.Until(() => UnitySceneManager.CurrentSceneName != LevelScene.IntroScene, 3f));
+				Assert.True(loading);
 				Assert.Equal(tutorialDone ? "Menu" : "ZDH_scene_autumn_road_RACER_END", UnitySceneManager.CurrentSceneName);
 				Assert.Equal(tutorialDone ? 3 : 0, GameData.levelNumber);
 			}
@@ -184,7 +184,6 @@ namespace Game.Tests
 		[Fact]
 		public void CinematicsTakeTheScreenUntilTheirClipEndsOrIsSkipped()
 		{
-			GameData.WasTutorial = true;
 			Levels.Load(1);
 			Frames(60);
 			GameEvent prolog = GameEventsManager.instance.ongoingEvents[0];
@@ -206,7 +205,8 @@ namespace Game.Tests
 			Assert.Single(GameEventsManager.instance.ongoingEvents.FindAll(e => e is GameEventPlayCinematic));
 			Assert.Empty(Spawner.instance.enemies);
 			AssertFilmOn(true);
-			AnimationEventReciver.Instance.animationEnd(); // the end of the closing clip: the level is won
+			// the end of the closing clip: the level is won
+			Assert.True(Levels.Until(() => !CinematicCamera.instance.cinematicCameraOn, 3f));
 			Assert.False(CinematicCamera.instance.cinematicCamera.gameObject.activeSelf);
 			Assert.True(CameraLook.instance.camera.enabled);
 			Assert.True(Levels.Until(() => Levels.Screen() == "EndScreen", 5f));
@@ -219,17 +219,15 @@ namespace Game.Tests
 			Levels.Load(18);
 			int wolves = 0;
 			Assert.True(Levels.Until(() => (wolves += Levels.Kill(u => u.unitName == "wolf")) >= 3, 20f));
-			AnimationEventReciver.Instance.animationEnd(); // the end of the cerberus clip
-			Assert.True(Levels.Until(() => GameEventsManager.instance.ongoingEvents.Count == 1, 5f));
+			Assert.True(Levels.Until(() => GameEventsManager.instance.ongoingEvents.Count == 1, 8f)); // the cerberus film and a timer end
 			UnitBase cerberus = null;
 			Assert.True(Levels.Until(() => (cerberus = Spawner.instance.enemies.Find(u => u.unitName == "cerberus")) != null, 5f));
 			Frames(10);
-			Gun gun = WeaponsController.instance.currentWeapon;
-			Bullet bullet = (Bullet)gun.bulletPrefab;
-			bullet.travelMode = Bullet.TravelMode.FLY_OVER_TIME;
-			bullet.speed = 200f;
-			CameraLook.instance.transform.LookAt(cerberus.transform.position + Vector3.up);
-			gun.Fire();
+			cerberus.aiAction = AIAction.IDLE; // it stands in the line of fire, 20 m ahead
+			Transform view = CameraLook.instance.transform;
+			cerberus.transform.position = view.position + view.forward * 20f - cerberus.transform.Find("Body").localPosition;
+			PlayerScene.Press("FireButton");
+			PlayerScene.Release();
 			Assert.True(CinematicCamera.instance.cinematicCameraOn);
 			Assert.False(CameraLook.instance.camera.enabled);
 			Assert.Equal(0.0005f, Time.timeScale);
@@ -254,7 +252,7 @@ namespace Game.Tests
 			Assert.True(music.calmMusicSource.isPlaying);
 			Assert.StartsWith("NORMAL_", music.calmMusicSource.clip.name);
 
-			AnimationEventReciver.Instance.animationEnd(); // the end of the opening clip
+			Frames(150); // the opening clip ends
 			int deer = 0;
 			Assert.True(Levels.Until(() => (deer += Levels.Kill(u => u.unitName == "deer")) >= 3, 20f));
 			Assert.Equal(MusicMode.ZOMBIE, music.musicMode); // the zombies' film
@@ -262,6 +260,8 @@ namespace Game.Tests
 			Frames(60);
 			Assert.False(music.calmMusicSource.isPlaying);
 			Assert.Equal(0.6f, music.zombieAttackingSource.volume, 3);
+			Assert.True(Levels.Until(() => Spawner.instance.enemies.Exists(u => u.unitName == "zombie"), 3f));
+			Spawner.instance.KillAllUnits();
 			Assert.True(Levels.Until(() => music.musicMode == MusicMode.CALM, 15f)); // no attack for 15 s
 			Frames(110);
 			Assert.True(music.calmMusicSource.isPlaying);
@@ -291,6 +291,7 @@ namespace Game.Tests
 		public void GateHeldForThreeMinutesWithAggroEveryMinuteThenAllDie()
 		{
 			Levels.Load(21);
+			Vector3 gate = PickupController.instance.protectedObject.transform.position;
 			GameEventAggro pulse = GameEventsManager.instance.GetComponent<GameEventAggro>();
 			List<float> pulses = new List<float>();
 			for (int i = 0; i < 1790; i++)
@@ -298,7 +299,7 @@ namespace Game.Tests
 				bool was = GameEventsManager.instance.ongoingEvents.Contains(pulse);
 				Engine.Step(0.1f);
 				if (!was && GameEventsManager.instance.ongoingEvents.Contains(pulse)) pulses.Add(Time.time);
-				if (Time.time < 100f) Levels.Kill(u => pulse.agressiveUnits != null && pulse.agressiveUnits.Contains(u)); // the first wave is shot
+				Levels.Kill(u => Vector3.Distance(u.transform.position, gate) < 15f); // what reaches the gate is shot
 			}
 			Assert.Equal(new[] { 60, 120 }, pulses.ConvertAll(t => Mathf.RoundToInt(t)));
 			List<UnitBase> alive = new List<UnitBase>(Spawner.instance.enemies);

@@ -54,8 +54,8 @@ namespace Game.Tests
 			for (int i = 0; i < 20; i++) Engine.Step(0.02f);
 		}
 
-		/// <summary>A creature of the spawn id standing so that the view's centre meets its head
-		/// at the distance (or its body, lowered by the head's height above it).</summary>
+		/// <summary>A creature of the spawn id standing still so that the view's centre meets its
+		/// head at the distance (or its body, lowered by the head's height above it).</summary>
 		public static UnitBase UnitAhead(string spawnId, float distance, bool head = true)
 		{
 			Transform view = CameraLook.instance.transform;
@@ -63,8 +63,10 @@ namespace Game.Tests
 			Transform part = go.transform.Find(head ? "Head" : "Body");
 			go.transform.position = view.position + view.forward * distance - view.rotation * part.localPosition;
 			go.transform.rotation = view.rotation;
+			UnitBase unit = go.GetComponent<UnitBase>();
+			unit.aiAction = AIAction.IDLE;
 			Engine.Step(0.02f);
-			return go.GetComponent<UnitBase>();
+			return unit;
 		}
 	}
 }

@@ -13,10 +13,6 @@ namespace Game.Tests
 			Gun gun = PlayerScene.Gun;
 			WeaponType type = GameData.choosedWeapons[0];
 			Assert.Equal(WeaponsDefinitions.GetWeaponStats(type.ToString(), PlayerPrefs.GetInt(type + "_level")).storePower, gun.damage);
-			// flying bullets are the ones that score headshots
-			Bullet bullet = (Bullet)gun.bulletPrefab;
-			bullet.travelMode = Bullet.TravelMode.FLY_OVER_TIME;
-			bullet.speed = 500f;
 			gun.ammoMode = Gun.AmmoMode.LIMITED_CLIP_SIZE;
 			UnitBase stag = PlayerScene.UnitAhead("stag", 20f);
 			int barPlayed = 0;
@@ -199,7 +195,6 @@ namespace Game.Tests
 			Assert.True(pause.activeSelf);
 			Assert.Equal(1, pauses);
 
-			panel.resume.gameObject.AddComponent<BoxCollider>();
 			PlayerScene.Tap(panel.resume.transform);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(SniperEngineGUI.instance.IsGamePaused);
@@ -211,6 +206,7 @@ namespace Game.Tests
 		{
 			PlayerScene.Load();
 			Gun gun = PlayerScene.Gun;
+			((Bullet)gun.bulletPrefab).travelMode = Bullet.TravelMode.INSTANT;
 			UnitBase stag = PlayerScene.UnitAhead("stag", 20f, false);
 			stag.unitHitEffect.gameObject.AddComponent<ParticleSystem>();
 			stag.unitHitEffect.gameObject.AddComponent<BloodstainVelocityController>();
@@ -315,12 +311,8 @@ namespace Game.Tests
 			PlayerScene.Load();
 			GameObject pause = MenuManager.Instance.transform.Find("Pause").gameObject;
 			PausePanel panel = pause.GetComponent<PausePanel>();
-			foreach (Button b in new[] { panel.setup, panel.restart })
-				b.gameObject.AddComponent<BoxCollider>();
-			panel.restart.transform.localPosition = new Vector3(2f, 0f, 0f);
 
 			// after the tutorial, the back key pauses from two seconds in; a paused gun does not fire
-			GameData.WasTutorial = true;
 			Engine.Run(1f);
 			Key(KeyCode.Escape);
 			Assert.True(SniperEngineGUI.instance.IsGamePaused);

@@ -43,6 +43,7 @@ namespace Game.Tests
 		{
 			RaceLevel.Load(12);
 			Frames(2);
+			Spawner.instance.KillAllUnits(); // no racer wears the vehicle down while the traffic is watched
 			EnemyCarsManager manager = EnemyCarsManager.Instance;
 			List<EnemyCarControler> cars = manager.listEnemyVehiclesAll.FindAll(c => c.isUsed);
 			Assert.NotEmpty(cars);
@@ -86,7 +87,7 @@ namespace Game.Tests
 			// the cars on an element taken away go back to the pool
 			List<EnemyCarControler> onRemoved = new List<EnemyCarControler>();
 			TrackManager.Instance.eventTrackRemove += e => onRemoved.AddRange(cars.FindAll(c => c.TrackController.currentElement == e));
-			while (onRemoved.Count == 0 && Time.time < 60f) Engine.Step(0.02f);
+			Assert.True(Levels.Until(() => onRemoved.Count > 0, 60f));
 			Engine.Step(0.02f);
 			Assert.NotEmpty(onRemoved);
 			Assert.True(onRemoved.TrueForAll(c => !c.isUsed && !c.gameObject.activeSelf && !manager.listEnemysUsed.Contains(c.gameObject)));
@@ -140,9 +141,8 @@ namespace Game.Tests
 			Assert.InRange(Vector3.Distance(racer.transform.position, vehicle.position), 0f, racer.attackDistance + 1f);
 
 			float healthCar = PlayerController.instance.healthCar;
-			racer.AttackEffect();	// the attack clip's event
+			Assert.True(Levels.Until(() => racer.aiAction == AIAction.FOLLOW, 1f));	// the attack clip lands its hit
 			Assert.Equal(healthCar - racer.damage, PlayerController.instance.healthCar);
-			Assert.Equal(AIAction.FOLLOW, racer.aiAction);
 			Frames(50);
 			Assert.InRange(Vector3.Distance(racer.transform.position, vehicle.position), 0f, racer.attackDistance + 1f);
 
@@ -165,7 +165,7 @@ namespace Game.Tests
 			Assert.Equal(0f, vehicle.speed);
 			Assert.False(vehicle.audioSource.isPlaying);
 
-			AnimationEventReciver.Instance.animationEnd();	// the cinematic clip's end event
+			Assert.True(Levels.Until(() => vehicle.speed > 0f, 3f));	// the cinematic clip ends
 			Frames(50);
 			Assert.Equal(ConfRacer.maxSpeed, vehicle.speed);
 			Assert.True(vehicle.audioSource.isPlaying);
@@ -245,14 +245,12 @@ namespace Game.Tests
 		{
 			RaceLevel.Load(31);
 			Frames(5);
-			UnitRacer racer = (UnitRacer)Spawner.instance.enemies.Find(u => u is UnitRacer);
 			PlayerController player = PlayerController.instance;
 			List<string> opened = new List<string>();
 			MenuManager.Instance.MenuOpened += w => opened.Add(w.name);
-			while (player.health > 0f) racer.AttackEffect();	// the attack clip's event, one per attack
+			Assert.True(Levels.Until(() => opened.Contains("EndScreen"), 60f));	// an attack clip's hit after another
 			Assert.Equal(0f, player.healthCar);
-			Frames(2);
-			Assert.Contains("EndScreen", opened);
+			Assert.Equal(0f, player.health);
 			Assert.False(PlayerVehicleController.Instance.audioSource.isPlaying);
 		}
 	}

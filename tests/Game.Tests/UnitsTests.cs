@@ -44,7 +44,6 @@ namespace Game.Tests
 		public void SeekingUnitRoamsDetectsThePlayerAndHitsFromItsPoint()
 		{
 			UnitsScene.Build();
-			GameData.GetMobPrefab("wolf").GetComponent<UnitBase>().aiAction = AIAction.WANDERING;
 			UnitBase wolf = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 40f));
 			Frames(50);
 			Assert.Equal(AIAction.WANDERING, wolf.aiAction);
@@ -61,7 +60,7 @@ namespace Game.Tests
 			Assert.True(Vector3.Distance(wolf.transform.position, point.transform.position) <= 2f);
 
 			float health = PlayerController.instance.health + PlayerController.instance.healthCar;
-			wolf.AttackEffect(); // the attack clip's event
+			Assert.True(Levels.Until(() => GameStatsGatherer.instance.damageTaken > 0f, 1f)); // the attack clip lands its hit
 			Assert.Equal(health - 1f, PlayerController.instance.health + PlayerController.instance.healthCar);
 			Assert.Equal(1f, GameStatsGatherer.instance.damageTaken);
 		}
@@ -89,6 +88,34 @@ namespace Game.Tests
 			Assert.DoesNotContain(wolf, Spawner.instance.enemies);
 			Assert.False(point.used);
 			Assert.False(wolf.GetComponent<Collider>().enabled);
+
+			// a final bear shot dead and shot again stays dead, one kill
+			UnitBase bear = UnitsScene.Unit("bearFinal1", new Vector3(0f, 0f, 40f));
+			for (int i = 0; i < 3; i++) bear.TakeDamage(5f, bear.transform.position, Vector3.forward);
+			Frames(1);
+			Assert.Equal(new[] { wolf, bear }, killed);
+			Assert.Equal(AIAction.DEAD, bear.aiAction);
+		}
+
+		[Fact]
+		public void PointersShowOverTheLiveUnitsInViewAndADeadUnitsPointerGoesToTheNext()
+		{
+			UnitsScene.Build();
+			List<UnitBase> units = new List<UnitBase>();
+			for (int i = 0; i < 4; i++) units.Add(UnitsScene.Unit("deer", new Vector3(i * 6f - 9f, 0f, 30f)));
+			units.Add(UnitsScene.Unit("deer", new Vector3(0f, 0f, -30f))); // behind the view
+			PointerObject[] slots = Pointer.instance.pointerObjects;
+			Assert.Equal(units, slots.Select(p => p.myUnit));
+			Assert.Equal(new[] { true, true, true, true, false }, slots.Select(p => p.myIcon.enabled));
+			Vector3 over = GUICamera.instance.camera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(units[0].transform.position + Vector3.up * 3f));
+			Assert.True(Vector3.Distance(new Vector3(over.x, over.y, 2f), slots[0].transform.position) < 0.05f); // as it walks
+
+			Levels.Kill(u => u == units[1] || u == units[2]);
+			Frames(1);
+			Assert.Equal(new[] { true, false, false, true, false }, slots.Select(p => p.myIcon.enabled));
+			UnitBase next = UnitsScene.Unit("deer", new Vector3(0f, 0f, 40f));
+			Assert.Equal(new[] { units[0], next, null, units[3], units[4] }, slots.Select(p => p.myUnit));
+			Assert.True(slots[1].myIcon.enabled);
 		}
 
 		[Fact]
@@ -136,13 +163,9 @@ namespace Game.Tests
 			Assert.True(Levels.Until(() => animator.GetBool("attack"), 6f));
 			float playerHealth = PlayerController.instance.health + PlayerController.instance.healthCar;
 
-			for (int i = 0; i < 19; i++) wolf.AttackEffect(); // the attack clip's event, once a hit
-			Frames(2);
-			Assert.Equal(1f, van.health);
-			Assert.NotEqual("EndScreen", MenuManager.Instance.CurrentMenu?.name);
-			wolf.AttackEffect();
-			Frames(2);
-			Assert.Equal("EndScreen", MenuManager.Instance.CurrentMenu.name);
+			// the attack clip's hit, once each 1.5 s, 20 times
+			Assert.True(Levels.Until(() => Levels.Screen() == "EndScreen", 31f));
+			Assert.True(van.health <= 0f);
 			Assert.True(EndGame.Instance.failGame.activeSelf);
 			Assert.False(EndGame.Instance.endGame.activeSelf);
 			Assert.Equal("MISSION FAILED", EndGame.Instance.textMissionTime.text);
@@ -206,8 +229,9 @@ namespace Game.Tests
 			Assert.True(points[2].used);
 
 			UnitBase deer = UnitsScene.Unit("deer", new Vector3(10f, 0f, 40f));
+			float taken = GameStatsGatherer.instance.damageTaken;
 			deer.AttackEffect(); // not attacking: the event hurts nobody
-			Assert.Equal(0f, GameStatsGatherer.instance.damageTaken);
+			Assert.Equal(taken, GameStatsGatherer.instance.damageTaken);
 			deer.aiAction = AIAction.WANDERING;
 			deer.TakeDamage(1f, deer.transform.position, Vector3.forward);
 			Assert.Equal(AIAction.ESCAPE, deer.aiAction); // hit while wandering: to the attack, but no point is free
@@ -217,10 +241,13 @@ namespace Game.Tests
 			Assert.Equal(AIAction.DEAD, deer.aiAction);
 			Assert.False(points[1].used);
 
+			Levels.Kill(u => u == wolf);
 			UnitBase lagomorph = UnitsScene.Unit("lagomorph", new Vector3(-10f, 0f, 40f));
 			lagomorph.BeginEnemyAttack();
-			lagomorph.AttackEffect(); // the attack clip's event: poison, damage / toxicTime each 2 s
-			Assert.Equal(10f, PlayerController.instance.healthCar);
+			float car = PlayerController.instance.healthCar;
+			// the attack clip's hit poisons: damage / toxicTime each 2 s, past the car
+			Assert.True(Levels.Until(() => PlayerController.instance.health < 10f, 15f));
+			Assert.Equal(car, PlayerController.instance.healthCar);
 			Assert.Equal(9.8f, PlayerController.instance.health, 4);
 			Frames(101);
 			Assert.Equal(9.6f, PlayerController.instance.health, 4);
