@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// Opens and closes the MenuWindows under it by name. Normal windows make up the history
-/// (menuCycle): opening one closes the current window and its popups; GoBack closes the topmost
-/// popup or returns to the previous window of the history. Popups open over the current window.
+/// (menuCycle): opening one closes the popups and hides the current window, which stays in the
+/// history; closing the current window returns to the previous one, as GoBack does when no popup
+/// is open (else it closes the topmost popup). Popups open over the current window.
 /// </summary>
 public class MenuManager : MonoBehaviour
 {
@@ -96,7 +97,7 @@ public class MenuManager : MonoBehaviour
 				while (popups.Count > 0)
 					CloseMenu(popups[popups.Count - 1], animated);
 				if (CurrentMenu != null && IsOpen(CurrentMenu))
-					CloseMenu(CurrentMenu, animated);
+					CurrentMenu.Hide(animated);
 				menuCycle.Remove(window);
 				menuCycle.Add(window);
 				break;
@@ -127,6 +128,11 @@ public class MenuManager : MonoBehaviour
 		if (window == null || !IsOpen(window)) return;
 		popups.Remove(window);
 		window.Hide(animated);
+		if (window == CurrentMenu && menuCycle.Count > 1)
+		{
+			menuCycle.RemoveAt(menuCycle.Count - 1);
+			if (!IsOpen(CurrentMenu)) CurrentMenu.Show(animated);
+		}
 	}
 
 	/// <summary>Closes the topmost popup, or else returns to the previous window of the history,

@@ -16,13 +16,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void BackKeyClosesAPopupThenTheBriefingThenGoesBackThenAsksToQuit()
+		public void BackKeyClosesAPopupThenTheBriefingThenGoesBackFromSurvivalAndHelpThenAsksToQuit()
 		{
 			GameData.WasTutorial = true;
 			Gui.Build();
 			Gui.Window("Play");
 			Survival survival = MenusScene.SurvivalScreen();
 			Gui.Window("Settings", MenuWindowType.PopupWindow);
+			MenuWindow help = Gui.Window("Help");
+			MenusScene.Child("Picture", help.transform).AddComponent<PictureZoom>().cam = Gui.camera;
 			new GameObject("Back").AddComponent<BackButtonHandler>();
 			List<string> popups = new List<string>();
 			Engine.Logged += (type, message) => { if (message.StartsWith("Popup: ")) popups.Add(message); };
@@ -41,6 +43,10 @@ namespace Game.Tests
 			Assert.Equal("Survival", Gui.menus.CurrentMenu.name);
 			Escape();
 			Assert.Equal("Play", Gui.menus.CurrentMenu.name);
+			Gui.menus.OpenMenu("Help", false);
+			Escape();
+			Assert.Equal("Play", Gui.menus.CurrentMenu.name);
+			Assert.True(Gui.menus.GetMenu("Play").gameObject.activeSelf);
 			Assert.Empty(popups);
 			Escape();
 			Assert.Equal(new[] { "Popup: Exit Game - Do you want to exit the game? [YES, NO]" }, popups);
