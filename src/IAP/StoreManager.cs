@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace IAP
 {
@@ -43,6 +44,22 @@ namespace IAP
 		{
 			instance = this;
 			DontDestroyOnLoad(gameObject);
+			SceneManager.sceneLoaded += HandleSceneLoaded;
+		}
+
+		void OnDestroy()
+		{
+			SceneManager.sceneLoaded -= HandleSceneLoaded;
+		}
+
+		/// <summary>
+		/// Announces the count once each scene has loaded and its objects are awake, so the coin labels
+		/// show it from the start.
+		/// </summary>
+		void HandleSceneLoaded(Scene scene, LoadSceneMode mode)
+		{
+			if (CurrencyCountChanged != null)
+				CurrencyCountChanged(CurrencyCount);
 		}
 
 		public int CurrencyCount

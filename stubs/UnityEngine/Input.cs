@@ -232,8 +232,22 @@ namespace UnityEngine.SceneManagement
 		public string name { get; internal set; }
 	}
 
+	public enum LoadSceneMode
+	{
+		Single,
+		Additive
+	}
+
 	public static class SceneManager
 	{
+		/// <summary>Raised once a loaded scene's set-up has run and its objects are awake, before their Start.</summary>
+		public static event Action<Scene, LoadSceneMode> sceneLoaded;
+
+		internal static void Loaded()
+		{
+			if (sceneLoaded != null) sceneLoaded(GetActiveScene(), LoadSceneMode.Single);
+		}
+
 		/// <summary>Loads at the end of the frame: the old scene's objects go, the registered set-up runs.</summary>
 		public static void LoadScene(string sceneName)
 		{

@@ -523,6 +523,7 @@ namespace UnityEngine
 			Action setup;
 			if (Engine.scenes.TryGetValue(scene, out setup)) setup();
 			else Debug.LogWarning("Scene '" + scene + "' has no set-up registered");
+			SceneManagement.SceneManager.Loaded();
 		}
 
 		internal static void SendApplicationPause(bool paused)

@@ -10,17 +10,24 @@ namespace Game.Tests
 		[Fact]
 		public void CoinsAndStarsShowWhatTheStoreAndTheLevelsHold()
 		{
-			StoreScene.Build();
-			GameObject panel = new GameObject("TopBar");
-			panel.SetActive(false);
-			panel.AddComponent<DisplayCash>().textCash = panel.AddComponent<exSpriteFont>();
+			Engine.RegisterScene(UnitySceneManager.MenuSceneName, () =>
+			{
+				StoreScene.Build();
+				new GameObject("TopBar").AddComponent<DisplayCash>().textCash = new GameObject("Cash").AddComponent<exSpriteFont>();
+			});
+			PlayerPrefs.SetInt("Currency", 750);
+			Engine.LoadScene(UnitySceneManager.MenuSceneName);
+			Assert.Equal("750", GameObject.Find("Cash").GetComponent<exSpriteFont>().text);
+			Engine.LoadScene(UnitySceneManager.GameSceneName);
+			StoreManager.Instance.SetCurrencyCount(834);
+			Engine.LoadScene(UnitySceneManager.MenuSceneName);
+			Assert.Equal("834", GameObject.Find("Cash").GetComponent<exSpriteFont>().text);
+			StoreManager.Instance.SetCurrencyCount(600);
+			Assert.Equal("600", GameObject.Find("Cash").GetComponent<exSpriteFont>().text);
+
 			DisplayStars stars = new GameObject("Stars").AddComponent<DisplayStars>();
 			stars.textStars = stars.gameObject.AddComponent<exSpriteFont>();
 			DisplayStars.starsChanged = false;
-			panel.SetActive(true);
-
-			StoreManager.Instance.SetCurrencyCount(750);
-			Assert.Equal("750", panel.GetComponent<exSpriteFont>().text);
 			LevelsCont.Ins.SetStars("Mission1", 2);
 			LevelsCont.Ins.SetStars("Mission2", 3);
 			LevelsCont.Ins.SetStars("Mission1", 1);
