@@ -3,22 +3,6 @@ using UnityEngine;
 
 namespace Game.Tests
 {
-	/// <summary>The store's buttons whose scene binding the scripts do not hold: one shows an item (as
-	/// the store's slide list does when it brings the item to the middle), one buys and one upgrades
-	/// the shown item through ShopCont.</summary>
-	public class ShopBinding : ButtonCommand
-	{
-		public Items show;
-		public bool buy, upgrade;
-
-		protected override void HandlePressed(Button button)
-		{
-			if (buy) ShopCont.Instance.Buy();
-			else if (upgrade) ShopCont.Instance.Upgrade();
-			else PanelItems.currentItemToBuy = show;
-		}
-	}
-
 	/// <summary>The menu scene's shop for the tutorial: main menu, gun and truck store, coin popups,
 	/// tutorial popups and the equipment screen. Every button has its ObserverCollider; the tutorial's
 	/// controls are SniperTutorialElements with a (hidden) highlight. Positions are named in Pos.</summary>
@@ -36,7 +20,7 @@ namespace Game.Tests
 				BuyPartCoins = new Vector3(-2f, -2f, 0f);
 			public static readonly Vector3 GunsTab = new Vector3(-6f, 2f, 0f), TrucksTab = new Vector3(-4f, 2f, 0f),
 				Equip = new Vector3(2f, 2f, 0f);
-			/// <summary>Where the equipment lists put their focused element; the next one is 1 to the right.</summary>
+			/// <summary>Where the store's and equipment's lists put their focused element; the next one is 1 to the right.</summary>
 			public static readonly Vector3 List = new Vector3(0f, -1f, 0f);
 			public static Vector3 Slot(int i) { return new Vector3(-6f + 2f * i, -3f, 0f); }
 			/// <summary>Close button of the popup "CommonTutorial" + n.</summary>
@@ -74,13 +58,30 @@ namespace Game.Tests
 			Cmd<OpenMenuCommand>(button).menuName = menu;
 		}
 
-		static ShopBinding Bind(Button button, Items show, bool buy = false, bool upgrade = false)
+		/// <summary>The store's slide list of the items (the first in focus at the list's place), the
+		/// PanelItems that shows the focused one and the buy and upgrade buttons it shows and hides.</summary>
+		static void StoreList(MenuWindow window, Button buy, Button upgrade, params Items[] items)
 		{
-			ShopBinding b = Cmd<ShopBinding>(button);
-			b.show = show;
-			b.buy = buy;
-			b.upgrade = upgrade;
-			return b;
+			PanelItems panel = MenusScene.Child("Panel", window.transform).AddComponent<PanelItems>();
+			panel.listIconsGuns = new List<GUIIconItem>();
+			panel.buttonBuy = buy.gameObject;
+			Cmd<ShopItemCommand>(buy);
+			if (upgrade != null)
+			{
+				panel.buttonUpgrade = upgrade.gameObject;
+				Cmd<ShopItemCommand>(upgrade).upgrade = true;
+			}
+			panel.slideList = MenusScene.Child("List", window.transform).AddComponent<SlideList>();
+			panel.slideList.transform.position = Pos.List;
+			foreach (Items item in items)
+			{
+				GameObject go = MenusScene.Child(item.ToString(), window.transform);
+				go.AddComponent<BoxCollider>();
+				go.AddComponent<GUIItem>().item = item;
+				ListElement element = go.AddComponent<ListElement>();
+				element.boundsObject = go.AddComponent<BoundsObject>();
+				panel.slideList.AddElement(element);
+			}
 		}
 
 		static void CoinPopup(string menu, Vector3 buy)
@@ -113,8 +114,7 @@ namespace Game.Tests
 		/// as the scene's last object.</summary>
 		public static void Build()
 		{
-			Gui.Build();
-			new GameObject("AudioManager").AddComponent<AudioManager>();
+			StoreScene.Build();
 
 			MenuWindow play = Gui.Window("Play");
 			Open(Btn("Shop", play.transform, Pos.Shop, TutorialElement.SHOP_MENU), "Store");
@@ -122,17 +122,17 @@ namespace Game.Tests
 			Gui.Window("Settings", MenuWindowType.PopupWindow);
 
 			MenuWindow store = Gui.Window("Store");
-			Bind(Btn("LeftGun", store.transform, Pos.LeftGun, TutorialElement.LEFT_GUN), Items.WOODPECKER);
-			Bind(Btn("RightGun", store.transform, Pos.RightGun, TutorialElement.RIGHT_GUN), Items.VETERAN);
-			Bind(Btn("BuyGun", store.transform, Pos.BuyGun, TutorialElement.BUY_GUN), Items.NONE, buy: true);
-			Bind(Btn("UpgradeGun", store.transform, Pos.UpgradeGun, TutorialElement.UPGRADE_GUN), Items.NONE, upgrade: true);
+			Btn("LeftGun", store.transform, Pos.LeftGun, TutorialElement.LEFT_GUN);
+			Btn("RightGun", store.transform, Pos.RightGun, TutorialElement.RIGHT_GUN);
+			StoreList(store, Btn("BuyGun", store.transform, Pos.BuyGun, TutorialElement.BUY_GUN),
+				Btn("UpgradeGun", store.transform, Pos.UpgradeGun, TutorialElement.UPGRADE_GUN), Items.WOODPECKER, Items.VETERAN);
 			Open(Btn("Trucks", store.transform, Pos.TruckInStore, TutorialElement.TRUCK_BUTTON_IN_STORE), "StoreTruck");
 			Open(Btn("Equip", store.transform, Pos.EquipInStore, TutorialElement.EQUIP_BUTTON_IN_STORE), "Equip");
 
 			MenuWindow trucks = Gui.Window("StoreTruck", MenuWindowType.PopupWindow);
-			Bind(Btn("LeftTruck", trucks.transform, Pos.LeftTruck, TutorialElement.LEFT_TRUCK), Items.SUPPORT_LVL1);
-			Bind(Btn("RightTruck", trucks.transform, Pos.RightTruck, TutorialElement.RIGHT_TRUCK), Items.FENCE_LVL_1);
-			Bind(Btn("BuyTruck", trucks.transform, Pos.BuyTruck, TutorialElement.BUY_TRUCK), Items.NONE, buy: true);
+			Btn("LeftTruck", trucks.transform, Pos.LeftTruck, TutorialElement.LEFT_TRUCK);
+			Btn("RightTruck", trucks.transform, Pos.RightTruck, TutorialElement.RIGHT_TRUCK);
+			StoreList(trucks, Btn("BuyTruck", trucks.transform, Pos.BuyTruck, TutorialElement.BUY_TRUCK), null, Items.SUPPORT_LVL1, Items.FENCE_LVL_1);
 
 			for (int n = 1; n <= 6; n++)
 			{

@@ -39,14 +39,13 @@ namespace Game.Tests
 			Gui.Tap(P.TutorialClose(1));
 			Assert.Null(Popup());
 
-			// buy both guns with coins, then upgrade the second
-			Gui.Tap(P.LeftGun);
+			// buy both guns with coins, the second brought to the list's focus, then upgrade it
 			Gui.Tap(P.BuyGun);
 			Assert.Equal(CurrencyMenus.CommonEnoughCurrencyMenuName, Popup());
 			Gui.Tap(P.BuyGunCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_1));
 			Assert.Equal(5000, store.CurrencyCount);
-			Gui.Tap(P.RightGun);
+			Drag(P.List + Vector3.right, P.List);
 			Gui.Tap(P.BuyGun);
 			Gui.Tap(P.BuyGunCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_19));
@@ -66,10 +65,9 @@ namespace Game.Tests
 			Assert.Equal("CommonTutorial3", Popup());
 			Assert.True(ShopScene.Highlighted("StoreTruck/BuyTruck"));
 			Gui.Tap(P.TutorialClose(3));
-			Gui.Tap(P.LeftTruck);
 			Gui.Tap(P.BuyTruck);
 			Gui.Tap(P.BuyPartCoins);
-			Gui.Tap(P.RightTruck);
+			Drag(P.List + Vector3.right, P.List);
 			Gui.Tap(P.BuyTruck);
 			Gui.Tap(P.BuyPartCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_FENCE_LVL_1));
