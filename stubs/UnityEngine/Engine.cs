@@ -128,7 +128,9 @@ namespace UnityEngine
 		/// <summary>All objects, time, prefs, input, registrations and the random seed back to new.</summary>
 		public static void Reset()
 		{
-			Runtime.DestroyAll();
+			// OnDestroy handlers that ask for a singleton create it anew: what they create goes too.
+			while (Runtime.objects.Count > 0)
+				Runtime.DestroyAll();
 			Runtime.ResetAll();
 			scenes.Clear();
 			resources.Clear();
