@@ -200,38 +200,38 @@ public class GUIEquip : MonoBehaviour
 				ShopCont.Instance.FoundItem(item.item).IsInEquipment = true;
 				GetSlideManager().RemoveFromList(item);
 			}
-			
-			// Tutorial step: each purchased unlock must match its item's equipped state. When the
-			// first group matches, the truck button is highlighted; when the second group matches,
-			// the tutorial is marked done.
-			if(!GameData.WasTutorial)
+		}
+		
+		// Tutorial step: each purchased unlock must match its item's equipped state. When the
+		// first group (guns) matches on a gun, bait or item tab, the truck button is highlighted;
+		// otherwise, when the second group (truck parts) matches, the tutorial is marked done.
+		if(!GameData.WasTutorial)
+		{
+			// SLOT 1
+			if(!isPanelTruck &&
+				IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_11) == ShopCont.Instance.FoundItem(Items.ANGEL_KING).IsInEquipment
+				&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_1) == ShopCont.Instance.FoundItem(Items.WOODPECKER).IsInEquipment
+				&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_19) == ShopCont.Instance.FoundItem(Items.VETERAN).IsInEquipment
+				)
 			{
-				// SLOT 1
-				if(
-					IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_11) == ShopCont.Instance.FoundItem(Items.ANGEL_KING).IsInEquipment
-					&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_1) == ShopCont.Instance.FoundItem(Items.WOODPECKER).IsInEquipment
-					&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_19) == ShopCont.Instance.FoundItem(Items.VETERAN).IsInEquipment
-					)
-				{
-					SniperTutorialManager.Instance.SetEquipTruckButton();
-				}
-				// SLOT 2
-				else if(
-					IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_SUPPORT_LVL1) == ShopCont.Instance.FoundItem(Items.SUPPORT_LVL1).IsInEquipment
-					&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_FENCE_LVL_1) == ShopCont.Instance.FoundItem(Items.FENCE_LVL_1).IsInEquipment
-					)
-				{
-					// fix set button on normal possition
-					SniperTutorialManager.Instance.BackupEquipTruckButton();
-					
-					// Set before the next menu opens so this branch runs only once.
-					GameData.WasTutorial = true;
-					
-					MenuManager.Instance.OpenMenu("CommonTutorial6");
-					
-					// We hide truck because item bought is ready in equip menu, but truck is visible and not equiped. Correct game state.
-					TrucksCont.Instance.HideTruck();
-				}
+				SniperTutorialManager.Instance.SetEquipTruckButton();
+			}
+			// SLOT 2
+			else if(
+				IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_SUPPORT_LVL1) == ShopCont.Instance.FoundItem(Items.SUPPORT_LVL1).IsInEquipment
+				&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_FENCE_LVL_1) == ShopCont.Instance.FoundItem(Items.FENCE_LVL_1).IsInEquipment
+				)
+			{
+				// fix set button on normal possition
+				SniperTutorialManager.Instance.BackupEquipTruckButton();
+				
+				// Set before the next menu opens so this branch runs only once.
+				GameData.WasTutorial = true;
+				
+				MenuManager.Instance.OpenMenu("CommonTutorial6");
+				
+				// We hide truck because item bought is ready in equip menu, but truck is visible and not equiped. Correct game state.
+				TrucksCont.Instance.HideTruck();
 			}
 		}
 	}

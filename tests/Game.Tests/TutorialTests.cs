@@ -76,7 +76,7 @@ namespace Game.Tests
 			Gui.Tap(P.TutorialClose(4));
 			Assert.True(ShopScene.Highlighted("Store/Equip"));
 
-			// equip the three guns; then the truck tab
+			// equip the three guns; then, on the truck tab, both parts, which ends the tutorial
 			Gui.Tap(P.EquipInStore);
 			Assert.Equal("Equip", Gui.menus.CurrentMenu.name);
 			Assert.Equal("EquipGuns", Popup());
@@ -93,15 +93,6 @@ namespace Game.Tests
 			Gui.Tap(P.Equip);
 			Assert.True(ShopCont.Instance.FoundItem(Items.SUPPORT_LVL1).IsInEquipment);
 			Assert.True(ShopCont.Instance.FoundItem(Items.FENCE_LVL_1).IsInEquipment);
-			Assert.False(GameData.WasTutorial);
-
-			// the end is checked on equipping a gun while a bought one is left out: take two out of
-			// their slots (the next moves up into the first slot) and put one back
-			Gui.Tap(P.GunsTab);
-			Gui.Tap(P.Slot(0));
-			Gui.Tap(P.Slot(0));
-			Assert.False(ShopCont.Instance.FoundItem(Items.VETERAN).IsInEquipment);
-			Gui.Tap(P.Equip);
 			Assert.True(GameData.WasTutorial);
 			Assert.Equal("CommonTutorial6", Popup());
 			Assert.False(ShopScene.Highlighted("Equip/EquipButton"));
