@@ -1,9 +1,8 @@
 // Stand-in for the publisher SDK's PluginManager facade (achievements, analytics, native popups,
 // rate-this-app and in-app purchase callbacks). No such service can be reached here: achievement
-// progress is kept in PlayerPrefs, logged events in a list, popups are not shown, and the callbacks
+// progress is kept in PlayerPrefs, logged events go nowhere, popups are not shown, and the callbacks
 // are raised only by the host (as the native side would), never by this stand-in.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class PluginManager
@@ -19,9 +18,6 @@ public static class PluginManager
 
 	/// <summary>Raised with the label of the native popup button that was pressed.</summary>
 	public static Action<string> PopupButtonClickEvent;
-
-	/// <summary>Every event logged, in order.</summary>
-	public static readonly List<string> LoggedEvents = new List<string>();
 
 	const string AchievementKey = "Achievement_";
 
@@ -52,7 +48,6 @@ public static class PluginManager
 
 	public static void LogEvent(string eventName)
 	{
-		LoggedEvents.Add(eventName);
 	}
 
 	/// <summary>A native popup cannot be shown here; it is only logged. Its answer comes through

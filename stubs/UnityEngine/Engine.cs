@@ -117,13 +117,7 @@ namespace UnityEngine
 		public static void SetMousePosition(Vector3 position) { Input.mouse = position; }
 		public static void SetMouseButton(int button, bool down) { Input.buttons[button] = down; }
 		public static void SetKey(KeyCode key, bool down) { if (down) Input.keys.Add(key); else Input.keys.Remove(key); }
-		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 		public static void SetTouches(params Touch[] touches) { Input.currentTouches = touches; }
-
-		public static void SetApplicationPause(bool paused)
-		{
-			Runtime.SendApplicationPause(paused);
-		}
 
 		/// <summary>All objects, time, prefs, input, registrations and the random seed back to new.</summary>
 		public static void Reset()

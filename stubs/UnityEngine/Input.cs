@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's Input: the host sets mouse, keys, axes and touches for each
-// frame (Engine.SetMouseButton, SetKey, ...); a "Down" reading is true for the one frame in which
-// the button went down.
+// Stand-in for the Unity engine's Input: the host sets mouse, keys and touches for each frame
+// (Engine.SetMouseButton, SetKey, ...), axes stay at rest; a "Down" reading is true for the one
+// frame in which the button went down.
 using System;
 using System.Collections.Generic;
 
@@ -40,7 +40,6 @@ namespace UnityEngine
 		static readonly bool[] buttonsBefore = new bool[3];
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
-		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static Touch[] currentTouches = new Touch[0];
 
 		public static Vector3 mousePosition { get { return mouse; } }
@@ -65,8 +64,7 @@ namespace UnityEngine
 
 		public static float GetAxis(string axisName)
 		{
-			float v;
-			return axes.TryGetValue(axisName, out v) ? v : 0f;
+			return 0f;
 		}
 
 		public static int touchCount { get { return currentTouches.Length; } }
@@ -100,7 +98,6 @@ namespace UnityEngine
 			Array.Clear(buttonsBefore, 0, buttonsBefore.Length);
 			keys.Clear();
 			keysBefore.Clear();
-			axes.Clear();
 			currentTouches = new Touch[0];
 		}
 	}
@@ -170,7 +167,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { store[key] = value; }
 		public static void SetString(string key, string value) { store[key] = value; }
 		public static bool HasKey(string key) { return store.ContainsKey(key); }
-		public static void DeleteKey(string key) { store.Remove(key); }
 		public static void DeleteAll() { store.Clear(); }
 		public static void Save() { }
 	}

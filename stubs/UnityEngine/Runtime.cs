@@ -25,7 +25,6 @@ namespace UnityEngine
 		public MonoBehaviour owner;
 		public string methodName;
 		public float at;
-		public float repeat;
 		public bool cancelled;
 	}
 
@@ -432,9 +431,9 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour owner, string name, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string name, float time)
 		{
-			invokes.Add(new InvokeState { owner = owner, methodName = name, at = Time.time + time, repeat = repeat });
+			invokes.Add(new InvokeState { owner = owner, methodName = name, at = Time.time + time });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour owner, string name)
@@ -445,19 +444,13 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.cancelled);
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			return invokes.Exists(i => !i.cancelled && i.owner == owner && (name == null || i.methodName == name));
-		}
-
 		static void RunInvokes()
 		{
 			foreach (InvokeState i in invokes.ToArray())
 			{
 				if (i.cancelled || Time.time < i.at) continue;
 				if (i.owner.destroyed) { i.cancelled = true; continue; }
-				if (i.repeat > 0f) i.at += i.repeat;
-				else i.cancelled = true;
+				i.cancelled = true;
 				if (i.owner.gameObject.activeInHierarchy) Call(i.owner, i.methodName, null);
 			}
 			invokes.RemoveAll(i => i.cancelled);
@@ -524,14 +517,6 @@ namespace UnityEngine
 			if (Engine.scenes.TryGetValue(scene, out setup)) setup();
 			else Debug.LogWarning("Scene '" + scene + "' has no set-up registered");
 			SceneManagement.SceneManager.Loaded();
-		}
-
-		internal static void SendApplicationPause(bool paused)
-		{
-			foreach (GameObject go in LiveObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components.ToArray())
-						if (c is Behaviour && Live((Behaviour)c)) Call(c, "OnApplicationPause", paused);
 		}
 	}
 
