@@ -200,14 +200,15 @@ public class GUIEquip : MonoBehaviour
 				ShopCont.Instance.FoundItem(item.item).IsInEquipment = true;
 				GetSlideManager().RemoveFromList(item);
 			}
+		}
 			
-			// Tutorial step: each purchased unlock must match its item's equipped state. When the
-			// first group matches, the truck button is highlighted; when the second group matches,
-			// the tutorial is marked done.
+			// Tutorial step, after any equip: each purchased unlock must match its item's equipped
+			// state. When the first group matches on a gun, bait or item tab, the truck button is
+			// highlighted; otherwise, when the second group matches, the tutorial is marked done.
 			if(!GameData.WasTutorial)
 			{
 				// SLOT 1
-				if(
+				if(!isPanelTruck &&
 					IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_11) == ShopCont.Instance.FoundItem(Items.ANGEL_KING).IsInEquipment
 					&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_1) == ShopCont.Instance.FoundItem(Items.WOODPECKER).IsInEquipment
 					&& IAP.StoreManager.Instance.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_19) == ShopCont.Instance.FoundItem(Items.VETERAN).IsInEquipment
@@ -233,7 +234,6 @@ public class GUIEquip : MonoBehaviour
 					TrucksCont.Instance.HideTruck();
 				}
 			}
-		}
 	}
 	
 	public void UnEquip()

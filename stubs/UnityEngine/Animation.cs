@@ -168,7 +168,6 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		internal readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		internal readonly List<string> declared = new List<string>();
 		internal readonly Dictionary<string, AnimationClip> triggerClips = new Dictionary<string, AnimationClip>();
 		internal static readonly List<Animator> playing = new List<Animator>();
 		internal string state = "";
@@ -176,13 +175,13 @@ namespace UnityEngine
 		float clipTime;
 		public float speed = 1f;
 
-		/// <summary>The parameters of the controller (those the host declared, and any set since).</summary>
+		/// <summary>The parameters of the controller: those set so far.</summary>
 		public AnimatorControllerParameter[] parameters
 		{
 			get
 			{
 				List<AnimatorControllerParameter> list = new List<AnimatorControllerParameter>();
-				foreach (string n in declared)
+				foreach (string n in values.Keys)
 					list.Add(new AnimatorControllerParameter { name = n });
 				return list.ToArray();
 			}
@@ -190,7 +189,6 @@ namespace UnityEngine
 
 		void Set(string name, object value)
 		{
-			if (!declared.Contains(name)) declared.Add(name);
 			values[name] = value;
 		}
 

@@ -108,13 +108,6 @@ namespace UnityEngine
 			return clip;
 		}
 
-		/// <summary>The parameters the animator's controller declares.</summary>
-		public static void DeclareParameters(Animator animator, params string[] names)
-		{
-			foreach (string n in names)
-				if (!animator.declared.Contains(n)) animator.declared.Add(n);
-		}
-
 		public static AudioClip CreateAudioClip(string name, float length)
 		{
 			return new AudioClip { name = name, clipLength = length };
@@ -125,18 +118,14 @@ namespace UnityEngine
 		public static void SetMousePosition(Vector3 position) { Input.mouse = position; }
 		public static void SetMouseButton(int button, bool down) { Input.buttons[button] = down; }
 		public static void SetKey(KeyCode key, bool down) { if (down) Input.keys.Add(key); else Input.keys.Remove(key); }
-		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 		public static void SetTouches(params Touch[] touches) { Input.currentTouches = touches; }
-
-		public static void SetApplicationPause(bool paused)
-		{
-			Runtime.SendApplicationPause(paused);
-		}
 
 		/// <summary>All objects, time, prefs, input, registrations and the random seed back to new.</summary>
 		public static void Reset()
 		{
-			Runtime.DestroyAll();
+			// OnDestroy handlers that ask for a singleton create it anew: what they create goes too.
+			while (Runtime.objects.Count > 0)
+				Runtime.DestroyAll();
 			Runtime.ResetAll();
 			scenes.Clear();
 			resources.Clear();

@@ -39,14 +39,13 @@ namespace Game.Tests
 			Gui.Tap(P.TutorialClose(1));
 			Assert.Null(Popup());
 
-			// buy both guns with coins, then upgrade the second
-			Gui.Tap(P.LeftGun);
+			// buy both guns with coins, the second brought to the list's focus, then upgrade it
 			Gui.Tap(P.BuyGun);
 			Assert.Equal(CurrencyMenus.CommonEnoughCurrencyMenuName, Popup());
 			Gui.Tap(P.BuyGunCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_1));
 			Assert.Equal(5000, store.CurrencyCount);
-			Gui.Tap(P.RightGun);
+			Drag(P.List + Vector3.right, P.List);
 			Gui.Tap(P.BuyGun);
 			Gui.Tap(P.BuyGunCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_unlock_car_19));
@@ -66,10 +65,9 @@ namespace Game.Tests
 			Assert.Equal("CommonTutorial3", Popup());
 			Assert.True(ShopScene.Highlighted("StoreTruck/BuyTruck"));
 			Gui.Tap(P.TutorialClose(3));
-			Gui.Tap(P.LeftTruck);
 			Gui.Tap(P.BuyTruck);
 			Gui.Tap(P.BuyPartCoins);
-			Gui.Tap(P.RightTruck);
+			Drag(P.List + Vector3.right, P.List);
 			Gui.Tap(P.BuyTruck);
 			Gui.Tap(P.BuyPartCoins);
 			Assert.True(store.ItemPurchuaseCheck(IAP.IAPItemID.iap_FENCE_LVL_1));
@@ -78,7 +76,7 @@ namespace Game.Tests
 			Gui.Tap(P.TutorialClose(4));
 			Assert.True(ShopScene.Highlighted("Store/Equip"));
 
-			// equip the three guns; then the truck tab
+			// equip the three guns; then, on the truck tab, both parts, which ends the tutorial
 			Gui.Tap(P.EquipInStore);
 			Assert.Equal("Equip", Gui.menus.CurrentMenu.name);
 			Assert.Equal("EquipGuns", Popup());
@@ -95,15 +93,6 @@ namespace Game.Tests
 			Gui.Tap(P.Equip);
 			Assert.True(ShopCont.Instance.FoundItem(Items.SUPPORT_LVL1).IsInEquipment);
 			Assert.True(ShopCont.Instance.FoundItem(Items.FENCE_LVL_1).IsInEquipment);
-			Assert.False(GameData.WasTutorial);
-
-			// the end is checked on equipping a gun while a bought one is left out: take two out of
-			// their slots (the next moves up into the first slot) and put one back
-			Gui.Tap(P.GunsTab);
-			Gui.Tap(P.Slot(0));
-			Gui.Tap(P.Slot(0));
-			Assert.False(ShopCont.Instance.FoundItem(Items.VETERAN).IsInEquipment);
-			Gui.Tap(P.Equip);
 			Assert.True(GameData.WasTutorial);
 			Assert.Equal("CommonTutorial6", Popup());
 			Assert.False(ShopScene.Highlighted("Equip/EquipButton"));
