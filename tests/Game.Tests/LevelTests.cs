@@ -319,6 +319,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheStagsAfterTheFirstBringTheGateDownAndTheMissionFails()
+		{
+			Levels.Load(21);
+			ProtectedObject gate = PickupController.instance.protectedObject;
+			Assert.Equal(1, Levels.Kill(u => true)); // the first stag, sent at the player, is shot
+			float playerHealth = PlayerController.instance.health + PlayerController.instance.healthCar;
+
+			// the two that follow attack the gate: their attack clips' hits, each 1.5 s
+			Assert.True(Levels.Until(() => Levels.Screen() == "EndScreen", 30f));
+			Assert.True(gate.health <= 0f);
+			Assert.True(EndGame.Instance.failGame.activeSelf);
+			Assert.False(EndGame.Instance.endGame.activeSelf);
+			Assert.Equal("MISSION FAILED", EndGame.Instance.textMissionTime.text);
+			Assert.Equal(playerHealth, PlayerController.instance.health + PlayerController.instance.healthCar);
+		}
+
+		[Fact]
 		public void EachLevelStartsWithItsOwnElementsAndBase()
 		{
 			string[] expected = { "4 LR BaseGameElementsPickup", "7 VAN BaseGameElements", "9 - BaseGameElements", "14 LRGas BaseGameElements",
@@ -330,6 +347,8 @@ namespace Game.Tests
 				ProtectedObject guarded = PickupController.instance.protectedObject;
 				string bases = GameEventsManager.instance.transform.parent.name.Replace("(Clone)", "");
 				Assert.Equal(line, level + " " + (guarded == null ? "-" : guarded.name) + " " + bases);
+				if (guarded != null) // in front of the player
+					Assert.Equal(PickupController.instance.transform.position + new Vector3(0f, 0f, 8f), guarded.transform.position);
 			}
 		}
 

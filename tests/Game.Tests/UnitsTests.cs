@@ -149,30 +149,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ProtectedObjectLostShowsTheFailScreen()
-		{
-			LevelScene.Register();
-			LevelScene.NewPlayerAfterTutorial();
-			ParkingGame.Settings.GameSettings.Instance.levelSettings.LevelName = "Level07";
-			GameData.LoadLevel(7);
-			Frames(2);
-			ProtectedObject van = PickupController.instance.protectedObject;
-			UnitBase wolf = UnitsScene.Unit("wolf", van.transform.position + new Vector3(0f, 0f, 15f));
-			wolf.BeginEnemyAttack();
-			Animator animator = wolf.GetComponent<Animator>();
-			Assert.True(Levels.Until(() => animator.GetBool("attack"), 6f));
-			float playerHealth = PlayerController.instance.health + PlayerController.instance.healthCar;
-
-			// the attack clip's hit, once each 1.5 s, 20 times
-			Assert.True(Levels.Until(() => Levels.Screen() == "EndScreen", 31f));
-			Assert.True(van.health <= 0f);
-			Assert.True(EndGame.Instance.failGame.activeSelf);
-			Assert.False(EndGame.Instance.endGame.activeSelf);
-			Assert.Equal("MISSION FAILED", EndGame.Instance.textMissionTime.text);
-			Assert.Equal(playerHealth, PlayerController.instance.health + PlayerController.instance.healthCar);
-		}
-
-		[Fact]
 		public void SpawnerModesPoolRulesAndClearing()
 		{
 			UnitsScene.Build();
