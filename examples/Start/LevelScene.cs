@@ -315,7 +315,7 @@ namespace Start
 			// the films' clips, each ending in the event the film waits for
 			Animator filmAnimator = Add<Animator>(film);
 			foreach (string trigger in filmTriggers)
-				Engine.AddTriggerClip(filmAnimator, trigger, 3f).AddEvent(new AnimationEvent { time = 3f, functionName = "animationEnd" });
+				Engine.AddParameterClip(filmAnimator, trigger, 3f).AddEvent(new AnimationEvent { time = 3f, functionName = "animationEnd" });
 			cinematic.blackBeltCamera = Child(cinematics, "BlackBelts");
 			cinematic.cinematicBlackBelts = new[] { Child(cinematic.blackBeltCamera, "Top").transform, Child(cinematic.blackBeltCamera, "Bottom").transform };
 			Add<AnimationEventReciver>(film);
@@ -494,8 +494,10 @@ namespace Start
 		{
 			GameObject root = Engine.CreatePrefab(spawnId);
 			Add<NavMeshAgent>(root).speed = 6f;
-			// the attack clip lands its hit half way through
-			Engine.AddTriggerClip(Add<Animator>(root), "attack", 1f).AddEvent(new AnimationEvent { time = 0.5f, functionName = "AttackEffect" });
+			// the attack clip lands its hit half way through; the death clip ends it
+			Animator animator = Add<Animator>(root);
+			Engine.AddParameterClip(animator, "attack", 1f).AddEvent(new AnimationEvent { time = 0.5f, functionName = "AttackEffect" });
+			Engine.AddParameterClip(animator, "death", 1f);
 			Add<AudioSource>(root);
 			Add<CapsuleCollider>(root);
 			UnitBase unit = (UnitBase)root.AddComponent(Type.GetType(className + ", Game"));

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's animation, as state holders. Animator keeps its parameters and
 // current state; Animation plays the clips the host added (Engine.AddClip) for their length, and an
-// Animator plays the clip the host gave a trigger (Engine.AddTriggerClip) when that trigger is set.
+// Animator plays the clip the host gave a trigger or bool (Engine.AddParameterClip), in place of the
+// one playing, when that trigger is set or that bool is set true.
 // A playing clip sends each of its animation events (AnimationClip.AddEvent) to its object as the
 // clip's time passes the event's time. Nothing is drawn or moved.
 using System;
@@ -168,7 +169,7 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		internal readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		internal readonly Dictionary<string, AnimationClip> triggerClips = new Dictionary<string, AnimationClip>();
+		internal readonly Dictionary<string, AnimationClip> parameterClips = new Dictionary<string, AnimationClip>();
 		internal static readonly List<Animator> playing = new List<Animator>();
 		internal string state = "";
 		AnimationClip clip;
@@ -201,17 +202,23 @@ namespace UnityEngine
 		/// <summary>Sets the trigger; a trigger the host gave a clip plays that clip from its start.</summary>
 		public void SetTrigger(string name)
 		{
-			Set(name, true);
-			AnimationClip triggered;
-			if (!triggerClips.TryGetValue(name, out triggered)) return;
+			SetBool(name, true);
+		}
+
+		public void ResetTrigger(string name) { Set(name, false); }
+
+		/// <summary>Sets the bool; set true, one the host gave a clip plays that clip from its start.</summary>
+		public void SetBool(string name, bool value)
+		{
+			Set(name, value);
+			AnimationClip started;
+			if (!value || !parameterClips.TryGetValue(name, out started)) return;
 			state = name;
-			clip = triggered;
+			clip = started;
 			clipTime = 0f;
 			if (!playing.Contains(this)) playing.Add(this);
 		}
 
-		public void ResetTrigger(string name) { Set(name, false); }
-		public void SetBool(string name, bool value) { Set(name, value); }
 		public bool GetBool(string name) { return Get<bool>(name); }
 		public void SetInteger(string name, int value) { Set(name, value); }
 		public void SetFloat(string name, float value) { Set(name, value); }

@@ -100,11 +100,12 @@ namespace UnityEngine
 			return clip;
 		}
 
-		/// <summary>The clip of the state that the trigger leads to: setting the trigger plays it.</summary>
-		public static AnimationClip AddTriggerClip(Animator animator, string trigger, float length)
+		/// <summary>The clip of the state that the trigger or bool leads to: setting the trigger, or the
+		/// bool true, plays it.</summary>
+		public static AnimationClip AddParameterClip(Animator animator, string parameter, float length)
 		{
-			AnimationClip clip = new AnimationClip { name = trigger, clipLength = length };
-			animator.triggerClips[trigger] = clip;
+			AnimationClip clip = new AnimationClip { name = parameter, clipLength = length };
+			animator.parameterClips[parameter] = clip;
 			return clip;
 		}
 

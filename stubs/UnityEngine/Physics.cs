@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's physics, plain: colliders have world bounds that follow their
-// transform; raycasts and overlap tests run against the enabled colliders of active objects; a
-// non-kinematic Rigidbody integrates velocity and gravity each fixed step; when two colliders start
-// or stop overlapping, the collision or trigger messages go to both. There is no solver.
+// transform; raycasts and overlap tests run against the enabled colliders of active objects (a ray
+// does not hit a collider that holds its origin); a non-kinematic Rigidbody integrates velocity and
+// gravity each fixed step; when two colliders start or stop overlapping, the collision or trigger
+// messages go to both. There is no solver.
 using System;
 using System.Collections.Generic;
 
@@ -119,7 +120,8 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			Bounds b = bounds;
 			float d;
-			if (!b.IntersectRay(ray, out d) || d > maxDistance) return false;
+			// as in the engine, a collider that holds the ray's origin is not hit
+			if (b.Contains(ray.origin) || !b.IntersectRay(ray, out d) || d > maxDistance) return false;
 			Vector3 p = ray.GetPoint(d);
 			Vector3 local = p - b.center;
 			Vector3 e = b.extents;
@@ -186,8 +188,8 @@ namespace UnityEngine
 			float b = Vector3.Dot(oc, ray.direction);
 			float disc = b * b - (oc.sqrMagnitude - r * r);
 			if (disc < 0f) return false;
+			// behind the origin, or around it: not hit
 			float d = -b - (float)Math.Sqrt(disc);
-			if (d < 0f) d = oc.sqrMagnitude <= r * r ? 0f : -1f;
 			if (d < 0f || d > maxDistance) return false;
 			Vector3 p = ray.GetPoint(d);
 			hit = new RaycastHit { point = p, normal = (p - c).normalized, distance = d, collider = this };

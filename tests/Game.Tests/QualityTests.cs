@@ -1,3 +1,4 @@
+using System.Reflection;
 using Performance;
 using UnityEngine;
 using Xunit;
@@ -33,6 +34,30 @@ namespace Game.Tests
 			Assert.Equal(DevicePerformanceClass.Fast, DevicePerformance.Instance.PerformanceClass);
 			Assert.Equal("Simple", QualitySettings.names[QualitySettings.GetQualityLevel()]);
 			Assert.Equal(60, Application.targetFrameRate);
+		}
+
+		[Fact]
+		public void ARemoteEntryForTheDeviceWinsOverTheLocalClass()
+		{
+			ChangeQualitySettings.QualityClassChange[] local = { Class(DevicePerformanceClass.Fast, "Good") };
+			ChangeQualitySettings.QualityDeviceChange[] noDevices = new ChangeQualitySettings.QualityDeviceChange[0];
+			try
+			{
+				new GameObject("App").AddComponent<ApplicationInitialization>();
+				Quality(local, noDevices);
+				Assert.Equal("Good", QualitySettings.names[QualitySettings.GetQualityLevel()]);
+
+				PluginManagerUtil.SetRemoteParameter("QUALITY_SETTINGS", "{\"deviceParams\":[{\"deviceIdentifier\":\"Undefined\",\"parameters\":{\"quality\":\"Simple\"}}]}");
+				new GameObject("App").AddComponent<ApplicationInitialization>();
+				Quality(local, noDevices);
+				Assert.Equal("Simple", QualitySettings.names[QualitySettings.GetQualityLevel()]);
+			}
+			finally
+			{
+				// the remote settings are read once a run: the next test starts a new one
+				PluginManagerUtil.SetRemoteParameter("QUALITY_SETTINGS", null);
+				typeof(DevicePerformance).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			}
 		}
 	}
 }

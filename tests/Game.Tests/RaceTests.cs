@@ -146,14 +146,45 @@ namespace Game.Tests
 			Frames(50);
 			Assert.InRange(Vector3.Distance(racer.transform.position, vehicle.position), 0f, racer.attackDistance + 1f);
 
+			// its next attack: a head shot by the fire button kills it in the first half of the clip
+			Assert.True(Levels.Until(() => racer.aiAction == AIAction.ATTACKING, 10f));
+			Levels.Kill(u => u != racer);	// no other racer's attack lands meanwhile
 			int kills = 0;
 			GameStatsGatherer.instance.EventEnemyKilled += u => kills++;
-			racer.TakeDamage(racer.health, racer.transform.position, Vector3.forward);
+			healthCar = PlayerController.instance.healthCar;
+			float health = PlayerController.instance.health;
+			Transform view = CameraLook.instance.transform;
+			racer.transform.position += view.position + view.forward * 8f - racer.transform.Find("Head").position;
+			PlayerScene.Press("FireButton");
+			PlayerScene.Release();
+			Assert.True(Levels.Until(() => racer.aiAction == AIAction.DEAD, 0.1f));
+			Frames(50);
 			Assert.Equal(AIAction.DEAD, racer.aiAction);
 			Assert.Equal(1, kills);
+			Assert.Equal(healthCar, PlayerController.instance.healthCar);
+			Assert.Equal(health, PlayerController.instance.health);
 		}
 
 		// ---- the rules the race rests on ----
+
+		[Fact]
+		public void AShotFromWithinARacersBodyLeavesNoBulletStandingAtItsFirePoint()
+		{
+			RaceLevel.Load(12);
+			Frames(60);	// the gun is in, and the shot delay from the start is over
+			// a unicorn racer stands with its body about the camera, half a metre ahead of it
+			UnitBase racer = Spawner.instance.enemies.Find(u => u is UnitRacer);
+			racer.aiAction = AIAction.IDLE;
+			Transform view = CameraLook.instance.transform;
+			racer.transform.rotation = view.rotation;
+			racer.transform.position += view.position + view.forward * 0.5f - racer.transform.Find("Body").position;
+			PlayerScene.Press("FireButton");
+			PlayerScene.Release();	// the shot leaves
+			Bullet bullet = Object.FindObjectOfType<Bullet>();
+			Vector3 firedAt = bullet.transform.position;
+			Frames(1);
+			Assert.True(bullet == null || bullet.transform.position != firedAt);
+		}
 
 		[Fact]
 		public void InLevel5TheVehicleWaitsOutTheCinematicThenSetsOff()
