@@ -89,9 +89,8 @@ public class DailyReward : MonoBehaviour {
 
     public void OpenPopup()
 	{
-        // Returns when today's ticket is already given unless this is a non-daily open with
-        // tickets in hand.
-        if ((!FirstTimePLay()) && (!daily || LotteryTicketsCount <= 0))
+        // Returns when today's ticket is already given, even while its popup is still daily.
+        if (!FirstTimePLay())
         {
             return;
         }

@@ -27,7 +27,7 @@ public class DailyRewardSlotsManager : MonoBehaviour
     private PaintVertices paintVertices;
 
     private static bool _cashAlreadyPicked;
-    private static bool cashAdded;
+    private bool cashAdded;
     private static int _counter;
     private static bool _cashRemoved;
 
@@ -136,8 +136,8 @@ public class DailyRewardSlotsManager : MonoBehaviour
 
     void AddCash()
     {
-        // cashAdded is static, so gold is not appended twice even across scene reloads within one
-        // run.
+        // cashAdded belongs to this board, so gold is not appended twice to its list, and a reloaded
+        // scene's fresh list gets its gold.
         if (CashAlreadyPicked || cashAdded)
         {
             return;

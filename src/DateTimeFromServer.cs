@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using System.Xml.Serialization;
 
@@ -10,8 +11,8 @@ using System.Xml.Serialization;
 public class DateTimeFromServer : MonoBehaviour
 {
     /// <summary>
-    /// Seconds measured against Time.time before the request is abandoned and the failure callback
-    /// runs.
+    /// Seconds measured against Time.realtimeSinceStartup before the request is abandoned and the
+    /// failure callback runs.
     /// </summary>
     private const float timeout = 30f;
 
@@ -43,21 +44,22 @@ public class DateTimeFromServer : MonoBehaviour
     private IEnumerator requestServerTime()
     {
         var www = new WWW("http://time.example/date.php");
-        float requestStartTime = Time.time;
+        float requestStartTime = Time.realtimeSinceStartup;
         while (!www.isDone)
         {
-            // Polls every 0.05 real seconds, while the timeout check uses scaled Time.time, so a
-            // paused time scale delays the timeout.
+            // Polls every 0.05 real seconds, and the timeout is in real seconds too, so a paused
+            // time scale does not delay it.
             yield return StartCoroutine(PMUtils.WaitForSecondsRealTime(0.05f));
-            if (Time.time > requestStartTime + timeout)
+            if (Time.realtimeSinceStartup > requestStartTime + timeout)
             {
                 TimeoutReached();
                 yield break;
             }
         }
-        if (www.error == null)
+        DateTime timeFromServer;
+        // The server's date is read in the invariant culture; text that is not a date fails.
+        if (www.error == null && DateTime.TryParse(www.text, CultureInfo.InvariantCulture, DateTimeStyles.None, out timeFromServer))
         {
-            DateTime timeFromServer = DateTime.Parse(www.text);
             // Only the first successful response is cached; later responses still reach the
             // success callback.
             if (!isServerTimeRetrieved)

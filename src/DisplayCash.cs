@@ -9,6 +9,12 @@ public class DisplayCash : MonoBehaviour {
 		IAP.StoreManager.Instance.CurrencyCountChanged += HandleCurrencyCountChanged;
 	}
 
+	void OnDestroy()
+	{
+		if (IAP.StoreManager.Instance != null)
+			IAP.StoreManager.Instance.CurrencyCountChanged -= HandleCurrencyCountChanged;
+	}
+
 	/// <summary>
 	/// Argument ignored; the current count is read from the store.
 	/// </summary>

@@ -24,9 +24,13 @@ public class GUIItem : MonoBehaviour
 			}
 		};
 		
-        // Not unsubscribed, so the handler keeps a reference to this component after it is
-        // destroyed.
+        // Unsubscribed in OnDestroy, so the static event lets go of this component.
         PluginManager.PurchaseInappSucesfullEvent += HandlePluginManagerPurchaseInappSucesfullEvent;
+	}
+
+	void OnDestroy()
+	{
+		PluginManager.PurchaseInappSucesfullEvent -= HandlePluginManagerPurchaseInappSucesfullEvent;
 	}
     
     private void HandlePluginManagerPurchaseInappSucesfullEvent (string value)

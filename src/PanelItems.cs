@@ -56,6 +56,11 @@ public class PanelItems : MonoBehaviour
 		ShopCont.eventUpgradeItem += ShowItem;
 	}
 
+	void OnDestroy()
+	{
+		ShopCont.eventUpgradeItem -= ShowItem;
+	}
+
 	private void ShowPanel()
 	{
 		isOpen = true;

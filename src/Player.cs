@@ -16,7 +16,7 @@ public class Player : MonoBehaviour {
 
     private float cash;
 
-    public Player() {
+    void Awake() {
         Initialization();        
     }
 
@@ -55,7 +55,6 @@ public class Player : MonoBehaviour {
     public bool CashTakeIfPlayerHave(float price) {
         if (Cash >= price) {
             Cash -= price;
-            OnCashChanged(Cash);
             return true;
         }
         return false;

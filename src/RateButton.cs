@@ -21,6 +21,12 @@ public class RateButton : MonoBehaviour {
 		StartCoroutine("WaitForInitialization");
 	}
 
+	void OnDestroy()
+	{
+		PluginManager.RateThisAppSuccessEvent -= ShowPanel;
+		PluginManager.RateThisAppFailEvent -= ShowPanel;
+	}
+
 	IEnumerator WaitForInitialization()
     {
         while (!PluginManager.IsPluginManagerReady)

@@ -75,16 +75,18 @@ public class ShopCont : MonoBehaviour {
         CurrencyMenus.OpenUpgrade(vt);
 
         ItemGame ig = FoundItem(item);
+        CurrencyMenus.NothingBought += HandleNothingBought;
         CurrencyMenus.SpecificGarageVehicleBought += CurrencyMenus_SpecificGarageVehicleBought;
     }
 
     /// <summary>
-    /// Detaches itself first, so one completed purchase causes one upgrade. The item upgraded is
-    /// whatever PanelItems.currentItemToBuy holds at this moment.
+    /// Detaches itself and the cancel handler first, so one completed purchase causes one upgrade.
+    /// The item upgraded is whatever PanelItems.currentItemToBuy holds at this moment.
     /// </summary>
     void CurrencyMenus_SpecificGarageVehicleBought()
     {
         CurrencyMenus.SpecificGarageVehicleBought -= CurrencyMenus_SpecificGarageVehicleBought;
+        CurrencyMenus.NothingBought -= HandleNothingBought;
 
         ItemGame ig = FoundItem(PanelItems.currentItemToBuy);
         ig.UpgradeItem();
@@ -158,12 +160,13 @@ public class ShopCont : MonoBehaviour {
     }
 
     /// <summary>
-    /// On cancel, the success handler is dropped too, so a later garage purchase does not call
-    /// BuyOne on a stale tGame.
+    /// On cancel, the success handlers are dropped too, so a later garage purchase does not call
+    /// BuyOne on a stale tGame nor upgrade the selected item.
     /// </summary>
     void HandleNothingBought () {
         CurrencyMenus.NothingBought -= HandleNothingBought;
         CurrencyMenus.SpecificGarageVehicleBought -= HandleSpecificGarageVehicleBought1;
+        CurrencyMenus.SpecificGarageVehicleBought -= CurrencyMenus_SpecificGarageVehicleBought;
     }
 
     /// <summary>
@@ -173,6 +176,7 @@ public class ShopCont : MonoBehaviour {
     void HandleGameItemPurchased (IAP.GameItemID obj) {
         AudioManager.Instance.Play(Sound.MenuItemBought, Sound.Upgrade);
         IAP.StoreManager.Instance.GameItemPurchased -= HandleGameItemPurchased;
+        CurrencyMenusGameItem.NothingBought -= HandleNothingBought1;
         tGame.BuyOne();
         OnBoughtItem(tGame);
         tGame = null;
@@ -184,6 +188,7 @@ public class ShopCont : MonoBehaviour {
     void HandleSpecificGarageVehicleBought1 () {
         AudioManager.Instance.Play(Sound.MenuItemBought, Sound.Upgrade);
         CurrencyMenus.SpecificGarageVehicleBought -= HandleSpecificGarageVehicleBought1;
+        CurrencyMenus.NothingBought -= HandleNothingBought;
         tGame.BuyOne();
         OnBoughtItem(tGame);
         tGame = null;

@@ -154,7 +154,6 @@ namespace Game.Tests
 		/// collect button at (0, -2), "NoTicketsPopup", and the lottery button at (0, -4).</summary>
 		public static DailyReward Lottery()
 		{
-			typeof(DailyRewardSlotsManager).GetField("cashAdded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 			new GameObject("DateTimeFromServer").AddComponent<DateTimeFromServer>();
 			MenuWindow board = Gui.Window("DailyReward", MenuWindowType.PopupWindow);
 			board.gameObject.SetActive(true);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using IAP;
 using UnityEngine;
 using Xunit;
@@ -344,6 +345,111 @@ namespace Game.Tests
 				Assert.False(StoreScene.IsOpen("DailyReward"));
 				Assert.Equal(1, StoreManager.Instance.GetGameItemCount(GameItemID.LOTTERY_TICKET_1));
 			}
+		}
+
+		[Fact]
+		public void ACancelledUpgradeLeavesNothingToUpgradeLater()
+		{
+			StoreScene.Build();
+			StoreScene.Menus(CurrencyMenus.UpgradeMenuName, CurrencyMenus.OtherNotEnoughCurrencyMenuName);
+			StoreScene.Menus(CurrencyMenus.CommonCurrencyItemEnoughMenu, CurrencyMenus.CommonCurrencyItemNotEnoughMenu);
+			StoreManager.Instance.ForceUnlockIAP("iap_unlock_car_1");
+			StoreManager.Instance.SetCurrencyCount(1000);
+			List<int> levels = new List<int>();
+			ShopCont.eventUpgradeItem += item => levels.Add(item.level);
+			PanelItems.currentItemToBuy = Items.WOODPECKER;
+			Engine.Step(0.02f);
+
+			ShopCont.Instance.Upgrade();
+			Gui.Tap(new Vector3(2f, 0f, 0f));                  // cancelled
+			ShopCont.Instance.BuyItem(Items.GUN_MONOPOD);
+			Gui.Tap(new Vector3(-2f, 0f, 0f));
+			Assert.True(ShopCont.Instance.FoundItem(Items.GUN_MONOPOD).IsBought());
+			Assert.Empty(levels);
+
+			ShopCont.Instance.Upgrade();
+			Gui.Tap(new Vector3(2f, 0f, 0f));
+			ShopCont.Instance.Upgrade();
+			Gui.Tap(new Vector3(-2f, 0f, 0f));
+			Assert.Equal(new[] { 2 }, levels);
+			Assert.Equal(585, StoreManager.Instance.CurrencyCount);
+		}
+
+		[Fact]
+		public void TheDailyTicketIsGivenOnceAndAReloadedBoardCanShowGoldAgain()
+		{
+			GameData.WasTutorial = true;
+			Engine.RegisterScene("Menu", () => { StoreScene.Build(); StoreScene.Lottery(); });
+			using (new DateServer("2026-03-07 10:00:00"))
+			{
+				Engine.LoadScene("Menu");
+				StoreScene.Until(() => StoreScene.IsOpen("DailyReward"));
+				DailyReward.instance.OpenPopup();          // again, the ticket not yet scratched
+				Assert.Equal(1, StoreManager.Instance.GetGameItemCount(GameItemID.LOTTERY_TICKET_1));
+				Assert.Equal(1, DailyRewardSlotsManager.Counter);
+
+				Engine.LoadScene("Menu");                  // back to the menu, still unscratched
+				DailyRewardSlotsManager board = DailyRewardSlotsManager.instance;
+				Assert.Contains(board.listCash[0], board.listAllItems);
+				Gui.Tap(new Vector3(0f, -4f, 0f));
+				Assert.True(StoreScene.IsOpen("DailyReward"));
+				Assert.True(board.listCash[0].gameObject.activeSelf);
+			}
+		}
+
+		[Fact]
+		public void TheServerDateReadsAlikeInEveryCultureAndTextThatIsNoDateFails()
+		{
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				DateTimeFromServer source = new GameObject("DateTimeFromServer").AddComponent<DateTimeFromServer>();
+				List<string> answers = new List<string>();
+				foreach (string body in new[] { "2026-03-07 10:00:00", "" })
+					using (new DateServer(body))
+					{
+						source.GetServerTime(date => answers.Add(date.ToString("s", CultureInfo.InvariantCulture)), () => answers.Add("failed"));
+						int count = answers.Count;
+						StoreScene.Until(() => answers.Count > count);
+					}
+				Assert.Equal(new[] { "2026-03-07T10:00:00", "failed" }, answers);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
+		public void DestroyedCoinLabelsItemsAndShopPanelsAreLetGo()
+		{
+			StoreScene.Build();
+			StoreScene.Menus(CurrencyMenus.UpgradeMenuName, CurrencyMenus.OtherNotEnoughCurrencyMenuName);
+			StoreManager.Instance.ForceUnlockIAP("iap_unlock_car_1");
+			StoreManager.Instance.SetCurrencyCount(100);
+			PluginManager.PurchaseInappSucesfullEvent = null;
+			List<Items> shown = new List<Items>();
+			PanelItems.eventShowedItem += item => shown.Add(item.item);
+			GameObject bar = new GameObject("TopBar");
+			bar.SetActive(false);
+			DisplayCash cash = bar.AddComponent<DisplayCash>();
+			cash.textCash = StoreScene.Text<exSpriteFont>(bar.transform);
+			bar.AddComponent<GUIItem>();
+			bar.AddComponent<PanelItems>().slideList = bar.AddComponent<SlideList>();
+			bar.SetActive(true);
+			Engine.Step(0.02f);
+			Object.Destroy(bar);                                // as leaving the scene does
+			Engine.Step(0.02f);
+			cash.textCash.text = "";
+			Assert.Null(PluginManager.PurchaseInappSucesfullEvent);
+
+			PanelItems.currentItemToBuy = Items.WOODPECKER;
+			ShopCont.Instance.Upgrade();
+			Gui.Tap(new Vector3(-2f, 0f, 0f));
+			Assert.Equal(85, StoreManager.Instance.CurrencyCount);
+			Assert.Equal("", cash.textCash.text);
+			Assert.Empty(shown);
 		}
 
 		static List<Items> Equipped()
