@@ -55,7 +55,7 @@ public class ButtonManager : MonoBehaviour
 		{
 			Debug.LogWarning("There is no cameras connected to InputCamers");
 		}
-		timeSinceLastUpdate = Time.realtimeSinceStartup;
+		previousUpdateFixedTime = Time.realtimeSinceStartup;
 		
 		
 		if(Buttons==null)
@@ -215,8 +215,7 @@ public class ButtonManager : MonoBehaviour
 		}
 		
 		if (UnregisteredButtons == null) UnregisteredButtons = new List<ButtonEventReciver>();
-		// The cast to Clicker means every unnamed button must be a Clicker, or the loop throws.
-		foreach(Clicker _but in UnregisteredButtons)
+		foreach(ButtonEventReciver _but in UnregisteredButtons)
 		{
 			_but.MYUpdate();
 		}

@@ -56,15 +56,15 @@ public class ChangeQualitySettings: ChangeParametersOnTargetPerformanceBaseClass
 	{
 		bool res = false;
 		string paramValue = null;
-		// Null or empty parameters, or a missing "quality" key, return false.
+		// Null or empty parameters, a missing "quality" key or an unknown level name return false.
 		if (parameters != null && parameters.Count > 0 && parameters.TryGetValue(qualityParamName, out paramValue))
 		{
-			res = true;
 			for (int i = 0; i < QualitySettings.names.Length; i++)
 			{
 				if (QualitySettings.names[i] == paramValue)
 				{
 					QualitySettings.SetQualityLevel(i);
+					res = true;
 					break;
 				}
 			}

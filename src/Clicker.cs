@@ -105,7 +105,7 @@ public class Clicker : ButtonEventReciver
 
 	public override void OnDestroy()
 	{
-		Debug.Log(transform.parent.gameObject.name + " " + gameObject.name);
+		Debug.Log((transform.parent != null ? transform.parent.gameObject.name + " " : "") + gameObject.name);
 		// A button destroyed mid-animation must release the input block it took, or all input
 		// stays blocked.
 		if (DoIBlockInput) ButtonManager.instace.BlockInputEnd();
@@ -129,6 +129,7 @@ public class Clicker : ButtonEventReciver
 	public void Click(Camera PressedCamera)
 	{
 		pressed = true;
+		MyPressedCamera = PressedCamera;
 		HighlightState = ButtonHighlightState.highlighted;
 
 		if (buttonPressDown != null)
@@ -177,8 +178,7 @@ public class Clicker : ButtonEventReciver
 			{
 				if (EOnPress != null)
 				{
-					// MyPressedCamera is never assigned here, so the press is raised with a null
-					// camera.
+					// The press is raised with the camera that pressed the button (kept by Click).
 					EOnPress(gameObject.name, this, MyPressedCamera);
 				}
 

@@ -22,8 +22,8 @@ public class DFPlaySoundOnPopup : MonoBehaviour {
 
 	public virtual void PlaySound()
 	{
-		// Any non-null sound name wins; otherwise the enum sound is used if defined.
-		if(SniperSoundController.instance!=null && this.soundBaseGameElements!=null)
+		// Any non-empty sound name wins; otherwise the enum sound is used if defined.
+		if(SniperSoundController.instance!=null && !string.IsNullOrEmpty(this.soundBaseGameElements))
 		{
 			SniperSoundController.instance.PlaySound(this.soundBaseGameElements, string.Empty);
 		}

@@ -63,10 +63,12 @@ public class DebugGUI : MonoBehaviour {
 				spawnCerberus.pressed -= SpawnCerberus;
 				spawnDuck.pressed -= SpawnDuck;
 				spawnBloodger.pressed -= SpawnBloodger;
+				spawnBoulder.pressed -= SpawnBoulder;
 				spawnCentaur.pressed -= SpawnCentaur;
 				spawnLagomorph.pressed -= SpawnLagomorph;
 				spawnUnicorn.pressed -= SpawnUnicorn;
 				spawnDeergantua.pressed -= SpawnDeergantua;
+				spawnBeaver.pressed -= SpawnBeaver;
 				spawnManBearPig.pressed -= SpawnManBearPig;
 				toggleGodmode.pressed -= ToggleGodMode;
 		}

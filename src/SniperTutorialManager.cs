@@ -11,7 +11,7 @@ using UnityEngine;
 /// <summary>
 /// Drives the shop tutorial by switching ObserverCollider components on and off and showing each
 /// element's animations object, reacting to menu open/close and purchase events until
-/// CommonTutorial6 opens.
+/// CommonTutorial6 opens (menu closing until it closes).
 /// </summary>
 public class SniperTutorialManager : MonoBehaviour
 {
@@ -173,10 +173,11 @@ public class SniperTutorialManager : MonoBehaviour
     /// </summary>
     private void HandleInAppPurchuaseSuccess(string obj)
     {
-        // Buying either bundle ends the tutorial at once.
+        // Buying either bundle ends the tutorial at once: its last screen frees the controls.
         if (obj == IAPItemID.IAP_WELCOME_OFFER_BIG.ToString() || obj == IAPItemID.iap_unlock_all_cars.ToString())
         {
             GameData.WasTutorial = true;
+            MenuManager.Instance.OpenMenu("CommonTutorial6");
             return;
         }
         LoadButtons();
@@ -316,6 +317,7 @@ public class SniperTutorialManager : MonoBehaviour
         }
         else if (obj.name == "CommonTutorial6")
         {
+            MenuManager.Instance.MenuClosed -= HandleMenuClosed;
             sniperTutorialElement = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
             foreach (var btn in sniperTutorialElement)
             {
@@ -541,11 +543,9 @@ public class SniperTutorialManager : MonoBehaviour
             }
             else if (tutorialElements.ContainsKey(TutorialElement.TRUCK_BUTTON_IN_MENU))
             {
-                // This branch checks TRUCK_BUTTON_IN_MENU but indexes TRUCK_BUTTON_IN_STORE, which
-                // the preceding check found absent, so it throws KeyNotFoundException.
-                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].GetComponent<SniperTutorialElement>().animations
+                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_MENU].GetComponent<SniperTutorialElement>().animations
                     .SetActive(false);
-                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].enabled = false;
+                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_MENU].enabled = false;
                 MenuManager.Instance.OpenMenu("CommonTutorial3");
             }
             if (tutorialElements.ContainsKey(TutorialElement.LEFT_TRUCK))
@@ -576,11 +576,13 @@ public class SniperTutorialManager : MonoBehaviour
         else if (obj.name == "CommonTutorial3")
         {
             TrucksCont.Instance.HideTruck();
-            // Indexes without a check; this expects TRUCK_BUTTON_IN_STORE to be registered when
-            // CommonTutorial3 opens.
-            tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].GetComponent<SniperTutorialElement>().animations
-                .SetActive(false);
-            tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].enabled = false;
+            // With only the in-menu truck button, StoreTruck has already hidden it.
+            if (tutorialElements.ContainsKey(TutorialElement.TRUCK_BUTTON_IN_STORE))
+            {
+                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].GetComponent<SniperTutorialElement>().animations
+                    .SetActive(false);
+                tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].enabled = false;
+            }
         }
         else if (obj.name == "CommonTutorial4")
         {
@@ -638,10 +640,9 @@ public class SniperTutorialManager : MonoBehaviour
         }
         else if (obj.name == "CommonTutorial6")
         {
-            // End of tutorial: handlers are detached and every control is made clickable again,
-            // with highlights hidden.
+            // End of tutorial: handlers are detached (MenuClosed once this screen closes) and every
+            // control is made clickable again, with highlights hidden.
             MenuManager.Instance.MenuOpened -= HandleMenuOpened;
-            MenuManager.Instance.MenuClosed -= HandleMenuClosed;
             StoreManager.Instance.InAppPurchuaseSuccess -= HandleInAppPurchuaseSuccess;
             tutorialElements = new Dictionary<TutorialElement, ObserverCollider>();
             buttons = (Button[])FindObjectsOfType(typeof(Button));

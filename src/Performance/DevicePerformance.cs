@@ -45,6 +45,9 @@ namespace Performance
 
 		Dictionary<PerformanceFunctionality, DisabledFunctionalityParams> remotePerformanceSettings;
 
+		// Materials SetShaders has already gone through, so none is replaced twice.
+		List<Material> shadedMaterials = new List<Material>();
+
 		static DevicePerformance instance;
 
 		public static DevicePerformance Instance
@@ -216,7 +219,7 @@ namespace Performance
 
 		public DisabledClassParam GetValueForCurrentClass(DisabledFunctionalityParams functionalityParameters)
 		{
-			if (functionalityParameters.classParams != null && functionalityParameters.classParams.Length > 0)
+			if (functionalityParameters != null && functionalityParameters.classParams != null && functionalityParameters.classParams.Length > 0)
 			{
 				// Sorts the stored array in place, ascending by class.
 				Array.Sort(functionalityParameters.classParams, 
@@ -298,16 +301,17 @@ namespace Performance
 				if (renderers != null)
 				{
 					// Shared materials are edited, so every renderer using one sees the change. A
-					// material used by several renderers is listed several times; later passes
-					// find nothing left to replace.
+					// material is listed once, and only on the first pass that finds it: a replaced
+					// shader is never replaced again by the shader paired with it.
 					List<Material> materials = new List<Material>();
 
 					foreach (Renderer renderer in renderers) 
 					{
 						for (int m = 0; m < renderer.sharedMaterials.Length; m++)
 						{
-							if (renderer.sharedMaterials[m] != null)
+							if (renderer.sharedMaterials[m] != null && !shadedMaterials.Contains(renderer.sharedMaterials[m]))
 							{
+								shadedMaterials.Add(renderer.sharedMaterials[m]);
 								materials.Add(renderer.sharedMaterials[m]);
 							}
 						}

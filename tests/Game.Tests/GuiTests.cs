@@ -33,6 +33,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APressCarriesItsCameraAndAPlainReciverBesideTheButtonsTakesTaps()
+		{
+			Gui.Build();
+			Button button = Gui.Button<Button>("Play", Gui.menus.transform, Vector3.zero);
+			Camera pressedBy = null;
+			button.EOnPress += (name, b, cam) => pressedBy = cam;
+			ButtonEventReciver plain = Gui.Button<ButtonEventReciver>("Plain", Gui.menus.transform, new Vector3(3f, 0f, 0f));
+			int clicks = 0;
+			plain.EOnClick += cam => clicks++;
+			Engine.Step(0.02f);
+
+			Gui.Tap(Vector3.zero);
+			Assert.Same(Gui.camera, pressedBy);
+			Gui.Tap(new Vector3(3f, 0f, 0f));
+			Assert.Equal(1, clicks);
+		}
+
+		[Fact]
+		public void AButtonAtTheSceneRootDestroyedDuringItsPressAnimationFreesTheInput()
+		{
+			Gui.Build();
+			Button root = Gui.Button<Button>("Root", null, Vector3.zero);
+			Button other = Gui.Button<Button>("Other", Gui.menus.transform, new Vector3(3f, 0f, 0f));
+			int ups = 0;
+			other.ButtonUp += b => ups++;
+			Engine.Step(0.02f);
+
+			MenuScene.QuickTap(Vector3.zero);
+			Object.Destroy(root.gameObject);
+			Engine.Step(0.02f);
+			Gui.Tap(new Vector3(3f, 0f, 0f));
+			Assert.Equal(1, ups);
+		}
+
+		[Fact]
 		public void AnOpenWallBlocksTapsUntilItCloses()
 		{
 			Gui.Build();

@@ -268,8 +268,15 @@ namespace Game.Tests
 			Gui.Build();
 			AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
 			audio.clips = new[] { Engine.CreateAudioClip("InfoPopUp", 1f) };
+			GameObject sounds = new GameObject("Sounds");
+			sounds.SetActive(false);
+			SniperSoundController controller = sounds.AddComponent<SniperSoundController>();
+			controller.clips = controller.newClips = new AudioClip[0];
+			sounds.SetActive(true);
 			MenuWindow info = Gui.Window("Info", MenuWindowType.PopupWindow);
-			info.gameObject.AddComponent<DFPlaySoundOnPopup>().playOnStart = true;
+			DFPlaySoundOnPopup popup = info.gameObject.AddComponent<DFPlaySoundOnPopup>();
+			popup.playOnStart = true;
+			popup.soundBaseGameElements = ""; // the sound name as the inspector leaves it
 			Gui.Window("Other", MenuWindowType.PopupWindow);
 
 			Gui.menus.OpenMenu("Other");

@@ -34,10 +34,12 @@ namespace Game.Tests
 			Assert.Equal(DevicePerformanceClass.Fast, DevicePerformance.Instance.PerformanceClass);
 			Assert.Equal("Simple", QualitySettings.names[QualitySettings.GetQualityLevel()]);
 			Assert.Equal(60, Application.targetFrameRate);
+			// a functionality without remote settings has no class entry
+			Assert.Null(DevicePerformance.Instance.GetValueForCurrentClass(PerformanceFunctionality.SHADOWS));
 		}
 
 		[Fact]
-		public void ARemoteEntryForTheDeviceWinsOverTheLocalClass()
+		public void ARemoteEntryForTheDeviceWinsOverTheLocalClassUnlessItNamesNoQualityLevel()
 		{
 			ChangeQualitySettings.QualityClassChange[] local = { Class(DevicePerformanceClass.Fast, "Good") };
 			ChangeQualitySettings.QualityDeviceChange[] noDevices = new ChangeQualitySettings.QualityDeviceChange[0];
@@ -51,6 +53,11 @@ namespace Game.Tests
 				new GameObject("App").AddComponent<ApplicationInitialization>();
 				Quality(local, noDevices);
 				Assert.Equal("Simple", QualitySettings.names[QualitySettings.GetQualityLevel()]);
+
+				PluginManagerUtil.SetRemoteParameter("QUALITY_SETTINGS", "{\"deviceParams\":[{\"deviceIdentifier\":\"Undefined\",\"parameters\":{\"quality\":\"Ultra\"}}]}");
+				new GameObject("App").AddComponent<ApplicationInitialization>();
+				Quality(local, noDevices);
+				Assert.Equal("Good", QualitySettings.names[QualitySettings.GetQualityLevel()]);
 			}
 			finally
 			{

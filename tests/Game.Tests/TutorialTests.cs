@@ -112,6 +112,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void WithTheInMenuTruckButtonTheTruckStoreShowsItsHintAndHighlights()
+		{
+			Engine.RegisterScene(UnitySceneManager.MenuSceneName, () =>
+			{
+				ShopScene.Build();
+				Gui.menus.transform.Find("Store/Trucks").GetComponent<SniperTutorialElement>().tutorialElement = TutorialElement.TRUCK_BUTTON_IN_MENU;
+			});
+			Engine.LoadScene(UnitySceneManager.MenuSceneName);
+			Engine.Step(0.02f);
+
+			Gui.Tap(P.Shop);
+			Gui.Tap(P.TutorialClose(1));
+			Gui.Tap(P.TruckInStore);
+			Assert.Equal("CommonTutorial3", Popup());
+			Assert.True(ShopScene.Highlighted("StoreTruck/BuyTruck"));
+		}
+
+		[Fact]
 		public void AnOwnedAllGunsBundleSkipsTheTutorial()
 		{
 			// the bundle was bought before (no billing here: the test grants it)
