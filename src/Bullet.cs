@@ -122,10 +122,10 @@ public class Bullet:Ammo {
 						case HitMode.SINGLE:
 							if(hit.collider.gameObject.layer==unitLayer) {
 								var bodyPart=hit.collider.gameObject.GetComponent<UnitBodyPart>();
-								var unit=bodyPart.UnitBase;
+								var unit=bodyPart==null ? hit.collider.gameObject.GetComponent<UnitBase>() : bodyPart.UnitBase;
 								
 								GameStatsGatherer.instance.ShotHitted();
-								unit.TakeDamage(damage*bodyPart.damageMultiplier,hitPoint,direction);
+								unit.TakeDamage(damage*(bodyPart==null ? 1 : bodyPart.damageMultiplier),hitPoint,direction);
 							}
 							break;
 						case HitMode.EXPLOSION:

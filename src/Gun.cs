@@ -525,6 +525,7 @@ public class Gun : MonoBehaviour
 			{
 				this.reloadSound.Play();
 			}
+			this.anim.Play("reload_after");
 			base.Invoke("ReloadingStepByStepAnimEnd", this.anim["reload_after"].clip.length - 0.1f);
 		}
 		else
@@ -548,9 +549,9 @@ public class Gun : MonoBehaviour
 			{
 				this.breakReload = true;
 			}
-			// Steps forward only when all three reload clips exist and none is playing; when any
-			// clip is missing, no bullet is ever added and this path never ends.
-			if (this.anim["reload_before"] != null && !this.anim.IsPlaying("reload_before") && this.anim["reload"] != null && !this.anim.IsPlaying("reload") && this.anim["reload_after"] != null && !this.anim.IsPlaying("reload_after"))
+			// Steps forward only when none of the three reload clips is playing; a missing clip
+			// counts as not playing.
+			if ((this.anim["reload_before"] == null || !this.anim.IsPlaying("reload_before")) && (this.anim["reload"] == null || !this.anim.IsPlaying("reload")) && (this.anim["reload_after"] == null || !this.anim.IsPlaying("reload_after")))
 			{
 				// A break needs at least one round loaded, so a fire press never ends a reload
 				// with an empty clip.
@@ -561,8 +562,9 @@ public class Gun : MonoBehaviour
 				}
 				switch (this.ammoMode)
 				{
-				// Pocket ammo is not consumed in this mode; rounds are added until the clip is
+				// Pocket ammo is not consumed in these modes; rounds are added until the clip is
 				// full.
+				case Gun.AmmoMode.UNLIMITED:
 				case Gun.AmmoMode.LIMITED_CLIP_SIZE:
 					if (this.currentAmmo == (float)this.clipSize)
 					{
@@ -611,21 +613,14 @@ public class Gun : MonoBehaviour
 			switch (this.ammoMode)
 			{
 			case Gun.AmmoMode.LIMITED_CLIP_AMOUNT:
+				// Takes one of the clips left and the clip is full again.
+				this.currentClips -= 1f;
+				this.currentAmmo = (float)this.clipSize;
+				break;
+			case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
 				// Tops the clip up from the pocket. Example: clipSize 10, currentAmmo 3, pocket 5:
 				// 5 < 7, so the clip becomes 8 and the pocket 0; with pocket 20 the pocket becomes
 				// 13 and the clip 10.
-				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
-				{
-					this.currentAmmo += this.currentPocketAmmo;
-					this.currentPocketAmmo = 0f;
-				}
-				else
-				{
-					this.currentPocketAmmo -= (float)this.clipSize - this.currentAmmo;
-					this.currentAmmo = (float)this.clipSize;
-				}
-				break;
-			case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
 				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
 				{
 					this.currentAmmo += this.currentPocketAmmo;

@@ -131,8 +131,8 @@ public class PlayerController : MonoBehaviour
 			health = Mathf.Clamp(health - amount, 0f, 10f);
 			if (!takeHitsSource.isPlaying && takeHitsSounds.Count > 0)
 			{
-				// Picks indices 0–4, so the list needs at least 5 clips.
-				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(0, 5)];
+				// Picks among the first five clips (indices 0–4), or fewer when the list is shorter.
+				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(0, Mathf.Min(5, takeHitsSounds.Count))];
 				takeHitsSource.Play();
 			}
 			if (health <= 10f)
@@ -151,6 +151,7 @@ public class PlayerController : MonoBehaviour
 			HitView.instance.GotHit();
 			if (health <= 0f)
 			{
+				OnPlayerDied(this);
 				SniperEngineGUI.instance.ShowEndGameScreen(false);
 				SniperSoundController.instance.PlaySound("lastBreath");
 			}
@@ -227,10 +228,10 @@ public class PlayerController : MonoBehaviour
 			healthText.ChangeColor(Color.green);
 			health -= dot;
 			SniperSoundController.instance.PlaySound("ToxicGoo");
-			if (!takeHitsSource.isPlaying && takeHitsSounds.Count >= 5)
+			if (!takeHitsSource.isPlaying && takeHitsSounds.Count > 5)
 			{
-				// Uses indices 5 or 6, which needs 7 clips; the count check guarantees only 5.
-				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(5, 7)];
+				// Uses index 5 or 6, of those the list has.
+				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(5, Mathf.Min(7, takeHitsSounds.Count))];
 				takeHitsSource.Play();
 			}
 			amountDamaged += dot;
@@ -239,6 +240,7 @@ public class PlayerController : MonoBehaviour
 			HitView.instance.GotHitToxic();
 			if (health <= 0f)
 			{
+				OnPlayerDied(this);
 				SniperEngineGUI.instance.ShowEndGameScreen(false);
 				SniperSoundController.instance.PlaySound("lastBreath");
 			}
@@ -261,9 +263,9 @@ public class PlayerController : MonoBehaviour
 			healthText.ChangeColor(Color.green);
 			health -= dot;
 			SniperSoundController.instance.PlaySound("ToxicGoo");
-			if (!takeHitsSource.isPlaying && takeHitsSounds.Count >= 5)
+			if (!takeHitsSource.isPlaying && takeHitsSounds.Count > 5)
 			{
-				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(5, 7)];
+				takeHitsSource.clip = takeHitsSounds[UnityEngine.Random.Range(5, Mathf.Min(7, takeHitsSounds.Count))];
 				takeHitsSource.Play();
 			}
 			amountDamaged += dot;
@@ -272,6 +274,7 @@ public class PlayerController : MonoBehaviour
 			HitView.instance.GotHitToxic();
 			if (health <= 0f)
 			{
+				OnPlayerDied(this);
 				SniperEngineGUI.instance.ShowEndGameScreen(false);
 				SniperSoundController.instance.PlaySound("lastBreath");
 			}

@@ -60,12 +60,12 @@ public class PointerObject : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// This can only enable the icon. Hiding it is left to SetPosition and Update.
+		/// Shows the icon of a live unit as SetPosition does: only in range and in view.
 		/// </summary>
 		public void RadarRefresh() {
 				if (myUnit != null && myUnit.aiAction != AIAction.DEAD) {
 					lastRadarUpdate = Time.time;
-						myIcon.enabled = true;
+						SetPosition();
 				}
 		}
 		private void SetPosition() {

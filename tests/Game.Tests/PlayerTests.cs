@@ -260,21 +260,95 @@ namespace Game.Tests
 			Engine.Run(1f);
 			Assert.Equal(new[] { 10f, 10f }, new[] { gun.currentAmmo, gun.currentPocketAmmo });
 
-			// clips mode: the rounds left in the clip stay; the zoom drops for the reload and comes back
+			// clips mode: a reload takes one of the clips, not the pocket's rounds; the zoom drops
+			// for the reload and comes back
 			gun.ammoMode = Gun.AmmoMode.LIMITED_CLIP_AMOUNT;
 			gun.currentAmmo = 3f;
 			gun.currentPocketAmmo = 5f;
+			gun.currentClips = 1f;
 			PlayerScene.Tap("AimButton");
 			PlayerScene.Tap("ReloadButton");
 			Assert.Equal(60f, CameraLook.instance.camera.fieldOfView);
 			Engine.Run(1f);
-			Assert.Equal(new[] { 8f, 0f }, new[] { gun.currentAmmo, gun.currentPocketAmmo });
+			Assert.Equal(new[] { 10f, 5f, 0f }, new[] { gun.currentAmmo, gun.currentPocketAmmo, gun.currentClips });
 			Assert.Equal(30f, CameraLook.instance.camera.fieldOfView);
 
 			// no clips left: no reload
-			gun.currentClips = 0f;
 			PlayerScene.Tap("ReloadButton");
 			Assert.False(gun.isReloading);
+		}
+
+		[Fact]
+		public void ARoundByRoundReloadLoadsARoundPerReloadClipAndEndsOnce()
+		{
+			PlayerScene.Load();
+			Gun gun = PlayerScene.Gun;
+			gun.reloadMode = Gun.ReloadMode.BULLET_BY_BULLET;
+			// the start's gun: unlimited ammo and no before- or after-reload clip; its clip is full
+			PlayerScene.Tap("ReloadButton");
+			Assert.False(gun.isReloading);
+
+			// from the pocket, with an after-reload clip; the aim taken once it ends stays
+			Engine.AddClip(gun.GetComponent<Animation>(), "reload_after", 0.5f);
+			gun.ammoMode = Gun.AmmoMode.LIMITED_AMMO_AMOUNT;
+			gun.currentAmmo = 8f;
+			gun.currentPocketAmmo = 5f;
+			PlayerScene.Tap("ReloadButton");
+			Assert.True(gun.isReloading);
+			Assert.True(Levels.Until(() => !gun.isReloading, 3f));
+			Assert.Equal(new[] { 10f, 3f }, new[] { gun.currentAmmo, gun.currentPocketAmmo });
+			PlayerScene.Tap("AimButton");
+			Assert.Equal(30f, CameraLook.instance.camera.fieldOfView);
+		}
+
+		[Fact]
+		public void AnInstantBulletHurtsAUnitStruckOnItsOwnCollider()
+		{
+			PlayerScene.Load();
+			Gun gun = PlayerScene.Gun;
+			((Bullet)gun.bulletPrefab).travelMode = Bullet.TravelMode.INSTANT;
+			// the unit's own collider, before its body and with no body part, on the units' layer
+			UnitBase stag = PlayerScene.UnitAhead("stag", 20f, false);
+			stag.gameObject.layer = LayerMask.NameToLayer("Unit");
+			stag.GetComponent<CapsuleCollider>().center = new Vector3(0f, 1f, -1.5f);
+
+			PlayerScene.Press("FireButton");
+			PlayerScene.Release();
+			Assert.Equal(3f - gun.damage, stag.health);
+		}
+
+		[Fact]
+		public void PointersShowOnlyOverUnitsInViewWhenThePointerRunsAfterItsSlots()
+		{
+			PlayerScene.Load();
+			PointerObject[] slots = Pointer.instance.pointerObjects;
+			new GameObject("LatePointer").AddComponent<Pointer>().pointerObjects = slots;
+			UnitBase ahead = PlayerScene.UnitAhead("stag", 20f);
+			UnitBase behind = PlayerScene.UnitAhead("stag", -20f);
+			Frames(2);
+
+			Assert.True(Array.Find(slots, p => p.myUnit == ahead).myIcon.enabled);
+			Assert.False(Array.Find(slots, p => p.myUnit == behind).myIcon.enabled);
+		}
+
+		[Fact]
+		public void HitsAndPoisonPickOnlyTheHitClipsTheListHas()
+		{
+			PlayerScene.Load();
+			PlayerController player = PlayerController.instance;
+			// a direct hit (a lagomorph's) with one hit clip
+			player.takeHitsSounds.Add(new AudioClip());
+			for (int i = 0; i < 3; i++) player.TakeDamageLagomorph(1f);
+			Assert.Equal(0.7f, player.healthText.bar.localScale.x, 3);
+
+			// poison, timed then endless, with five clips: none of them is poison's, it ticks on
+			for (int i = 0; i < 4; i++) player.takeHitsSounds.Add(new AudioClip());
+			player.TakeDamageOverTime(2f, 2f);
+			Engine.Run(3f);
+			Assert.Equal(5f, player.health);
+			player.TakeDamageOverTimeInfinite(10f);
+			Engine.Run(3f);
+			Assert.Equal(3f, player.health);
 		}
 
 		[Fact]
