@@ -238,7 +238,7 @@ public class EnemyCarControler : MonoBehaviour
 			{
 				turnLeftIsPossible = false;
 			}
-			if (this.trackController.lane == ConfRacer.roadEdge)
+			if (this.trackController.lane == 0)
 			{
 				turnLeftIsPossible = false;
 			}

@@ -200,7 +200,7 @@ public class EnemyCarsManager : MonoBehaviour
 			{
 	            EnemyCarControler enemy = GetEnemyVehicleOfType(groupIterator);
 				if (enemy == null)
-					return;
+					break;
 			
 				enemy.gameObject.SetActiveRecursively(true);
 				enemy.transform.localPosition		= initialPosition;

@@ -61,6 +61,8 @@ public class EnemyModelBehaviour : MonoBehaviour
 				if (actualDirection != TurnDirection.Right)
 				{
 					actualDirection		= TurnDirection.Right;
+					StopCoroutine("Blinkers");
+					DisableBlinkers();
 					StartCoroutine("Blinkers", TurnDirection.Right);
 				}
 				// Lean direction is mirrored for oncoming traffic.
@@ -74,6 +76,8 @@ public class EnemyModelBehaviour : MonoBehaviour
 				if (actualDirection != TurnDirection.Left)
 				{
 					actualDirection		= TurnDirection.Left;
+					StopCoroutine("Blinkers");
+					DisableBlinkers();
 					StartCoroutine("Blinkers", TurnDirection.Left);
 				}
 				if (!vehicle.oppositeTraffic)

@@ -27,6 +27,7 @@ public class FractureAnim : MonoBehaviour
             ObstacleHited(gameObject);
         animator.Play("Break", -1, -1f);
         animator.CrossFade("Stable", 0f);
+        animator.speed = 1f;
     }
 
     void OnTriggerEnter(Collider other)

@@ -35,9 +35,9 @@ public class PartFracture : MonoBehaviour {
                         go.transform.GetComponent<Collider>().isTrigger = false;
                         go.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                         print("boom");
-                        // The explosion is centred on the world origin, not on this part.
+                        // The explosion is centred on this part.
                         // VelocityChange makes the push ignore mass.
-                        go.GetComponent<Rigidbody>().AddExplosionForce(force, Vector3.zero, radius, 0, ForceMode.VelocityChange);
+                        go.GetComponent<Rigidbody>().AddExplosionForce(force, transform.position, radius, 0, ForceMode.VelocityChange);
                     }
 
                 }

@@ -117,12 +117,20 @@ namespace Game.Tests
 			Assert.True(animator.GetBool("Hit"));
 			Assert.Equal(1f + ConfRacer.maxSpeed / obstacle.animFactor, animator.speed, 3);
 			Assert.Equal(at, obstacle.transform.position);
-			foreach (PartFracture part in obstacle.GetComponentsInChildren<PartFracture>())
+			PartFracture[] parts = obstacle.GetComponentsInChildren<PartFracture>();
+			foreach (PartFracture part in parts)
 				Assert.True(part.hited && part.GetComponent<Rigidbody>().constraints == RigidbodyConstraints.None);
+			float apart = Mathf.Abs(parts[0].transform.localPosition.x - parts[1].transform.localPosition.x);
 
 			Frames(100);	// FractureAnim resets 2 s after the hit
 			Assert.Same(obstacle.gameObject, returned);
 			Assert.Equal(Object.FindObjectOfType<ObstacleSpawner>().bufferPlace, obstacle.transform.position);
+			Assert.True(Mathf.Abs(parts[0].transform.localPosition.x - parts[1].transform.localPosition.x) > apart + 1f);	// the hit part's blast threw its neighbour aside
+
+			// put on the road again ahead of the vehicle, it breaks as fast as the first time
+			obstacle.transform.position = vehicle.transform.position + vehicle.transform.forward * 10f;
+			Frames(40);
+			Assert.Equal(1f + ConfRacer.maxSpeed / obstacle.animFactor, animator.speed, 3);
 		}
 
 		[Fact]
@@ -212,7 +220,11 @@ namespace Game.Tests
 			{
 				RaceLevel.Load(12);
 				Frames(2);
-				List<EnemyCarControler> cars = EnemyCarsManager.Instance.listEnemyVehiclesAll.FindAll(c => c.isUsed);
+				EnemyCarsManager manager = EnemyCarsManager.Instance;
+				List<EnemyCarControler> cars = manager.listEnemyVehiclesAll.FindAll(c => c.isUsed);
+				// one of them comes back as oncoming traffic on the left lane, at the far end of an element
+				manager.DisableEnemy(cars[0]);
+				manager.GetEnemyVehicleOfType(cars[0].group).Init(cars[0], cars[1].TrackController.currentElement, 0, 0.95f, ConfRacer.maxSpeedEnemyVehicle, true, true);
 				Dictionary<PlayerTrackController, int> changingTo = new Dictionary<PlayerTrackController, int>();
 				int changes = 0;
 				for (int i = 0; i < 300; i++)
