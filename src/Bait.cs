@@ -70,8 +70,8 @@ public class Bait:Ammo {
 		if(!onLand) {
 			return;
 		}
-		// landTime keeps float.MinValue until something sets it, and the lifetime countdown starts
-		// only after that.
+		// landTime keeps float.MinValue until every lured unit is within 5 units, and the lifetime
+		// countdown starts only after that.
 		if(landTime!=float.MinValue) {
 			if(landTime+lifetime<Time.time) {
 				End();
@@ -84,6 +84,7 @@ public class Bait:Ammo {
 				}
 			}
 			Debug.Log("LandTime");
+			landTime=Time.time;
 		}
 	}
 	

@@ -172,8 +172,8 @@ public class Bloodger : ToxicLandUnit
 
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode, float damage)
     {
-        // The death sequence frees the attack point, sets DEAD, stops audio, and plays one random
-        // death sound if any exist.
+        // The death sequence frees the attack point and the pointer, sets DEAD, stops audio, plays
+        // one random death sound if any exist, and pays the prey value.
         var unitAudio = GetComponent<AudioSource>();
         // Shadows are optional, so they are hidden only when assigned.
         if (shadows != null)
@@ -188,12 +188,14 @@ public class Bloodger : ToxicLandUnit
         }
         if (deathSounds.Count > 0)
         {
-            unitAudio.PlayOneShot(deathSounds[UnityEngine.Random.Range(0, deathSounds.Count)]);
+            AudioSource.PlayClipAtPoint(deathSounds[UnityEngine.Random.Range(0, deathSounds.Count)], transform.position);
         }
         agent.DisableAgent();
         GetComponent<Collider>().enabled = false;
+        if (Pointer.instance != null) Pointer.instance.RemoveUnit(this);
         Spawner.instance.UnitDied(this);
         GameStatsGatherer.instance.EnemyKilled(this);
+        GameStatsGatherer.instance.CoinsGathered(preyValue);
         deathTime = Time.time;
         axk.enabled = false;
         // The per-unit kill count is stored in PlayerPrefs under the key "Kill_" plus unitName,

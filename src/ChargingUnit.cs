@@ -21,9 +21,8 @@ public class ChargingUnit : LandUnit {
     public override void Update() {
         base.Update();
 
-        // Runs every frame, so an aggressive unit in any state but IDLE keeps restarting the
-        // wind-up, including while attacking.
-        if (this.isAgressive && this.aiAction != AIAction.IDLE) {
+        // An aggressive unit that wanders winds up a charge.
+        if (this.isAgressive && this.aiAction == AIAction.WANDERING) {
             PrepareToChargeStart();
         }
 

@@ -203,8 +203,8 @@ public class Duck : UnitBase {
     }
 
     /// <summary>
-    /// Full death path for this overload; it does not call the base class, so state, sounds, stats,
-    /// coins and stored kill count are all handled here.
+    /// Full death path for this overload; it does not call the base class, so state, pointer, sounds,
+    /// stats, coins and stored kill count are all handled here.
     /// </summary>
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode, float damage) {
         AudioSource component = base.GetComponent<AudioSource>();
@@ -219,10 +219,11 @@ public class Duck : UnitBase {
             component.Stop();
         }
         if (this.deathSounds.Count > 0) {
-            component.PlayOneShot(this.deathSounds[UnityEngine.Random.Range(0, this.deathSounds.Count)], 1f);
+            AudioSource.PlayClipAtPoint(this.deathSounds[UnityEngine.Random.Range(0, this.deathSounds.Count)], base.transform.position);
         }
         this.agent.DisableAgent();
         base.GetComponent<Collider>().enabled = false;
+        if (Pointer.instance != null) Pointer.instance.RemoveUnit(this);
         Spawner.instance.UnitDied(this);
         GameStatsGatherer.instance.EnemyKilled(this);
         this.deathTime = Time.time;

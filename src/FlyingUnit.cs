@@ -37,9 +37,8 @@ public class FlyingUnit : UnitBase
         }
         else
         {
-            // Any attacking unit within attackDistance calls Attack every frame; there is no
-            // cooldown check here.
-            if (this.agent.distanceFromPlayer <= this.attackDistance) {
+            // An attacking unit within attackDistance attacks at most once every 1.5 seconds.
+            if (this.agent.distanceFromPlayer <= this.attackDistance && this.lastAttackTime + 1.5f < Time.time) {
                 this.Attack();
             }
         }

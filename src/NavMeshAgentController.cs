@@ -51,7 +51,8 @@ public class NavMeshAgentController {
 	}
 	
 	public Transform PlayerPosition {
-		get { return playerPosition; }
+		// Not a MonoBehaviour, so the engine never calls Awake; it runs on the first use.
+		get { if (playerPosition == null) Awake(); return playerPosition; }
 	}
 	
 	public float RunToWalkSpeedModifier {

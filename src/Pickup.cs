@@ -270,7 +270,7 @@ public class Pickup : MonoBehaviour
 	/// </summary>
 	public UnitAttackPoint GetRandomnFreePoint()
 	{
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < 20 && attackPoints.Count > 0; i++)
 		{
 			int index = Random.Range(0, attackPoints.Count);
 			if (!attackPoints[index].used)

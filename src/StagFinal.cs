@@ -27,9 +27,8 @@ public class StagFinal : SeekingUnit {
 	
 	public override void BeginEnemyAttack() {
 		base.BeginEnemyAttack();
-		// Set after the base call so a fresh attack skips the charge run; only EscapeCase resets
-		// it to BASIC_RUN.
-		chargePhase = ChargePhase.ATTACKING;
+		// Set after the base call so every fresh attack starts with the charge run.
+		chargePhase = ChargePhase.BASIC_RUN;
 	}
 	
 	public override void GoToBait (Vector3 baitPosition, float stayingRange = 10f)

@@ -199,7 +199,7 @@ public class UnitBase : MonoBehaviour
 		}
 		if (deathSounds.Count > 0)
 		{
-			unitAudio.PlayOneShot(deathSounds[Random.Range(0, deathSounds.Count)]);
+			AudioSource.PlayClipAtPoint(deathSounds[Random.Range(0, deathSounds.Count)], transform.position);
 		}
 		agent.DisableAgent();
 		GetComponent<Collider>().enabled = false;

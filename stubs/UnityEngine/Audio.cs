@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's audio, as state holders: AudioSource.Play plays for its clip's
-// length (a blank clip has length 0); nothing is heard.
+// length (a blank clip has length 0), PlayClipAtPoint on an object of its own that goes when the
+// clip ends; nothing is heard.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -69,6 +70,16 @@ namespace UnityEngine
 				startedAt = Time.unscaledTime;
 				playLength = oneShot.length;
 			}
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Destroy(go, clip.length);
 		}
 	}
 }

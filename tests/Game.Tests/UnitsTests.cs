@@ -149,6 +149,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void MeatBaitSendsItsUnitsBackOnceTheyReachItAndItsLifetimeRunsOut()
+		{
+			UnitsScene.Build();
+			UnitBase wolf = UnitsScene.Unit("wolf", new Vector3(0f, 0f, 30f));
+			wolf.BeginEnemyAttack();
+			GameObject meat = new GameObject("Meat");
+			meat.transform.position = new Vector3(0f, 0f, 25f);
+			meat.AddComponent<Bait>().lifetime = 2f;
+			meat.SendMessage("OnLand"); // as the bait lands
+			Assert.Equal(AIAction.GO_TO_BAIT, wolf.aiAction);
+			Frames(50);
+			Assert.Equal(AIAction.GO_TO_BAIT, wolf.aiAction);
+			Assert.True(Vector3.Distance(wolf.transform.position, meat.transform.position) <= 5f); // all lured units are close
+			Assert.True(Levels.Until(() => wolf.aiAction == AIAction.ATTACKING, 2f));
+		}
+
+		[Fact]
 		public void SpawnerModesPoolRulesAndClearing()
 		{
 			UnitsScene.Build();
@@ -256,12 +273,86 @@ namespace Game.Tests
 			Assert.Equal(15, GameStatsGatherer.instance.coins);
 		}
 
+		[Fact]
+		public void UnitsBlownUpCryOutAndABloodgerPaysAndFreesItsPointerToo()
+		{
+			UnitsScene.Build();
+			AudioClip cry = Engine.CreateAudioClip("cry", 2f);
+			foreach (string id in new[] { "deer", "bloodger" })
+			{
+				UnitBase unit = UnitsScene.Unit(id, new Vector3(0f, 0f, 40f));
+				unit.deathSounds.Add(cry);
+				int coins = GameStatsGatherer.instance.coins;
+				unit.TakeDamage(5f, unit.transform.position, Vector3.forward, Bullet.HitMode.EXPLOSION);
+				Frames(1);
+				Assert.False(unit.gameObject.activeSelf);
+				// the cry plays on past the hidden body
+				Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.clip == cry && s.isPlaying);
+				Assert.Equal(coins + 10, GameStatsGatherer.instance.coins);
+				Assert.DoesNotContain(Pointer.instance.pointerObjects, p => p.myUnit == unit);
+				Frames(100);
+			}
+		}
+
 		static bool[] Blips(Transform radar)
 		{
 			List<bool> shown = new List<bool>();
 			foreach (Transform blip in radar)
 				if (blip.name != "Blip") shown.Add(blip.gameObject.activeSelf); // all but the template
 			return shown.ToArray();
+		}
+
+		[Fact]
+		public void DuckFliesAtThePlayerAndStrikesEveryOneAndAHalfSeconds()
+		{
+			UnitsScene.Build();
+			UnitBase duck = UnitsScene.Unit("duckFinal", new Vector3(0f, 0f, 40f));
+			Assert.True(Levels.Until(() => duck.agent.distanceFromPlayer <= 5f, 10f)); // attackDistance
+			Assert.True(Levels.Until(() => GameStatsGatherer.instance.damageTaken > 0f, 1.5f));
+			Frames(100);
+			Assert.Equal(2f, GameStatsGatherer.instance.damageTaken);
+		}
+
+		[Fact]
+		public void FinalStagChargesWithLoweredAntlersAndFinishesTheChargeNearItsPoint()
+		{
+			UnitsScene.Build();
+			UnitBase stag = UnitsScene.Unit("stagFinal", new Vector3(0f, 0f, 60f));
+			Animator animator = stag.GetComponent<Animator>();
+			stag.BeginEnemyAttack();
+			Frames(1);
+			Assert.True(animator.GetBool("chargeOnRun"));
+			Assert.False(animator.GetBool("attackOnCharge"));
+			Assert.True(Levels.Until(() => animator.GetBool("attackOnCharge"), 6f));
+			Assert.InRange(stag.agent.remainingDistance, 25f, 30f);
+		}
+
+		[Fact]
+		public void AggressiveChargingUnitWindsUpThenChargesHome()
+		{
+			UnitsScene.Build();
+			UnitBase boar = UnitsScene.Unit("boarFinal", new Vector3(0f, 0f, 20f));
+			// the wind-up clip ends the wind-up, as the scene's does
+			Engine.AddParameterClip(boar.GetComponent<Animator>(), "prepareToCharge", 1f).AddEvent(new AnimationEvent { time = 1f, functionName = "PrepareToChargeEnded" });
+			boar.isAgressive = true;
+			Frames(1);
+			Assert.Equal(AIAction.ANGRY, boar.aiAction);
+			Assert.True(Levels.Until(() => GameStatsGatherer.instance.damageTaken > 0f, 6f));
+			Assert.Equal(AIAction.ATTACKING, boar.aiAction);
+		}
+
+		[Fact]
+		public void NoRandomFreePointFromAnEmptyList()
+		{
+			UnitsScene.Build();
+			Pickup pickup = PickupController.instance.pickup;
+			pickup.attackPoints.Clear();
+			Assert.Null(pickup.GetRandomnFreePoint());
+			GameObject gate = new GameObject("Gate");
+			gate.AddComponent<NavMeshAgent>().enabled = false;
+			ProtectedObject guarded = gate.AddComponent<ProtectedObject>();
+			guarded.attackPoints = new List<UnitAttackPoint>();
+			Assert.Null(guarded.GetRandomnFreePoint());
 		}
 
 		[Fact]
