@@ -99,8 +99,8 @@ public class CinematicCamera : MonoBehaviour {
 		
 		cinematicCamera.GetComponent<Animator>().SetTrigger("LEVEL0");
 
-		// In this sequence DimmManager.Instance is optional when the dimming is enabled. The end
-		// handler, however, calls it without a check, so it must exist by then.
+		// In this sequence DimmManager.Instance is optional, when the dimming is enabled and when
+		// the end handler disables it.
 		if(DimmManager.Instance != null)
 			DimmManager.Instance.EnableDimm(DimmLayer.Cinematic);
 		// The Animator's end event calls back into the matching handler, and that handler
@@ -120,7 +120,8 @@ public class CinematicCamera : MonoBehaviour {
 		PickupController.instance.pickup.EndAnimation();
 		WeaponsController.instance.currentWeapon.Show();
 
-		DimmManager.Instance.DisableDimm(DimmLayer.Cinematic);
+		if(DimmManager.Instance != null)
+			DimmManager.Instance.DisableDimm(DimmLayer.Cinematic);
 
 		
 		if ( cinematicEnd != null )
@@ -183,7 +184,8 @@ public class CinematicCamera : MonoBehaviour {
 		PickupController.instance.pickup.EndAnimation();
 		WeaponsController.instance.currentWeapon.Show();
 
-		DimmManager.Instance.DisableDimm(DimmLayer.Cinematic);
+		if(DimmManager.Instance != null)
+			DimmManager.Instance.DisableDimm(DimmLayer.Cinematic);
 		
 		if ( cinematicEnd != null )
 			cinematicEnd();
@@ -908,11 +910,7 @@ public class CinematicCamera : MonoBehaviour {
 		// ShowBlackBelts still animating. DisableCinematicCamera must run after this call, so that
 		// the HideBlackBelts it starts is not stopped as well.
 		StopAllCoroutines();
-		// This raises cinematicEnd a first time. Every end handler that calls DisableEntranceGUI
-		// and then raises cinematicEnd itself therefore fires it twice, so subscribers must
-		// tolerate a repeated call.
-		if ( cinematicEnd != null )
-			cinematicEnd.Invoke ();
+		// cinematicEnd is raised by each end handler that calls this, once its sequence is over.
 	}
 	
 	public void DisableCinematicCamera() {

@@ -133,10 +133,10 @@ public class EndGame : MonoBehaviour {
 			if(!RemotePrefsAgent.HasKey ("WelcomeOfferOffered") && GameData.levelNumber >= 1) {
 				WelcomeOfferHelper.Instance.StartWelcomeOffer ();
 			}
-			// Completed missions are kept as one "_"-joined string. Splitting an empty string
-			// still yields one element, so the count starts at 1 before any mission is recorded.
+			// Completed missions are kept as one string, each with a "_" before it. The empty
+			// pieces of the split are dropped, so only recorded missions are counted.
 			string indexMissionString = PlayerPrefs.GetString ("Missions", string.Empty);
-			string[] indexMissionArray = indexMissionString.Split ('_');
+			string[] indexMissionArray = indexMissionString.Split (new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
 			List<string> listOfMissions = new List<string> ();
 			int missionsCompletedNumber = 0;
 			for (int i = 0; i < indexMissionArray.Length; i++) {

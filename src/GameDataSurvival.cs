@@ -702,8 +702,8 @@ public class GameDataSurvival : GameData
                     GameEvent ge_t37 = GameEventsManager.instance.CreateSurvivalModeEvent(300f, false);
 
                     GameEvent ge_t38 = GameEventsManager.instance.CreateSpawnEnemiesEvent("boulder", 1, false);
-                    // This stage uses lowercase "boulder" for both the spawn and the kill goal.
-                    GameEvent ge_t39 = GameEventsManager.instance.CreateKillEnemiesEvent(GameEventKillEnemies.KillMode.ENEMY_TYPE, 1, "boulder", false);
+                    // The spawn uses "boulder" and the kill goal uses "Boulder".
+                    GameEvent ge_t39 = GameEventsManager.instance.CreateKillEnemiesEvent(GameEventKillEnemies.KillMode.ENEMY_TYPE, 1, "Boulder", false);
                     #endregion
 
                     #region first batch
@@ -1191,7 +1191,7 @@ public class GameDataSurvival : GameData
 
                     #region first batch
                     // The deer loop: 3 spawn, and a 3-kill goal starts the 30 second timer ge_t10
-                    // that restarts the spawn and the 1-kill goal.
+                    // that restarts the spawn, the 1-kill goal and the 3-kill goal.
                     GameEvent ge_t1 = GameEventsManager.instance.CreateSpawnEnemiesEvent("deerFinal", 3, false);
                     GameEvent ge_t2 = GameEventsManager.instance.CreateKillEnemiesEvent(GameEventKillEnemies.KillMode.ENEMY_TYPE, 1, "deer", false);
                     // One stag spawns at setup and one each time the 30 second timer ge_t8
@@ -1252,6 +1252,7 @@ public class GameDataSurvival : GameData
                     ge_t9.eventsToStartAtComplete.Add(ge_t10);
                     ge_t10.eventsToStartAtComplete.Add(ge_t1);
                     ge_t10.eventsToStartAtComplete.Add(ge_t2);
+                    ge_t10.eventsToStartAtComplete.Add(ge_t9);
                     ge_t11.eventsToStartAtComplete.Add(ge_t12);
                     ge_t11.eventsToStartAtComplete.Add(ge_t13);
                     ge_t11.eventsToStartAtComplete.Add(ge_t14);

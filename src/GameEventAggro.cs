@@ -22,6 +22,8 @@ public class GameEventAggro : GameEvent
 		
 		GetAggressive();
 		
+		// An event started again while it runs listens once, so its end releases it.
+		GameStatsGatherer.instance.EventEnemyKilled -= EnemyKilled;
 		GameStatsGatherer.instance.EventEnemyKilled += EnemyKilled;
 	}
 	
@@ -78,5 +80,12 @@ public class GameEventAggro : GameEvent
 		{
 			EndEvent();
 		}
+	}
+	
+	public override void EndEvent ()
+	{
+		// Later kills no longer end the event again.
+		GameStatsGatherer.instance.EventEnemyKilled -= EnemyKilled;
+		base.EndEvent ();
 	}
 }

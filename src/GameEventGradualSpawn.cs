@@ -180,12 +180,13 @@ public class GameEventGradualSpawn : GameEvent
 				}
 			}
 		}
-		// Ending is checked first, so the last kill never also starts another wave.
+		// Ending is checked first, so the last kill never also starts another wave. Only the kill
+		// that reaches the wave's quota starts the next wave, not the kills after it.
 		if(GetRemaningEnemies() <= 0)
 		{
 			EndEvent();
 		}
-		else if(enemiesToKillInWeave <= enemiesKilledInWeave)
+		else if(enemiesToKillInWeave == enemiesKilledInWeave)
 		{
 			StartCoroutine(WaitBetweenWeaves());
 		}

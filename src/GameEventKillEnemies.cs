@@ -111,9 +111,8 @@ public class GameEventKillEnemies : GameEvent
 			case KillMode.ANY_ENEMY: 
 			case KillMode.ANY_ENEMY_BUT:
 			{ 
-				// enemyType defaults to an empty string, not null, so the "Enemies" label is used
-				// only when it is set to null.
-				return enemyType != null 
+				// With no enemyType (null or its empty default) the label is "Enemies".
+				return !string.IsNullOrEmpty(enemyType) 
 					? enemyType + text + enemiesKilled + "/" + enemiesToKill 
 					: "Enemies" + text + enemiesKilled + "/" + enemiesToKill;
 			} 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Xml.Serialization;
 
 /// <summary>
-/// Every frame restarts both events, adding each to the ongoing list again.
+/// Each time the looped event has completed, restarts it and the event after which the loop starts.
 /// </summary>
 public class GameEventLoop : GameEvent 
 {
@@ -14,11 +14,11 @@ public class GameEventLoop : GameEvent
 		if(eventToLoop.eventCompleted)
 		{	
 			eventToLoop.eventCompleted = false;
+			eventToLoop.StartEvent();
+			
+			
+			eventAfterWhichToStartLoop.eventCompleted = false;
+			eventAfterWhichToStartLoop.StartEvent();
 		}
-		eventToLoop.StartEvent();
-		
-		
-		eventAfterWhichToStartLoop.eventCompleted = false;
-		eventAfterWhichToStartLoop.StartEvent();
 	}
 }

@@ -27,6 +27,8 @@ public class GameEventPlayCinematic : GameEvent
 		
 
 		CinematicCamera.instance.cinematicEnd -= EndEvent;
+		if(PlayerController.instance != null)
+			PlayerController.instance.PlayerDied -= EndEventInstantly;
 		base.EndEvent ();
 	}
 

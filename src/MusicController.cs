@@ -200,13 +200,15 @@ public class MusicController : MonoBehaviour
 
     /// <summary>
     /// Each Set...Mode method acts only on a real change of mode, so repeated calls don't restart
-    /// the crossfade.
+    /// the crossfade. A crossfade still running is stopped first, so that it does not fade out or
+    /// stop the new mode's track.
     /// </summary>
     public void SetModeToIntensive()
     {
         if (intensiveMusicSource != null && musicMode != MusicMode.INTENSIVE)
         {
             musicMode = MusicMode.INTENSIVE;
+            StopAllCoroutines();
             StartCoroutine(ModeToIntensive());
             // Stamps the change time that Update uses for the 15 second fallback to calm.
             timeSinceMusicChange = Time.time;
@@ -221,6 +223,7 @@ public class MusicController : MonoBehaviour
         if (calmMusicSource != null && musicMode != MusicMode.CALM)
         {
             musicMode = MusicMode.CALM;
+            StopAllCoroutines();
             StartCoroutine( ModeToCalm());
         }
     }
@@ -230,6 +233,7 @@ public class MusicController : MonoBehaviour
         if (bossAttackingSource != null && musicMode != MusicMode.BOSS)
         {
             musicMode = MusicMode.BOSS;
+            StopAllCoroutines();
             StartCoroutine(ModeToBossAttack());
             timeSinceMusicChange = Time.time;
         }
@@ -240,6 +244,7 @@ public class MusicController : MonoBehaviour
         if (zombieAttackingSource != null && musicMode != MusicMode.ZOMBIE)
         {
             musicMode = MusicMode.ZOMBIE;
+            StopAllCoroutines();
             StartCoroutine(ModeToZombieAttack());
             timeSinceMusicChange = Time.time;
         }

@@ -47,9 +47,11 @@ namespace Game.Tests
 			GameStatsGatherer.instance.coins = 30;
 			Frames(100);
 			int cash = IAP.StoreManager.Instance.CurrencyCount;
+			PlayerPrefs.SetString("Missions", "_Level01_Level02_Level04"); // three missions won before
 			GameData.GameEnd(GameEventsManager.instance.finishingEvents[0]);
 			Frames(1);
 			EndGame end = EndGame.Instance;
+			Assert.False(PluginManager.IsAchievementReached("HighFive")); // four missions are not five
 			Assert.Equal("EndScreen", Levels.Screen());
 			Assert.Equal(3, MenuScene.Lit(end.stars)); // won, half the shots hit, full health
 			Assert.Equal(3, Score(2).StarCount);
@@ -185,6 +187,8 @@ namespace Game.Tests
 		public void CinematicsTakeTheScreenUntilTheirClipEndsOrIsSkipped()
 		{
 			Levels.Load(1);
+			int ends = 0;
+			CinematicCamera.instance.cinematicEnd += () => ends++;
 			Frames(60);
 			GameEvent prolog = GameEventsManager.instance.ongoingEvents[0];
 			Assert.Equal(Cinematic.PROLOG, ((GameEventPlayCinematic)prolog).cinematic);
@@ -196,6 +200,7 @@ namespace Game.Tests
 			Engine.SetKey(KeyCode.Escape, false);
 			AssertFilmOn(false);
 			Assert.True(prolog.eventCompleted);
+			Assert.Equal(1, ends);
 			Assert.Equal(new[] { "GameEventKillEnemies", "GameEventTimer" }, GameEventsManager.instance.ongoingEvents.ConvertAll(e => e.GetType().Name));
 			Assert.True(Levels.Until(() => Spawner.instance.enemies.Count == 1, 3f)); // the stags come
 
@@ -207,10 +212,26 @@ namespace Game.Tests
 			AssertFilmOn(true);
 			// the end of the closing clip: the level is won
 			Assert.True(Levels.Until(() => !CinematicCamera.instance.cinematicCameraOn, 3f));
+			Assert.Equal(2, ends);
 			Assert.False(CinematicCamera.instance.cinematicCamera.gameObject.activeSelf);
 			Assert.True(CameraLook.instance.camera.enabled);
 			Assert.True(Levels.Until(() => Levels.Screen() == "EndScreen", 5f));
 			Assert.True(EndGame.Instance.endGame.activeSelf);
+		}
+
+		[Fact]
+		public void LevelZeroFilmEndsInASceneWithoutDimmers()
+		{
+			LevelScene.Register();
+			LevelScene.NewPlayerAfterTutorial();
+			foreach (Object dimm in Resources.FindObjectsOfTypeAll(typeof(DimmManager)))
+				Object.DestroyImmediate(((DimmManager)dimm).gameObject);
+			DimmManager.Instance = null;
+			Levels.Load(0);
+			GameEvent film = GameEventsManager.instance.ongoingEvents[0];
+			Assert.True(Levels.Until(() => film.eventCompleted, 4f));
+			Assert.False(CinematicCamera.instance.cinematicCameraOn);
+			Assert.Contains(GameEventsManager.instance.ongoingEvents, e => e is GameEventTimer); // the race goes on
 		}
 
 		[Fact]
@@ -285,6 +306,16 @@ namespace Game.Tests
 			Frames(110);
 			Assert.True(music.calmMusicSource.isPlaying);
 			Assert.Equal(1f, music.calmMusicSource.volume);
+
+			// the boss comes while the fight's track still fades in: the boss's track plays on
+			music.SetModeToIntensive();
+			Frames(20);
+			music.SetModeToBossAttack();
+			Frames(110);
+			Assert.Equal(MusicMode.BOSS, music.musicMode);
+			Assert.True(music.bossAttackingSource.isPlaying);
+			Assert.Equal(1f, music.bossAttackingSource.volume);
+			Assert.False(music.intensiveMusicSource.isPlaying);
 		}
 
 		[Fact]
@@ -294,6 +325,8 @@ namespace Game.Tests
 			Vector3 gate = PickupController.instance.protectedObject.transform.position;
 			GameEventAggro pulse = GameEventsManager.instance.GetComponent<GameEventAggro>();
 			List<float> pulses = new List<float>();
+			int pulseEnds = 0;
+			pulse.onComplete += e => pulseEnds++;
 			for (int i = 0; i < 1790; i++)
 			{
 				bool was = GameEventsManager.instance.ongoingEvents.Contains(pulse);
@@ -302,6 +335,7 @@ namespace Game.Tests
 				Levels.Kill(u => Vector3.Distance(u.transform.position, gate) < 15f); // what reaches the gate is shot
 			}
 			Assert.Equal(new[] { 60, 120 }, pulses.ConvertAll(t => Mathf.RoundToInt(t)));
+			Assert.Equal(2, pulseEnds); // each pulse ends once, when the last it stirred up is shot
 			List<UnitBase> alive = new List<UnitBase>(Spawner.instance.enemies);
 			Assert.NotEmpty(alive);
 			int coins = GameStatsGatherer.instance.coins;
@@ -383,6 +417,57 @@ namespace Game.Tests
 			wolves.StartEvent(); // started again while it runs, as level 10's chain does
 			Levels.Kill(u => u == wolf);
 			Assert.Equal("Wolfs To Kill: 1/2", wolves.GetText()); // a kill counts once
+		}
+
+		[Fact]
+		public void LoopsAndWavesStartAgainOnlyOnceDone()
+		{
+			Levels.Load(3);
+			GameEventsManager events = GameEventsManager.instance;
+			events.KillAllEvents();
+			Spawner.instance.KillAllUnits();
+			GameEvent timer = events.CreateSurvivalModeEvent(1f, false);
+			int rounds = 0;
+			timer.onComplete += e => rounds++;
+			events.CreateLoopingEvent(events.CreateKillEnemiesEvent(GameEventKillEnemies.KillMode.ANY_ENEMY, 1), timer).StartEvent();
+			timer.StartEvent();
+			Frames(160);
+			Assert.Equal(3, rounds); // a round a second
+			Assert.Single(events.ongoingEvents.FindAll(e => e == timer));
+
+			// 8 wolves in 4 waves of 2: the six first shot bring one wave, of six
+			events.SpawnEnemiesGradually("wolf", 8, 20, false, 4, 1f).StartEvent();
+			Assert.Equal(6, Levels.Kill(u => u.unitName == "wolf"));
+			Frames(100);
+			Assert.Equal(6, Spawner.instance.enemies.FindAll(u => u.unitName == "wolf" && u.aiAction != AIAction.DEAD).Count);
+		}
+
+		[Fact]
+		public void SurvivalLoopsComeBackOnceTheirKillsAreDone()
+		{
+			Time.fixedDeltaTime = 0.5f; // long frames, all shot each frame
+			// stage 108: the deer come back 30 s after each three are shot
+			Levels.Load(108);
+			int deer = 0;
+			for (int i = 0; i < 130; i++)
+			{
+				deer += Levels.Kill(u => u.unitName == "deer");
+				Levels.Kill(u => true);
+				Engine.Step(0.5f);
+			}
+			Assert.Equal(9, deer);
+
+			// stage 104: the boulder after 300 s, and once it is shot the 300 s start again
+			Levels.Load(104);
+			int boulders = 0;
+			for (int i = 0; i < 310 && boulders == 0; i++)
+			{
+				boulders += Levels.Kill(u => u.unitName == "Boulder");
+				Levels.Kill(u => true);
+				Engine.Step(1f);
+			}
+			Assert.Equal(1, boulders);
+			Assert.Contains(GameEventsManager.instance.ongoingEvents, e => e is GameEventTimer && ((GameEventTimer)e).duration == 300f);
 		}
 
 		[Fact]
