@@ -135,10 +135,10 @@ public class MenuBackAnimCommand : ButtonCommand
 		MenuManager.Instance.GoBack();
 	}
 	
-	void HandleMenuOpened(MenuWindow obj)
+	void HandleMenuOpened(MenuWindow menu)
 	{
 		MenuManager.Instance.MenuOpened -= HandleMenuOpened;
-		if (obj.name == "Play" && animator != null)
+		if (menu.name == "Play" && animator != null)
 		{
 			animator.ResetTrigger(triggerName);
 		}

@@ -68,13 +68,13 @@ public class ButtonManager : MonoBehaviour
 	
 	void Start() {
 		// A menu object named "Wall" blocks all button input while it is open.
-		MenuManager.Instance.MenuOpen += (obj) => 
+		MenuManager.Instance.MenuOpen += (menu) => 
 		{
-			if (obj.gameObject.name == "Wall") instace.BlockInput();
+			if (menu.gameObject.name == "Wall") instace.BlockInput();
 		};
-		MenuManager.Instance.MenuClosed += (obj) => 
+		MenuManager.Instance.MenuClosed += (menu) => 
 		{
-			if (obj.gameObject.name == "Wall") instace.BlockInputEnd();
+			if (menu.gameObject.name == "Wall") instace.BlockInputEnd();
 		};
 	}
 	

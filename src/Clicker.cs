@@ -147,7 +147,7 @@ public class Clicker : ButtonEventReciver
 	}
 
 	//EndPress - Вызываем методом HideImpress
-	public void EndPress(string str, Clicker but, Camera cam)
+	public void EndPress(string buttonName, Clicker button, Camera camera)
 	{
 		Debug.Log("[EndPress]: " + gameObject.name);
 		HideImpress();

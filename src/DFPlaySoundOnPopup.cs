@@ -37,9 +37,9 @@ public class DFPlaySoundOnPopup : MonoBehaviour {
 		}
 	}
 
-	void HandleMenuOpened (MenuWindow obj)
+	void HandleMenuOpened (MenuWindow openedMenu)
 	{
-		if(obj == menu)
+		if(openedMenu == menu)
 		{
 			PlaySound();
 		}

@@ -73,28 +73,28 @@ public class DebugGUI : MonoBehaviour {
 				toggleGodmode.pressed -= ToggleGodMode;
 		}
 
-		private void SpawnBloodger(QButton obj) {
+		private void SpawnBloodger(QButton button) {
 				// These strings are the names the Spawner looks units up by, so spelling and case
 				// must match exactly.
 				Spawner.instance.SpawnUnit("bloodger");
 		}
-		private void SpawnBoulder(QButton obj) {
+		private void SpawnBoulder(QButton button) {
 				Spawner.instance.SpawnUnit("boulder");
 		}
-		private void SpawnCentaur(QButton obj) {
+		private void SpawnCentaur(QButton button) {
 				Spawner.instance.SpawnUnit("centaur");
 		}
-		private void SpawnLagomorph(QButton obj) {
+		private void SpawnLagomorph(QButton button) {
 				Spawner.instance.SpawnUnit("lagomorph");
 		}
-		private void SpawnUnicorn(QButton obj) {
+		private void SpawnUnicorn(QButton button) {
 				Spawner.instance.SpawnUnit("unicorn");
 		}
-		private void SpawnDeergantua(QButton obj) {
+		private void SpawnDeergantua(QButton button) {
 				// This name is capitalised, unlike the others.
 				Spawner.instance.SpawnUnit("Deergantua");
 		}
-		private void SpawnManBearPig(QButton obj) {
+		private void SpawnManBearPig(QButton button) {
 				Spawner.instance.SpawnUnit("manbearpig");
 		}
 	
@@ -102,10 +102,10 @@ public class DebugGUI : MonoBehaviour {
 		/// Flips the flag, then rewrites the label. The button needs a TextMeshPro among its
 		/// children.
 		/// </summary>
-		public void ToggleGodMode(QButton obj)
+		public void ToggleGodMode(QButton button)
 		{
 				PlayerController.instance.GODMODE = !PlayerController.instance.GODMODE;
-				obj.transform.GetComponentInChildren<TextMeshPro>().text = "GODMODE\n" +  PlayerController.instance.GODMODE.ToString();
+				button.transform.GetComponentInChildren<TextMeshPro>().text = "GODMODE\n" +  PlayerController.instance.GODMODE.ToString();
 		}
 
 		public void SpawnDeer(QButton button) {
@@ -120,7 +120,7 @@ public class DebugGUI : MonoBehaviour {
 				Spawner.instance.SpawnUnit("stagFinal");
 		}
 
-		public void SpawnBeaver(QButton obj) {
+		public void SpawnBeaver(QButton button) {
 				Spawner.instance.SpawnUnit("beaverFinal");
 		}
 
@@ -142,7 +142,7 @@ public class DebugGUI : MonoBehaviour {
 
 		}
 
-		public void SpawnDuck(QButton obj) {
+		public void SpawnDuck(QButton button) {
 				Spawner.instance.SpawnUnit("duckFinal");
 		}
 

@@ -40,7 +40,7 @@ public class ExClippingShaderHandler : MonoBehaviour
         Renderer[] renderers = FindObjectsOfType(typeof(Renderer)) as Renderer[];
 
         //get exClipping material shaders
-        Shader exClippingMaterial = Shader.Find("ex2D/Alpha Blended (Clipping)");
+        Shader exClippingShader = Shader.Find("ex2D/Alpha Blended (Clipping)");
 
         string alpha_texture = string.Empty;
 
@@ -49,7 +49,7 @@ public class ExClippingShaderHandler : MonoBehaviour
         {
             if (rend.sharedMaterial != null)
             {
-                if (rend.sharedMaterial.shader == exClippingMaterial)
+                if (rend.sharedMaterial.shader == exClippingShader)
                 {
                     Texture mainTex = rend.sharedMaterial.mainTexture;
 

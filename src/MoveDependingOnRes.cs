@@ -7,11 +7,11 @@ public class MoveDependingOnRes : MonoBehaviour
 		this.Move(gameObject);
 	}
 
-	public  void Move(GameObject obj)
+	public  void Move(GameObject target)
 	{
 		// Shifts x by 1.2 times the gap to the 4:3 layout, e.g. x 10 on 16:9 gives 10 + 1.2 × (10
 		// − 7.5) = 13; x 0 and 4:3 screens stay in place.
-		obj.transform.position = new Vector3((obj.transform.position.x- obj.transform.position.x*1.3333334f*((float)Screen.height*1f/((float)Screen.width*1f)))*1.2f+obj.transform.position.x, obj.transform.position.y, obj.transform.position.z);
+		target.transform.position = new Vector3((target.transform.position.x- target.transform.position.x*1.3333334f*((float)Screen.height*1f/((float)Screen.width*1f)))*1.2f+target.transform.position.x, target.transform.position.y, target.transform.position.z);
 	}
 
 }

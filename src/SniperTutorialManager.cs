@@ -21,7 +21,7 @@ public class SniperTutorialManager : MonoBehaviour
 
     private static SniperTutorialManager instance;
 
-    private SniperTutorialElement[] sniperTutorialElement;
+    private SniperTutorialElement[] sniperTutorialElements;
 
     public static event Action InstanceLoaded;
 
@@ -135,8 +135,8 @@ public class SniperTutorialManager : MonoBehaviour
 
         // FindObjectsOfTypeAll also returns inactive objects, so elements on hidden menus are
         // picked up.
-        sniperTutorialElement = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
-        foreach (var btn in sniperTutorialElement)
+        sniperTutorialElements = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
+        foreach (var btn in sniperTutorialElements)
         {
             // DISABLED elements stay clickable at every step but are not entered in the lookup.
             if (btn.tutorialElement == TutorialElement.DISABLED)
@@ -282,11 +282,11 @@ public class SniperTutorialManager : MonoBehaviour
 		#endregion
 	}
 
-	private void HandleMenuClosed(MenuWindow obj)
+	private void HandleMenuClosed(MenuWindow menu)
     {
         // Closing CommonTutorial4 turns off the truck choice highlights and points to the equip
         // button.
-        if (obj.name == "CommonTutorial4")
+        if (menu.name == "CommonTutorial4")
         {
             LoadButtons();
             if (tutorialElements.ContainsKey(TutorialElement.LEFT_TRUCK))
@@ -315,11 +315,11 @@ public class SniperTutorialManager : MonoBehaviour
                     .animations.SetActive(true);
             }
         }
-        else if (obj.name == "CommonTutorial6")
+        else if (menu.name == "CommonTutorial6")
         {
             MenuManager.Instance.MenuClosed -= HandleMenuClosed;
-            sniperTutorialElement = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
-            foreach (var btn in sniperTutorialElement)
+            sniperTutorialElements = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
+            foreach (var btn in sniperTutorialElements)
             {
                 if (btn.GetComponent<Animator>() != null)
                 {
@@ -407,9 +407,9 @@ public class SniperTutorialManager : MonoBehaviour
     /// The Store branch works out the tutorial step from purchase state, so reopening the Store
     /// resumes at the right step.
     /// </summary>
-    void HandleMenuOpened(MenuWindow obj)
+    void HandleMenuOpened(MenuWindow menu)
     {
-        if (obj.name == "Store")
+        if (menu.name == "Store")
         {
             // Car 1 is owned but not car 19: the player is pointed at the right-hand gun and its
             // buy button.
@@ -514,7 +514,7 @@ public class SniperTutorialManager : MonoBehaviour
                 MenuManager.Instance.OpenMenu("CommonTutorial1");
             }
         }
-        else if (obj.name == "EquipTruck")
+        else if (menu.name == "EquipTruck")
         {
             LoadButtons();
             if (tutorialElements.ContainsKey(TutorialElement.TRUCK_BUTTON_IN_EQUIP))
@@ -524,7 +524,7 @@ public class SniperTutorialManager : MonoBehaviour
                     .SetActive(false);
             }
         }
-        else if (obj.name == "StoreTruck")
+        else if (menu.name == "StoreTruck")
         {
             if (StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_SUPPORT_LVL1) &&
                 StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_FENCE_LVL_1))
@@ -573,7 +573,7 @@ public class SniperTutorialManager : MonoBehaviour
                     .SetActive(true);
             }
         }
-        else if (obj.name == "CommonTutorial3")
+        else if (menu.name == "CommonTutorial3")
         {
             TrucksCont.Instance.HideTruck();
             // With only the in-menu truck button, StoreTruck has already hidden it.
@@ -584,11 +584,11 @@ public class SniperTutorialManager : MonoBehaviour
                 tutorialElements[TutorialElement.TRUCK_BUTTON_IN_STORE].enabled = false;
             }
         }
-        else if (obj.name == "CommonTutorial4")
+        else if (menu.name == "CommonTutorial4")
         {
             TrucksCont.Instance.HideTruck();
         }
-        else if (obj.name == "Equip")
+        else if (menu.name == "Equip")
         {
             LoadButtons();
             // Same exclusive-or chain as in the Store branch. When it or both truck parts hold,
@@ -628,7 +628,7 @@ public class SniperTutorialManager : MonoBehaviour
                     .SetActive(true);
             }
         }
-        else if (obj.name == "InfoTutorial")
+        else if (menu.name == "InfoTutorial")
         {
             LoadButtons();
             if (tutorialElements.ContainsKey(TutorialElement.SHOP_ENDSCREEN))
@@ -638,7 +638,7 @@ public class SniperTutorialManager : MonoBehaviour
                     .SetActive(true);
             }
         }
-        else if (obj.name == "CommonTutorial6")
+        else if (menu.name == "CommonTutorial6")
         {
             // End of tutorial: handlers are detached (MenuClosed once this screen closes) and every
             // control is made clickable again, with highlights hidden.
@@ -651,8 +651,8 @@ public class SniperTutorialManager : MonoBehaviour
                 // Like LoadButtons, this expects an ObserverCollider on every Button.
                 btn.GetComponent<ObserverCollider>().enabled = true;
             }
-            sniperTutorialElement = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
-            foreach (var btn in sniperTutorialElement)
+            sniperTutorialElements = (SniperTutorialElement[])Resources.FindObjectsOfTypeAll(typeof(SniperTutorialElement));
+            foreach (var btn in sniperTutorialElements)
             {
                 if (btn.GetComponent<ObserverCollider>() != null)
                 {

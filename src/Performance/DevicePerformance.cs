@@ -75,9 +75,9 @@ namespace Performance
 		private void SetupPerformanceParameters()
 		{
 			// Every enum value, NONE included, is looked up using its name as the remote key.
-			foreach (PerformanceFunctionality val in Enum.GetValues(typeof(PerformanceFunctionality)))
+			foreach (PerformanceFunctionality functionality in Enum.GetValues(typeof(PerformanceFunctionality)))
 			{
-				string remoteParameter = PluginManagerUtil.GetRemoteParameter(val.ToString());
+				string remoteParameter = PluginManagerUtil.GetRemoteParameter(functionality.ToString());
 				if (!String.IsNullOrEmpty(remoteParameter))
 				{
 					DisabledFunctionalityParams functionalityParams = DisabledFunctionalityParams.ParseFromString(remoteParameter);
@@ -85,7 +85,7 @@ namespace Performance
 					{
 						// The type always comes from the key and overwrites whatever the parsed
 						// text held.
-						functionalityParams.functionalityType = val;
+						functionalityParams.functionalityType = functionality;
 						// The dictionary stays null when no remote value parses, and
 						// GetRemoteSettings treats that as no settings.
 						if (remotePerformanceSettings == null)
@@ -93,7 +93,7 @@ namespace Performance
 							remotePerformanceSettings = new Dictionary<PerformanceFunctionality, DisabledFunctionalityParams>();
 						}
 
-						remotePerformanceSettings[val] = functionalityParams;
+						remotePerformanceSettings[functionality] = functionalityParams;
 					}
 				}
 			}
