@@ -135,7 +135,7 @@ public class Story : MonoBehaviour
                 PlayerPrefs.SetInt("storyUnlock", counterUnlock);
         }
 
-        // Reread the saved value, because line 124 may have lowered counterUnlock when an earlier
+        // Reread the saved value, because the map lookup may have lowered counterUnlock when an earlier
         // level is replayed. Only the stored maximum should drive the indicators.
         counterUnlock = GetUnlockStory();
         listUnlockedIndicators.Clear();
