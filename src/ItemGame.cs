@@ -30,10 +30,10 @@ public class ItemGame {
 			this.amount = amount;
 		}
 		
-		int temp = PlayerPrefs.GetInt(item.ToString()+"_isInEquipment", 0); 
+		int savedInEquipment = PlayerPrefs.GetInt(item.ToString()+"_isInEquipment", 0); 
 		// Goes through the property, so the value just read is written straight back under the
 		// same key.
-		IsInEquipment = System.Convert.ToBoolean(temp); 
+		IsInEquipment = System.Convert.ToBoolean(savedInEquipment); 
 		
 		level = 0; 
 		

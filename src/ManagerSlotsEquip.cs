@@ -127,7 +127,7 @@ public class ManagerSlotsEquip : MonoBehaviour
 	
 	private void SaveItemsToPlayerPrefs()
 	{
-		int repKey = 0;
+		int slot = 0;
 		for (int i = 0; i < 3; i++) 
 		{
 			// All three keys are cleared first so a removed item does not linger in a higher slot.
@@ -136,8 +136,8 @@ public class ManagerSlotsEquip : MonoBehaviour
 
 		foreach (Items item in listUsedEquipmenElements) 
 		{
-			PlayerPrefs.SetString("Equip_" + itemsMode.ToString() + "_" + repKey, item.ToString());
-			repKey++;
+			PlayerPrefs.SetString("Equip_" + itemsMode.ToString() + "_" + slot, item.ToString());
+			slot++;
 		}
 	}
 	

@@ -75,7 +75,7 @@ public class PaintVertices : MonoBehaviour
         Vector3[] vertices = mesh.vertices;
         Vector3[] normals = mesh.normals;
         float sqrRadius = inRadius*inRadius;
-        float distance, sqrDistance, calcRadius;
+        float distance, sqrDistance, weight;
 
         //Calculate falloff. Save it in normal variable to save memory
         Vector3 normal = Vector3.zero;
@@ -87,8 +87,8 @@ public class PaintVertices : MonoBehaviour
             distance = Mathf.Sqrt(sqrDistance);
             // The averaged push direction always uses linear weights, whichever falloff shapes the
             // push itself.
-            calcRadius = LinearFalloff(distance, inRadius);
-            normal += calcRadius * normals[i];
+            weight = LinearFalloff(distance, inRadius);
+            normal += weight * normals[i];
         }
         normal = normal.normalized;
 
@@ -102,13 +102,13 @@ public class PaintVertices : MonoBehaviour
             distance = Mathf.Sqrt(sqrDistance);
             switch (fallOff)
             {
-                case FallOff.Gauss: calcRadius = GaussFalloff(distance, inRadius); break;
-                case FallOff.Needle: calcRadius = NeedleFalloff(distance, inRadius); break;
-                default: calcRadius = LinearFalloff(distance, inRadius); break;
+                case FallOff.Gauss: weight = GaussFalloff(distance, inRadius); break;
+                case FallOff.Needle: weight = NeedleFalloff(distance, inRadius); break;
+                default: weight = LinearFalloff(distance, inRadius); break;
             }
 
             //Calculate force
-            Vector3 force = normal * calcRadius * power;
+            Vector3 force = normal * weight * power;
             vertices[i] += force;
         }
 

@@ -29,11 +29,11 @@ public class SlideListManager : ListManager
 	}
 	
 	/// <summary>
-	/// temp is not used; the whole list is rebuilt.
+	/// element is not used; the whole list is rebuilt.
 	/// </summary>
 	public void RemoveFromList(GUIItem item)
 	{
-		ListElement temp = item.GetComponent<ListElement>();
+		ListElement element = item.GetComponent<ListElement>();
 
 		RefresList();
 	}
@@ -109,8 +109,8 @@ public class SlideListManager : ListManager
 		{
 			// The current element index is wrapped with a modulo so a scroll past either end still
 			// picks an element.
-			int getPageOfCurrentElement = Mathf.Abs(list.CalculateCurrentElement());
-			ListElement currentElement = list.elements[getPageOfCurrentElement % list.elements.Count];
+			int currentIndex = Mathf.Abs(list.CalculateCurrentElement());
+			ListElement currentElement = list.elements[currentIndex % list.elements.Count];
 			if(currentElement != null)
 			{
 				return currentElement.GetComponent<GUIItem>();
