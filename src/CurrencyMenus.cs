@@ -209,21 +209,21 @@ public class CurrencyMenus : MonoBehaviour {
 		
 	}
 	
-	void HandleMenuOpen(MenuWindow obj)
+	void HandleMenuOpen(MenuWindow menu)
 	{
-		if (obj == EnoughCurrencyMenu)
+		if (menu == EnoughCurrencyMenu)
 			EnoughCurrencyMenuOpen();
-		else if (obj == NotEnoughCurrencyMenu)
+		else if (menu == NotEnoughCurrencyMenu)
 		{
 			NotEnoughCurrencyMenuOpen();
 		}
 	}
 	
-	void HandleMenuClose(MenuWindow obj)
+	void HandleMenuClose(MenuWindow menu)
 	{
-		if (obj == EnoughCurrencyMenu)
+		if (menu == EnoughCurrencyMenu)
 			EnoughCurrencyMenuClose();
-		else if (obj == NotEnoughCurrencyMenu)
+		else if (menu == NotEnoughCurrencyMenu)
 		{
 			NotEnoughCurrencyMenuClose();
 		}

@@ -151,21 +151,21 @@ public class CurrencyMenusGameItem : MonoBehaviour {
 		
 	}
 	
-	void HandleMenuOpen(MenuWindow obj)
+	void HandleMenuOpen(MenuWindow menu)
 	{
-		if (obj == EnoughCurrencyMenu)
+		if (menu == EnoughCurrencyMenu)
 			EnoughCurrencyMenuOpen();
-		else if (obj == NotEnoughCurrencyMenu)
+		else if (menu == NotEnoughCurrencyMenu)
 		{
 			NotEnoughCurrencyMenuOpen();
 		}
 	}
 	
-	void HandleMenuClose(MenuWindow obj)
+	void HandleMenuClose(MenuWindow menu)
 	{
-		if (obj == EnoughCurrencyMenu)
+		if (menu == EnoughCurrencyMenu)
 			EnoughCurrencyMenuClose();
-		else if (obj == NotEnoughCurrencyMenu)
+		else if (menu == NotEnoughCurrencyMenu)
 		{
 			NotEnoughCurrencyMenuClose();
 		}

@@ -35,9 +35,9 @@ public class CurrencyStarMenus : MonoBehaviour {
 	{
 	}
 	
-	void HandleMenuOpen(MenuWindow obj)
+	void HandleMenuOpen(MenuWindow menu)
 	{
-		if (obj == EnoughCurrencyMenu)
+		if (menu == EnoughCurrencyMenu)
 			EnoughCurrencyMenuOpen();
 	}
 	

@@ -232,13 +232,13 @@ public class DailyRewardSlotsManager : MonoBehaviour
         }
     }
 
-    public void AcceptPrize(DailyRewardItem obj) 
+    public void AcceptPrize(DailyRewardItem item) 
     {
         if (paintVertices != null)
         {
             paintVertices.Reset();
         }
-        prize = obj;
+        prize = item;
         DailyReward.instance.daily = false;
         foreach (PrizeItems type in listPickedItems)
         {

@@ -109,9 +109,9 @@ public class GUIEquip : MonoBehaviour
 		// Closing the Equip window also closes whichever tab sub-menu is open, so no tab stays
 		// visible on its own.
 		MenuManager.Instance.MenuClose += 
-			(MenuWindow obj) =>
+			(MenuWindow menu) =>
 		{
-			if(obj.gameObject.name == "Equip")
+			if(menu.gameObject.name == "Equip")
 			{
 				MenuManager.Instance.CloseMenu(currentOpen, true);
 			}	
@@ -241,9 +241,9 @@ public class GUIEquip : MonoBehaviour
 		UnEquip(GetSlideManager().GetCurrentGUIItem());
 	}
 	
-	public void UnEquip(GameObject obj)
+	public void UnEquip(GameObject itemObject)
 	{
-		GUIItem item = obj.GetComponent<GUIItem>();
+		GUIItem item = itemObject.GetComponent<GUIItem>();
 		UnEquip(item);
 	}
 	

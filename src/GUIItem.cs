@@ -16,9 +16,9 @@ public class GUIItem : MonoBehaviour
 	void Start()
 	{
 		ShopCont.Instance.eventBoughtItem += 
-			(obj) =>
+			(boughtItem) =>
 		{
-			if(obj.item == item)
+			if(boughtItem.item == item)
 			{
 				ShowGUIItem();
 			}

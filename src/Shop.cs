@@ -59,27 +59,27 @@ public class Shop : MonoBehaviour
 	/// While the truck tab is open, closing these currency or tutorial popups brings the truck
 	/// model back; CommonTutorial6 is left out.
 	/// </summary>
-	void HandleMenuClose (MenuWindow obj)
+	void HandleMenuClose (MenuWindow menu)
 	{
 		if(currentOpen == "StoreTruck")
 		{						        
-			if(obj.name == "CommonCurrencyItemEnoughMenu")
+			if(menu.name == "CommonCurrencyItemEnoughMenu")
 			{ 
 				TrucksCont.Instance.ShowTruck();
 			}                    
-			else if(obj.name == "CommonCurrencyItemNotEnoughMenu")
+			else if(menu.name == "CommonCurrencyItemNotEnoughMenu")
 			{ 
 				TrucksCont.Instance.ShowTruck();
 			}
-			else if(obj.name == "CommonCurrencyEnoughMenu")
+			else if(menu.name == "CommonCurrencyEnoughMenu")
 			{ 
 				TrucksCont.Instance.ShowTruck();
 			}
-			else if(obj.name == "CommonCurrencyNotEnoughMenu")
+			else if(menu.name == "CommonCurrencyNotEnoughMenu")
 			{ 
 				TrucksCont.Instance.ShowTruck();
 			}
-			else if(obj.name != "CommonTutorial6" && obj.name.StartsWith("CommonTutorial"))
+			else if(menu.name != "CommonTutorial6" && menu.name.StartsWith("CommonTutorial"))
 			{ 
 				TrucksCont.Instance.ShowTruck();
 			}
