@@ -43,7 +43,7 @@ public class EnemyCarTriggerDriveControl : MonoBehaviour
 		EnemyCarsManager.eventEnemyVehicleDisabled -= HandleeventEnemyVehicleDisabled;
 	}
 
-	void HandleeventEnemyVehicleDisabled (EnemyCarControler obj)
+	void HandleeventEnemyVehicleDisabled (EnemyCarControler disabledCar)
 	{
 		RemoveFromListInactiveCars();
 	}
@@ -65,11 +65,11 @@ public class EnemyCarTriggerDriveControl : MonoBehaviour
 	{
 		if (listEnemiesInNeighbornhood != null)
 		{
-			foreach (EnemyCarTriggerDriveControl enemies in listEnemiesInNeighbornhood)
+			foreach (EnemyCarTriggerDriveControl enemy in listEnemiesInNeighbornhood)
 			{
-				if (!enemies.gameObject.active)
+				if (!enemy.gameObject.active)
 				{
-					listEnemiesInNeighbornhood.Remove(enemies);
+					listEnemiesInNeighbornhood.Remove(enemy);
 					break;
 				}
 			}

@@ -41,9 +41,9 @@ public class ObstacleSpawner : MonoBehaviour {
         {
             // Every pooled obstacle starts at bufferPlace, turned 180 degrees about Y. The prefab
             // must carry FractureAnim.
-            GameObject temp = (GameObject)(Instantiate(obstacle, bufferPlace, Quaternion.Euler(0,180,0)));
-            temp.GetComponent<FractureAnim>().ObstacleHited += DisableObstacle;
-            buffer.Add(new Obstacle(temp));
+            GameObject obstacleObject = (GameObject)(Instantiate(obstacle, bufferPlace, Quaternion.Euler(0,180,0)));
+            obstacleObject.GetComponent<FractureAnim>().ObstacleHited += DisableObstacle;
+            buffer.Add(new Obstacle(obstacleObject));
         }
     }
 

@@ -27,17 +27,17 @@ public class PartFracture : MonoBehaviour {
                 // The sphere can also return this part's own collider.
                 Collider[] neighbours = Physics.OverlapSphere(transform.position, radius);
 
-                foreach (Collider go in neighbours)
+                foreach (Collider neighbour in neighbours)
                 {
-                    if (go.gameObject.layer == 9 && go.GetComponent<Rigidbody>() != null)
+                    if (neighbour.gameObject.layer == 9 && neighbour.GetComponent<Rigidbody>() != null)
                     {
-                        go.gameObject.GetComponent<PartFracture>().hited = true;
-                        go.transform.GetComponent<Collider>().isTrigger = false;
-                        go.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                        neighbour.gameObject.GetComponent<PartFracture>().hited = true;
+                        neighbour.transform.GetComponent<Collider>().isTrigger = false;
+                        neighbour.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                         print("boom");
                         // The explosion is centred on this part.
                         // VelocityChange makes the push ignore mass.
-                        go.GetComponent<Rigidbody>().AddExplosionForce(force, transform.position, radius, 0, ForceMode.VelocityChange);
+                        neighbour.GetComponent<Rigidbody>().AddExplosionForce(force, transform.position, radius, 0, ForceMode.VelocityChange);
                     }
 
                 }
