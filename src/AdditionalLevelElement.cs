@@ -13,8 +13,7 @@ public class AdditionalLevelElement
 
 	public void Enable()
 	{
-		Transform[] array = objects;
-		foreach (Transform transform in array)
+		foreach (Transform transform in objects)
 		{
 			transform.gameObject.SetActive(true);
 		}
@@ -22,8 +21,7 @@ public class AdditionalLevelElement
 
 	public void Disable()
 	{
-		Transform[] array = objects;
-		foreach (Transform transform in array)
+		foreach (Transform transform in objects)
 		{
 			transform.gameObject.SetActive(false);
 		}

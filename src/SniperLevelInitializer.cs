@@ -21,8 +21,7 @@ public class SniperLevelInitializer : MonoBehaviour
 	private void Awake()
 	{
 		instance = this;
-		AdditionalLevelElement[] array = elements;
-		foreach (AdditionalLevelElement additionalLevelElement in array)
+		foreach (AdditionalLevelElement additionalLevelElement in elements)
 		{
 			additionalLevelElement.Disable();
 		}
@@ -107,8 +106,7 @@ public class SniperLevelInitializer : MonoBehaviour
 
 	public void EnableLevelElement(AdditionalLevelElementType elementType)
 	{
-		AdditionalLevelElement[] array = elements;
-		foreach (AdditionalLevelElement additionalLevelElement in array)
+		foreach (AdditionalLevelElement additionalLevelElement in elements)
 		{
 			if (additionalLevelElement.elementType == elementType)
 			{
@@ -120,8 +118,7 @@ public class SniperLevelInitializer : MonoBehaviour
 	public void DisableLevelElement(AdditionalLevelElementType elementType)
 	{
 		Debug.Log("DisableLevelElement");
-		AdditionalLevelElement[] array = elements;
-		foreach (AdditionalLevelElement additionalLevelElement in array)
+		foreach (AdditionalLevelElement additionalLevelElement in elements)
 		{
 			if (additionalLevelElement.elementType == elementType)
 			{
