@@ -206,10 +206,10 @@ public class CinematicCamera : MonoBehaviour {
 
 		AnimationEventReciver.Instance.animationEndEvent += EndAnimEventPROLOG_END;
 
-		// This requires a PrologAnimator in the scene; without one, playerA is null and the next
+		// This requires a PrologAnimator in the scene; without one, prologAnimator is null and the next
 		// line throws.
-		PrologAnimator playerA = FindObjectOfType<PrologAnimator>();
-		playerA.goLandroverRescu.SetActive(true);
+		PrologAnimator prologAnimator = FindObjectOfType<PrologAnimator>();
+		prologAnimator.goLandroverRescu.SetActive(true);
 
 	}
 	
@@ -542,10 +542,10 @@ public class CinematicCamera : MonoBehaviour {
 
 	public void LEVEL_30END() {
 		
-		List <UnitBase> eggs = new List<UnitBase>();
+		List <UnitBase> enemies = new List<UnitBase>();
 		// All enemies within 1000 units of the main camera are hidden for the sequence. Nothing in
 		// the end handler shows them again.
-		eggs = Spawner.instance.GetEnemiesInArea (Camera.main.transform.position, 1000);
+		enemies = Spawner.instance.GetEnemiesInArea (Camera.main.transform.position, 1000);
 		
 		EnableCinematicCamera ( true );
 		EnableEntranceGUI();
@@ -553,8 +553,8 @@ public class CinematicCamera : MonoBehaviour {
 		
 		cinematicCamera.GetComponent<Animator>().SetTrigger("LEVEL30END");
 
-        foreach (UnitBase eg in eggs)
-           eg.gameObject.SetActive(false);
+        foreach (UnitBase enemy in enemies)
+           enemy.gameObject.SetActive(false);
 			
 		AnimationEventReciver.Instance.animationEndEvent += EndAnimEventLEVEL_30End;
 	}

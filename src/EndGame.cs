@@ -61,7 +61,7 @@ public class EndGame : MonoBehaviour {
 		// Reset so the first "next mission" press derives the number from the current LevelName.
 		nextLevel = -1;
 		experienceGained.enabled = false;
-		foreach (var zx in starsAnimated) zx.SetActive(false);
+		foreach (var star in starsAnimated) star.SetActive(false);
 
 		HomeButton.ButtonUp += (obj) => {
 			Time.timeScale = 1f;
@@ -98,17 +98,17 @@ public class EndGame : MonoBehaviour {
 	void HandleMenuOpenedMissionMap (MenuWindow obj)
 	{
 		MenuManager.Instance.MenuOpened -= HandleMenuOpenedMissionMap;
-		int num;
-		// Accepts either "level" or "Level" prefix; if both parses fail num stays 0 and "Info0" is
+		int level;
+		// Accepts either "level" or "Level" prefix; if both parses fail level stays 0 and "Info0" is
 		// requested.
-		if (!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("level", string.Empty), out num)) {
-			if(!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("Level", string.Empty), out num)){
+		if (!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("level", string.Empty), out level)) {
+			if(!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("Level", string.Empty), out level)){
 				Debug.Log ("Wrong level number");
 			}
 		}
 
 		if(obj.name == "MissionMap"){
-			MenuManager.Instance.OpenMenu("Info"+num);
+			MenuManager.Instance.OpenMenu("Info"+level);
 		}
 	}
 		
@@ -307,9 +307,9 @@ public class EndGame : MonoBehaviour {
 	{
 		MenuManager.Instance.MenuOpened -= HandleMenuOpened;
 		
-		int num;
-		if (!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("Level", string.Empty), out num)) {
-			if(!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("level", string.Empty), out num)){
+		int level;
+		if (!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("Level", string.Empty), out level)) {
+			if(!int.TryParse (GameSettings.Instance.levelSettings.LevelName.Replace ("level", string.Empty), out level)){
 				Debug.Log ("Wrong level number");
 			}
 		}
@@ -319,39 +319,39 @@ public class EndGame : MonoBehaviour {
 			MenuManager.Instance.OpenMenu(CurrencyMenus.CommonCurrencyAreaEnoughMenu);
 		} else {
 			if(obj.name == "EndScreen" && endGame.activeSelf) {
-				if(num == 1 && !GameData.WasTutorial) {
+				if(level == 1 && !GameData.WasTutorial) {
 					MenuManager.Instance.OpenMenu("InfoTutorial");
 				}else{
 					// Levels 6, 11, 13 and 30 grant their item through ForceUnlockIAP and show the
 					// info menu only when it is not yet owned.
-					switch (num) {
+					switch (level) {
 					case 6:	
 						if(!StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_BAITLAUNCHER)) {
 							StoreManager.Instance.ForceUnlockIAP(IAPItemID.iap_BAITLAUNCHER.ToString());
-							MenuManager.Instance.OpenMenu("InfoEnd" + num);
+							MenuManager.Instance.OpenMenu("InfoEnd" + level);
 						}
 						break;
 					case 11:	
 						if(!StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_unlock_car_16)) {
 							StoreManager.Instance.ForceUnlockIAP(IAPItemID.iap_unlock_car_16.ToString());
 							ShopCont.Instance.FoundItem(Items.CROSSBOLT).BuyOne();
-							MenuManager.Instance.OpenMenu("InfoEnd" + num);
+							MenuManager.Instance.OpenMenu("InfoEnd" + level);
 						}
 						break;
 					case 13:	
 						if(!StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_GUN_MONOPOD)) {
 							StoreManager.Instance.ForceUnlockIAP(IAPItemID.iap_GUN_MONOPOD.ToString());
-							MenuManager.Instance.OpenMenu("InfoEnd" + num);
+							MenuManager.Instance.OpenMenu("InfoEnd" + level);
 						}
 						break;
 					case 30:	
 						if(!StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_unlock_car_17)) {
 							StoreManager.Instance.ForceUnlockIAP(IAPItemID.iap_unlock_car_17.ToString());
 							ShopCont.Instance.FoundItem(Items.THUNDERBOLT).BuyOne();
-							MenuManager.Instance.OpenMenu("InfoEnd" + num);
+							MenuManager.Instance.OpenMenu("InfoEnd" + level);
 						}
 						break;
-					default:	MenuManager.Instance.OpenMenu("InfoEnd" + num);	break;
+					default:	MenuManager.Instance.OpenMenu("InfoEnd" + level);	break;
 					}
 					// GunCollector is reported once all four granted items are owned.
 					if(StoreManager.Instance.ItemPurchuaseCheck(IAPItemID.iap_BAITLAUNCHER) &&

@@ -7,8 +7,8 @@ public class NcDetachObject : NcEffectBehaviour
     // static 생성
     public static void Create(GameObject parentObj, GameObject linkObject)
     {
-        NcDetachObject pDestroyComponent = parentObj.AddComponent<NcDetachObject>();
-        pDestroyComponent.m_LinkGameObject = linkObject;
+        NcDetachObject pDetachObject = parentObj.AddComponent<NcDetachObject>();
+        pDetachObject.m_LinkGameObject = linkObject;
     }
 
     public override void OnUpdateEffectSpeed(  float fSpeedRate  , bool bRuntime )
