@@ -773,9 +773,9 @@ public class CinematicCamera : MonoBehaviour {
 		else slowMotionBulletToInstantiate = slowMotionBulletPrefab;
 		
 		if (gun.slowMotionFireEffect != null)
-			effect = Instantiate (gun.slowMotionFireEffect, gun.firePoint.transform.position, gun.firePoint.transform.rotation) as Transform;
+			effect = Instantiate (gun.slowMotionFireEffect, gun.firePoint.transform.position, gun.firePoint.transform.rotation);
 		else if (gun.flash != null)
-			effect = Instantiate (slowMotionFireEffectPrefab, gun.firePoint.transform.position, gun.firePoint.transform.rotation) as Transform;
+			effect = Instantiate (slowMotionFireEffectPrefab, gun.firePoint.transform.position, gun.firePoint.transform.rotation);
 		Transform slowMotionBullet = Instantiate (slowMotionBulletToInstantiate);
 
 		
