@@ -307,9 +307,9 @@ public class Gun : MonoBehaviour
 		// Slows the fire animation so it plays across the whole shot delay but never below normal
 		// speed. Example: a 0.97s clip plus 0.03 is 1.0; with shootDelay 2 the ratio 0.5 is
 		// clamped up to 1, and with shootDelay 0.25 the ratio 4 is clamped down to 3.
-		float num = this.anim[animName].clip.length + 0.03f;
-		float num2 = num / this.shootDelay;
-		this.anim[animName].speed = Mathf.Clamp(num2, 1f, 3f);
+		float clipLength = this.anim[animName].clip.length + 0.03f;
+		float speed = clipLength / this.shootDelay;
+		this.anim[animName].speed = Mathf.Clamp(speed, 1f, 3f);
 		this.anim.CrossFade(animName, 0.05f);
 		if (this.bulletSpawnDelay != 0f)
 		{
@@ -321,11 +321,11 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform transform = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
 			// Ejects the shell to the weapon's left and slightly up; the copy is destroyed after
 			// 10 seconds.
-			transform.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
-			UnityEngine.Object.Destroy(transform.gameObject, 10f);
+			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
+			UnityEngine.Object.Destroy(shell.gameObject, 10f);
 		}
 		CameraLook.instance.Stun(this.shootUpDrag);
 		// Ammo already dropped this shot, so reaching zero here means the last round was just
@@ -373,9 +373,9 @@ public class Gun : MonoBehaviour
 		{
 			animName = "fire_last";
 		}
-		float num = this.anim[animName].clip.length + 0.03f;
-		float num2 = num / this.shootDelay;
-		this.anim[animName].speed = Mathf.Clamp(num2, 1f, 3f);
+		float clipLength = this.anim[animName].clip.length + 0.03f;
+		float speed = clipLength / this.shootDelay;
+		this.anim[animName].speed = Mathf.Clamp(speed, 1f, 3f);
 		this.anim.CrossFade(animName, 0.05f);
 		if (this.bulletSpawnDelay != 0f)
 		{
@@ -387,9 +387,9 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform transform = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
-			transform.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
-			UnityEngine.Object.Destroy(transform.gameObject, 10f);
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
+			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
+			UnityEngine.Object.Destroy(shell.gameObject, 10f);
 		}
 		CameraLook.instance.Stun(this.shootUpDrag);
 		if (this.currentAmmo == 0f)
@@ -506,10 +506,10 @@ public class Gun : MonoBehaviour
 		{
 			if (this.anim["reload"] != null)
 			{
-				float num = this.anim["reload"].clip.length + 0.03f;
+				float clipLength = this.anim["reload"].clip.length + 0.03f;
 				// Scales the reload clip to last exactly reloadTime. Example: clip 2.97s plus 0.03
 				// is 3.0; with reloadTime 1.5 the speed is 2.
-				this.anim["reload"].speed = num / this.reloadTime;
+				this.anim["reload"].speed = clipLength / this.reloadTime;
 				this.anim.Play("reload");
 			}
 			this.reloadStartTime = Time.time;
@@ -799,22 +799,22 @@ public class Gun : MonoBehaviour
 		{
 			if (this.currentZoomLevel == 0)
 			{
-				int num = 1;
+				int idleCount = 1;
 				if (this.anim["idle2"] != null)
 				{
-					num++;
+					idleCount++;
 				}
 				if (this.anim["idle3"] != null)
 				{
-					num++;
+					idleCount++;
 				}
 				// Picks among idle2 and idle3 only; the upper bound is exclusive, so with neither
 				// clip present the range is 2..2 and "idle2" is looked up and skipped when it is
 				// null.
-				int num2 = UnityEngine.Random.Range(2, 1 + num);
-				if (this.anim["idle" + num2] != null)
+				int idleIndex = UnityEngine.Random.Range(2, 1 + idleCount);
+				if (this.anim["idle" + idleIndex] != null)
 				{
-					this.anim.CrossFade("idle" + num2);
+					this.anim.CrossFade("idle" + idleIndex);
 				}
 			}
 			this.lastCustomIdleAnim = Time.time;

@@ -27,17 +27,17 @@ public class GunsParameters : MonoBehaviour
 		ShopCont.eventUpgradeItem -= ShowGunParameters;
 	}
 	
-	void ShowGunParameters(ItemGame obj)
+	void ShowGunParameters(ItemGame itemGame)
 	{
 		Debug.Log("[Show Guns Parameters]");
-		if(obj.itemType == ItemsType.Guns) 
+		if(itemGame.itemType == ItemsType.Guns) 
 		{
-			WeaponStats temp = WeaponsDefinitions.GetWeaponStats(obj.item.ToString(), obj.level);
-			accuracy.transform.localScale = new Vector3(temp.accuracy, 1, 1);
-			firepower.transform.localScale = new Vector3(temp.storePower, 1, 1);
+			WeaponStats stats = WeaponsDefinitions.GetWeaponStats(itemGame.item.ToString(), itemGame.level);
+			accuracy.transform.localScale = new Vector3(stats.accuracy, 1, 1);
+			firepower.transform.localScale = new Vector3(stats.storePower, 1, 1);
 			// The ammo reserve bar is scaled by rateOfFire.
-			ammoReserve.transform.localScale = new Vector3(temp.rateOfFire, 1, 1);
-			clipSize.text = temp.clipSize.ToString();	
+			ammoReserve.transform.localScale = new Vector3(stats.rateOfFire, 1, 1);
+			clipSize.text = stats.clipSize.ToString();	
 		}
 	}
 }

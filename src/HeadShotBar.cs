@@ -41,9 +41,9 @@ public class HeadShotBar : MonoBehaviour {
                         transform.position = myUnit.transform.position + Vector3.up * myUnit.agent.height * myUnit.transform.localScale.y;
 						// The Y components are zeroed so the bar only turns around the vertical
 						// axis to face the camera.
-						Vector3 tempDir = new Vector3(transform.position.x,0,transform.position.z);
+						Vector3 barPos = new Vector3(transform.position.x,0,transform.position.z);
 						Vector3 cameraPos = new Vector3(CameraLook.instance.camera.transform.position.x,0,CameraLook.instance.camera.transform.position.z);
-						transform.rotation = Quaternion.LookRotation(tempDir-cameraPos);
+						transform.rotation = Quaternion.LookRotation(barPos-cameraPos);
 				}
 		}
 }

@@ -151,9 +151,9 @@ public class Pickup : MonoBehaviour
 			}
 			yield return new WaitForSeconds(1f);
 		}
-		foreach (ParticleSystem p2 in particles)
+		foreach (ParticleSystem p in particles)
 		{
-			p2.Stop();
+			p.Stop();
 		}
 		// Both flags are cleared only after the burst ends, so the flamethrower can fire again on
 		// the next hit.
@@ -193,9 +193,9 @@ public class Pickup : MonoBehaviour
 			}
 			yield return new WaitForSeconds(1f);
 		}
-		foreach (ParticleSystem p2 in particles)
+		foreach (ParticleSystem p in particles)
 		{
-			p2.Stop();
+			p.Stop();
 			SniperSoundController.instance.StopSound("Minigun");
 		}
 		deffenseActivated = false;
@@ -287,12 +287,12 @@ public class Pickup : MonoBehaviour
 	public UnitAttackPoint GetClosestFreePoint(Vector3 position)
 	{
 		UnitAttackPoint result = null;
-		float num = float.MaxValue;
+		float closestDistance = float.MaxValue;
 		foreach (UnitAttackPoint attackPoint in attackPoints)
 		{
-			if (Vector3.Distance(attackPoint.transform.position, position) < num && !attackPoint.used)
+			if (Vector3.Distance(attackPoint.transform.position, position) < closestDistance && !attackPoint.used)
 			{
-				num = Vector3.Distance(attackPoint.transform.position, position);
+				closestDistance = Vector3.Distance(attackPoint.transform.position, position);
 				result = attackPoint;
 			}
 		}

@@ -73,10 +73,10 @@ public class PointerObject : MonoBehaviour
 						// The point three units above the unit is mapped through the game camera
 						// to viewport space, then placed at the same spot in front of the GUI
 						// camera at z 2.
-						Vector3 temp = CameraLook.instance.camera.WorldToViewportPoint(myUnit.transform.position + Vector3.up*3);
-						temp = GUICamera.instance.camera.ViewportToWorldPoint(temp);
-						temp.z = 2;
-						transform.position = temp;
+						Vector3 iconPosition = CameraLook.instance.camera.WorldToViewportPoint(myUnit.transform.position + Vector3.up*3);
+						iconPosition = GUICamera.instance.camera.ViewportToWorldPoint(iconPosition);
+						iconPosition.z = 2;
+						transform.position = iconPosition;
                         transform.rotation = Quaternion.identity;
 						// The icon shows only within 70 units of the pickup, and only while the
 						// unit's renderer bounds are inside Camera.main's view.

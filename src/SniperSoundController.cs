@@ -37,17 +37,17 @@ public class SniperSoundController : MonoBehaviour
 	/// </summary>
 	public void PlaySound(string[] soundNameTab, string person = "")
 	{
-		int num = Random.Range(0, soundNameTab.Length);
-		if (lastSound != soundNameTab[num])
+		int index = Random.Range(0, soundNameTab.Length);
+		if (lastSound != soundNameTab[index])
 		{
-			lastSound = soundNameTab[num];
+			lastSound = soundNameTab[index];
 		}
 		else
 		{
-			num = (num + 1) % soundNameTab.Length;
-			lastSound = soundNameTab[num];
+			index = (index + 1) % soundNameTab.Length;
+			lastSound = soundNameTab[index];
 		}
-		PlaySound(soundNameTab[num], 1f, false, person);
+		PlaySound(soundNameTab[index], 1f, false, person);
 	}
 
 	/// <summary>
@@ -152,30 +152,30 @@ public class SniperSoundController : MonoBehaviour
 				continue;
 			}
 			clipsDictionary.Add(audioClip.name, clipController);
-			GameObject gameObject = new GameObject(audioClip.name);
-			gameObject.transform.parent = base.transform;
-			AudioSource audioSource = gameObject.AddComponent<AudioSource>();
+			GameObject sourceObject = new GameObject(audioClip.name);
+			sourceObject.transform.parent = base.transform;
+			AudioSource audioSource = sourceObject.AddComponent<AudioSource>();
 			audioSource.clip = audioClip;
 			audioSource.playOnAwake = false;
 			clipController.audioSources.Add(audioSource);
 		}
 		AudioClip[] array2 = newClips;
-		foreach (AudioClip audioClip2 in array2)
+		foreach (AudioClip audioClip in array2)
 		{
-			ClipController clipController2 = new ClipController();
-			if (audioClip2 == null)
+			ClipController clipController = new ClipController();
+			if (audioClip == null)
 			{
 				continue;
 			}
-			clipsDictionary.Add(audioClip2.name, clipController2);
+			clipsDictionary.Add(audioClip.name, clipController);
 			for (int j = 0; j < sourcesCount; j++)
 			{
-				GameObject gameObject2 = new GameObject(audioClip2.name);
-				gameObject2.transform.parent = base.transform;
-				AudioSource audioSource2 = gameObject2.AddComponent<AudioSource>();
-				audioSource2.clip = audioClip2;
-				audioSource2.playOnAwake = false;
-				clipController2.audioSources.Add(audioSource2);
+				GameObject sourceObject = new GameObject(audioClip.name);
+				sourceObject.transform.parent = base.transform;
+				AudioSource audioSource = sourceObject.AddComponent<AudioSource>();
+				audioSource.clip = audioClip;
+				audioSource.playOnAwake = false;
+				clipController.audioSources.Add(audioSource);
 			}
 		}
 	}
@@ -194,9 +194,9 @@ public class SniperSoundController : MonoBehaviour
 		clipsDictionary.Add(clip.name, clipController);
 		for (int i = 0; i < sourcesCount; i++)
 		{
-			GameObject gameObject = new GameObject(clip.name);
-			gameObject.transform.parent = base.transform;
-			AudioSource audioSource = gameObject.AddComponent<AudioSource>();
+			GameObject sourceObject = new GameObject(clip.name);
+			sourceObject.transform.parent = base.transform;
+			AudioSource audioSource = sourceObject.AddComponent<AudioSource>();
 			audioSource.clip = clip;
 			audioSource.playOnAwake = false;
 			clipController.audioSources.Add(audioSource);
