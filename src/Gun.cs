@@ -186,16 +186,16 @@ public class Gun : MonoBehaviour
 		if (this.flashPrefab != null)
 		{
 			// The flash is parented to the fire point so it follows the muzzle.
-			this.flash = (UnityEngine.Object.Instantiate(this.flashPrefab, this.firePoint.position, this.firePoint.rotation) as Transform).GetComponent<Flash>();
+			this.flash = UnityEngine.Object.Instantiate(this.flashPrefab, this.firePoint.position, this.firePoint.rotation).GetComponent<Flash>();
 			this.flash.transform.parent = this.firePoint;
 		}
 	}
 
 	private void Start()
 	{
-		this.currentAmmo = (float)this.clipSize;
-		this.currentClips = (float)this.clipsAmount;
-		this.currentPocketAmmo = (float)this.ammoAmount;
+		this.currentAmmo = this.clipSize;
+		this.currentClips = this.clipsAmount;
+		this.currentPocketAmmo = this.ammoAmount;
 		this.EnablePointer(this.normalCrosshairID);
 		// The camera is searched among the parent's children, so the gun must sit under an object
 		// holding one.
@@ -321,7 +321,7 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation);
 			// Ejects the shell to the weapon's left and slightly up; the copy is destroyed after
 			// 10 seconds.
 			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
@@ -387,7 +387,7 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation);
 			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
 			UnityEngine.Object.Destroy(shell.gameObject, 10f);
 		}
@@ -566,7 +566,7 @@ public class Gun : MonoBehaviour
 				// full.
 				case Gun.AmmoMode.UNLIMITED:
 				case Gun.AmmoMode.LIMITED_CLIP_SIZE:
-					if (this.currentAmmo == (float)this.clipSize)
+					if (this.currentAmmo == this.clipSize)
 					{
 						this.ReloadingStepByStepEnd();
 					}
@@ -586,7 +586,7 @@ public class Gun : MonoBehaviour
 				// Each step moves one round from pocket to clip; it stops when the clip is full or
 				// the pocket is empty.
 				case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
-					if (this.currentAmmo == (float)this.clipSize || this.currentPocketAmmo == 0f)
+					if (this.currentAmmo == this.clipSize || this.currentPocketAmmo == 0f)
 					{
 						this.ReloadingStepByStepEnd();
 					}
@@ -615,26 +615,26 @@ public class Gun : MonoBehaviour
 			case Gun.AmmoMode.LIMITED_CLIP_AMOUNT:
 				// Takes one of the clips left and the clip is full again.
 				this.currentClips -= 1f;
-				this.currentAmmo = (float)this.clipSize;
+				this.currentAmmo = this.clipSize;
 				break;
 			case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
 				// Tops the clip up from the pocket. Example: clipSize 10, currentAmmo 3, pocket 5:
 				// 5 < 7, so the clip becomes 8 and the pocket 0; with pocket 20 the pocket becomes
 				// 13 and the clip 10.
-				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
+				if (this.currentPocketAmmo < this.clipSize - this.currentAmmo)
 				{
 					this.currentAmmo += this.currentPocketAmmo;
 					this.currentPocketAmmo = 0f;
 				}
 				else
 				{
-					this.currentPocketAmmo -= (float)this.clipSize - this.currentAmmo;
-					this.currentAmmo = (float)this.clipSize;
+					this.currentPocketAmmo -= this.clipSize - this.currentAmmo;
+					this.currentAmmo = this.clipSize;
 				}
 				break;
 			// UNLIMITED and LIMITED_CLIP_SIZE refill the clip without touching the pocket.
 			default:
-				this.currentAmmo = (float)this.clipSize;
+				this.currentAmmo = this.clipSize;
 				break;
 			}
 			this.SetZoomLevel(this.beforeReloadZoomLevel);
@@ -785,10 +785,9 @@ public class Gun : MonoBehaviour
 	private void ZoomToLevel1End()
 	{
 		this.EnablePointer(this.zoomCrosshairID);
-		Renderer[] array = this.renderers;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.renderers.Length; i++)
 		{
-			Renderer renderer = array[i];
+			Renderer renderer = this.renderers[i];
 			renderer.enabled = false;
 		}
 	}
@@ -897,10 +896,9 @@ public class Gun : MonoBehaviour
 					"zoom"
 				}));
 				WeaponShake.CurrentPosition = this.normalPosition;
-				Renderer[] array = this.renderers;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < this.renderers.Length; i++)
 				{
-					Renderer renderer = array[i];
+					Renderer renderer = this.renderers[i];
 					renderer.enabled = true;
 				}
 				this.EnablePointer(this.normalCrosshairID);
@@ -939,10 +937,9 @@ public class Gun : MonoBehaviour
 				}));
 				WeaponShake.CurrentPosition = this.zoomPosition;
 				this.EnablePointer(this.zoomCrosshairID);
-				Renderer[] array = this.renderers;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < this.renderers.Length; i++)
 				{
-					Renderer renderer = array[i];
+					Renderer renderer = this.renderers[i];
 					renderer.enabled = false;
 				}
 			}

@@ -137,7 +137,7 @@ public class InputController : MonoBehaviour
             previousMousePosition = Input.mousePosition;
         }
 
-        newInputData.screenMoveVector = Input.mousePosition - (Vector3)previousMousePosition;
+        newInputData.screenMoveVector = Input.mousePosition - previousMousePosition;
         previousMousePosition = Input.mousePosition;
     }
 

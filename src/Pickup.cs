@@ -226,9 +226,8 @@ public class Pickup : MonoBehaviour
 		{
 			fenceLvl3.gameObject.SetActive(true);
 			platform.gameObject.SetActive(true);
-			Vector3 b = new Vector3(0f, 2f, 0f);
 			// Raises the camera mount 2 units to clear the platform.
-			firePoint.transform.position += b;
+			firePoint.transform.position += new Vector3(0f, 2f, 0f);
 			PlayerController.instance.damageMultiplierByDefence *= 0.25f;
 			break;
 		}

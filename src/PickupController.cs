@@ -52,11 +52,10 @@ public class PickupController : MonoBehaviour
 	{
 		if (playerPositions.Length > position)
 		{
-			Vector3 position2 = playerPositions[position].transform.position;
 			// Spawn lines and the spawner origin follow the chosen position, so enemies come from
 			// around the player.
 			Spawner.instance.spawnLines = playerPositions[position].GetComponent<PlayerPosition>().spawnLines;
-			base.transform.position = position2;
+			base.transform.position = playerPositions[position].transform.position;
 			base.transform.rotation = playerPositions[position].transform.rotation;
 			Spawner.instance.transform.position = base.transform.position;
 		}
@@ -71,7 +70,7 @@ public class PickupController : MonoBehaviour
 		int pickupLvl = GameData.GetPickupLvl();
 		// The prefab name comes from the saved vehicle level, e.g. level 2 loads "Pickup_lvl_2".
 		Transform original = Resources.Load<Transform>("SniperEngine/Prefabs/Pickup/Pickup_lvl_" + pickupLvl);
-		pickup = (Object.Instantiate(original, base.transform.position, Quaternion.identity) as Transform).GetComponent<Pickup>();
+		pickup = Object.Instantiate(original, base.transform.position, Quaternion.identity).GetComponent<Pickup>();
 		// Applies saved upgrades before parenting. Note that SetPickup already reparents the
 		// camera.
 		pickup.SetPickup(GameData.GetFenceLvl(), GameData.GetSupportLvl(), GameData.GetFlamethrower(), GameData.GetHighVoltage(), GameData.GetSpikes());
@@ -83,7 +82,7 @@ public class PickupController : MonoBehaviour
 	{
 		int pickupLvl = GameData.GetPickupLvl();
 		Transform original = Resources.Load<Transform>("SniperEngine/Prefabs/Pickup/Pickup_lvl_0");
-		pickup = (Object.Instantiate(original, base.transform.position, Quaternion.identity) as Transform).GetComponent<Pickup>();
+		pickup = Object.Instantiate(original, base.transform.position, Quaternion.identity).GetComponent<Pickup>();
 		pickup.SetPickup(GameData.GetFenceLvl(), GameData.GetSupportLvl(), GameData.GetFlamethrower(), GameData.GetHighVoltage(), GameData.GetSpikes());
 		pickup.transform.parent = base.transform;
 		pickup.transform.localRotation = Quaternion.identity;
@@ -97,7 +96,7 @@ public class PickupController : MonoBehaviour
 	{
 		int pickupLvl = GameData.GetPickupLvl();
 		Transform original = Resources.Load<Transform>("SniperEngine/Prefabs/Pickup/Pickup_lvl_Pickup");
-		pickup = (Object.Instantiate(original, base.transform.position, Quaternion.identity) as Transform).GetComponent<Pickup>();
+		pickup = Object.Instantiate(original, base.transform.position, Quaternion.identity).GetComponent<Pickup>();
 		pickup.transform.parent = base.transform;
 		pickup.transform.localRotation = Quaternion.identity;
 		CameraLook.instance.transform.parent = pickup.firePoint;
@@ -108,7 +107,7 @@ public class PickupController : MonoBehaviour
 	{
 		int pickupLvl = GameData.GetPickupLvl();
 		Transform original = Resources.Load<Transform>("SniperEngine/Prefabs/Pickup/Pickup_lvl_LR");
-		pickup = (Object.Instantiate(original, base.transform.position, Quaternion.identity) as Transform).GetComponent<Pickup>();
+		pickup = Object.Instantiate(original, base.transform.position, Quaternion.identity).GetComponent<Pickup>();
 		pickup.transform.parent = base.transform;
 		pickup.transform.localRotation = Quaternion.identity;
 		CameraLook.instance.transform.parent = pickup.firePoint;

@@ -73,10 +73,9 @@ public class PowerUps : MonoBehaviour
 		if (!initalized)
 		{
 			initalized = true;
-			PowerUpType[] array = (PowerUpType[])System.Enum.GetValues(typeof(PowerUpType));
+			PowerUpType[] types = (PowerUpType[])System.Enum.GetValues(typeof(PowerUpType));
 			powerups = new Dictionary<PowerUpType, PowerUp>();
-			PowerUpType[] array2 = array;
-			foreach (PowerUpType powerUpType in array2)
+			foreach (PowerUpType powerUpType in types)
 			{
 				powerups.Add(powerUpType, new PowerUp(powerUpType));
 			}

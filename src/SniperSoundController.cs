@@ -143,8 +143,7 @@ public class SniperSoundController : MonoBehaviour
 	{
 		clipsDictionary = new Dictionary<string, ClipController>();
 		personDictionary = new Dictionary<string, ClipController>();
-		AudioClip[] array = clips;
-		foreach (AudioClip audioClip in array)
+		foreach (AudioClip audioClip in clips)
 		{
 			ClipController clipController = new ClipController();
 			if (audioClip == null)
@@ -159,8 +158,7 @@ public class SniperSoundController : MonoBehaviour
 			audioSource.playOnAwake = false;
 			clipController.audioSources.Add(audioSource);
 		}
-		AudioClip[] array2 = newClips;
-		foreach (AudioClip audioClip in array2)
+		foreach (AudioClip audioClip in newClips)
 		{
 			ClipController clipController = new ClipController();
 			if (audioClip == null)

@@ -40,7 +40,7 @@ public class WeaponsController : MonoBehaviour
 		foreach (WeaponType type in GameData.choosedWeapons)
 		{
 			Transform prefab = Resources.Load<Transform>(weaponsPath + WeaponsDefinitions.WeaponTypeToPrefabName(type));
-			Gun gun = (Object.Instantiate(prefab, transform.position, transform.rotation) as Transform).GetComponent<Gun>();
+			Gun gun = Object.Instantiate(prefab, transform.position, transform.rotation).GetComponent<Gun>();
 			gun.transform.parent = transform;
 			// ItemGame keeps the level bought under "<item>_level"; the weapon kinds are named as
 			// the shop items.
@@ -86,7 +86,7 @@ public class WeaponsController : MonoBehaviour
 	/// </summary>
 	public void ThrowMeat()
 	{
-		Transform meat = Object.Instantiate(baitThrower.baitPrefab, baitThrower.bait.position, baitThrower.bait.rotation) as Transform;
+		Transform meat = Object.Instantiate(baitThrower.baitPrefab, baitThrower.bait.position, baitThrower.bait.rotation);
 		meat.GetComponent<Bait>().Set(currentWeapon);
 		meat.GetComponent<Rigidbody>().AddForce(CameraLook.instance.transform.forward * meatThrowForce);
 	}
