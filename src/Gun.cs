@@ -186,16 +186,16 @@ public class Gun : MonoBehaviour
 		if (this.flashPrefab != null)
 		{
 			// The flash is parented to the fire point so it follows the muzzle.
-			this.flash = (UnityEngine.Object.Instantiate(this.flashPrefab, this.firePoint.position, this.firePoint.rotation) as Transform).GetComponent<Flash>();
+			this.flash = UnityEngine.Object.Instantiate(this.flashPrefab, this.firePoint.position, this.firePoint.rotation).GetComponent<Flash>();
 			this.flash.transform.parent = this.firePoint;
 		}
 	}
 
 	private void Start()
 	{
-		this.currentAmmo = (float)this.clipSize;
-		this.currentClips = (float)this.clipsAmount;
-		this.currentPocketAmmo = (float)this.ammoAmount;
+		this.currentAmmo = this.clipSize;
+		this.currentClips = this.clipsAmount;
+		this.currentPocketAmmo = this.ammoAmount;
 		this.EnablePointer(this.normalCrosshairID);
 		// The camera is searched among the parent's children, so the gun must sit under an object
 		// holding one.
@@ -307,9 +307,9 @@ public class Gun : MonoBehaviour
 		// Slows the fire animation so it plays across the whole shot delay but never below normal
 		// speed. Example: a 0.97s clip plus 0.03 is 1.0; with shootDelay 2 the ratio 0.5 is
 		// clamped up to 1, and with shootDelay 0.25 the ratio 4 is clamped down to 3.
-		float num = this.anim[animName].clip.length + 0.03f;
-		float num2 = num / this.shootDelay;
-		this.anim[animName].speed = Mathf.Clamp(num2, 1f, 3f);
+		float clipLength = this.anim[animName].clip.length + 0.03f;
+		float speed = clipLength / this.shootDelay;
+		this.anim[animName].speed = Mathf.Clamp(speed, 1f, 3f);
 		this.anim.CrossFade(animName, 0.05f);
 		if (this.bulletSpawnDelay != 0f)
 		{
@@ -321,11 +321,11 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform transform = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation);
 			// Ejects the shell to the weapon's left and slightly up; the copy is destroyed after
 			// 10 seconds.
-			transform.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
-			UnityEngine.Object.Destroy(transform.gameObject, 10f);
+			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
+			UnityEngine.Object.Destroy(shell.gameObject, 10f);
 		}
 		CameraLook.instance.Stun(this.shootUpDrag);
 		// Ammo already dropped this shot, so reaching zero here means the last round was just
@@ -373,9 +373,9 @@ public class Gun : MonoBehaviour
 		{
 			animName = "fire_last";
 		}
-		float num = this.anim[animName].clip.length + 0.03f;
-		float num2 = num / this.shootDelay;
-		this.anim[animName].speed = Mathf.Clamp(num2, 1f, 3f);
+		float clipLength = this.anim[animName].clip.length + 0.03f;
+		float speed = clipLength / this.shootDelay;
+		this.anim[animName].speed = Mathf.Clamp(speed, 1f, 3f);
 		this.anim.CrossFade(animName, 0.05f);
 		if (this.bulletSpawnDelay != 0f)
 		{
@@ -387,9 +387,9 @@ public class Gun : MonoBehaviour
 		}
 		if (this.shellPrefab != null && this.shellSpawnPosition != null)
 		{
-			Transform transform = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation) as Transform;
-			transform.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
-			UnityEngine.Object.Destroy(transform.gameObject, 10f);
+			Transform shell = UnityEngine.Object.Instantiate(this.shellPrefab, this.shellSpawnPosition.position, this.shellSpawnPosition.rotation);
+			shell.GetComponent<Rigidbody>().AddForce(-base.transform.right * 50f + base.transform.up * 15f);
+			UnityEngine.Object.Destroy(shell.gameObject, 10f);
 		}
 		CameraLook.instance.Stun(this.shootUpDrag);
 		if (this.currentAmmo == 0f)
@@ -506,10 +506,10 @@ public class Gun : MonoBehaviour
 		{
 			if (this.anim["reload"] != null)
 			{
-				float num = this.anim["reload"].clip.length + 0.03f;
+				float clipLength = this.anim["reload"].clip.length + 0.03f;
 				// Scales the reload clip to last exactly reloadTime. Example: clip 2.97s plus 0.03
 				// is 3.0; with reloadTime 1.5 the speed is 2.
-				this.anim["reload"].speed = num / this.reloadTime;
+				this.anim["reload"].speed = clipLength / this.reloadTime;
 				this.anim.Play("reload");
 			}
 			this.reloadStartTime = Time.time;
@@ -566,7 +566,7 @@ public class Gun : MonoBehaviour
 				// full.
 				case Gun.AmmoMode.UNLIMITED:
 				case Gun.AmmoMode.LIMITED_CLIP_SIZE:
-					if (this.currentAmmo == (float)this.clipSize)
+					if (this.currentAmmo == this.clipSize)
 					{
 						this.ReloadingStepByStepEnd();
 					}
@@ -586,7 +586,7 @@ public class Gun : MonoBehaviour
 				// Each step moves one round from pocket to clip; it stops when the clip is full or
 				// the pocket is empty.
 				case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
-					if (this.currentAmmo == (float)this.clipSize || this.currentPocketAmmo == 0f)
+					if (this.currentAmmo == this.clipSize || this.currentPocketAmmo == 0f)
 					{
 						this.ReloadingStepByStepEnd();
 					}
@@ -615,26 +615,26 @@ public class Gun : MonoBehaviour
 			case Gun.AmmoMode.LIMITED_CLIP_AMOUNT:
 				// Takes one of the clips left and the clip is full again.
 				this.currentClips -= 1f;
-				this.currentAmmo = (float)this.clipSize;
+				this.currentAmmo = this.clipSize;
 				break;
 			case Gun.AmmoMode.LIMITED_AMMO_AMOUNT:
 				// Tops the clip up from the pocket. Example: clipSize 10, currentAmmo 3, pocket 5:
 				// 5 < 7, so the clip becomes 8 and the pocket 0; with pocket 20 the pocket becomes
 				// 13 and the clip 10.
-				if (this.currentPocketAmmo < (float)this.clipSize - this.currentAmmo)
+				if (this.currentPocketAmmo < this.clipSize - this.currentAmmo)
 				{
 					this.currentAmmo += this.currentPocketAmmo;
 					this.currentPocketAmmo = 0f;
 				}
 				else
 				{
-					this.currentPocketAmmo -= (float)this.clipSize - this.currentAmmo;
-					this.currentAmmo = (float)this.clipSize;
+					this.currentPocketAmmo -= this.clipSize - this.currentAmmo;
+					this.currentAmmo = this.clipSize;
 				}
 				break;
 			// UNLIMITED and LIMITED_CLIP_SIZE refill the clip without touching the pocket.
 			default:
-				this.currentAmmo = (float)this.clipSize;
+				this.currentAmmo = this.clipSize;
 				break;
 			}
 			this.SetZoomLevel(this.beforeReloadZoomLevel);
@@ -785,10 +785,9 @@ public class Gun : MonoBehaviour
 	private void ZoomToLevel1End()
 	{
 		this.EnablePointer(this.zoomCrosshairID);
-		Renderer[] array = this.renderers;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.renderers.Length; i++)
 		{
-			Renderer renderer = array[i];
+			Renderer renderer = this.renderers[i];
 			renderer.enabled = false;
 		}
 	}
@@ -799,22 +798,22 @@ public class Gun : MonoBehaviour
 		{
 			if (this.currentZoomLevel == 0)
 			{
-				int num = 1;
+				int idleCount = 1;
 				if (this.anim["idle2"] != null)
 				{
-					num++;
+					idleCount++;
 				}
 				if (this.anim["idle3"] != null)
 				{
-					num++;
+					idleCount++;
 				}
 				// Picks among idle2 and idle3 only; the upper bound is exclusive, so with neither
 				// clip present the range is 2..2 and "idle2" is looked up and skipped when it is
 				// null.
-				int num2 = UnityEngine.Random.Range(2, 1 + num);
-				if (this.anim["idle" + num2] != null)
+				int idleIndex = UnityEngine.Random.Range(2, 1 + idleCount);
+				if (this.anim["idle" + idleIndex] != null)
 				{
-					this.anim.CrossFade("idle" + num2);
+					this.anim.CrossFade("idle" + idleIndex);
 				}
 			}
 			this.lastCustomIdleAnim = Time.time;
@@ -897,10 +896,9 @@ public class Gun : MonoBehaviour
 					"zoom"
 				}));
 				WeaponShake.CurrentPosition = this.normalPosition;
-				Renderer[] array = this.renderers;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < this.renderers.Length; i++)
 				{
-					Renderer renderer = array[i];
+					Renderer renderer = this.renderers[i];
 					renderer.enabled = true;
 				}
 				this.EnablePointer(this.normalCrosshairID);
@@ -939,10 +937,9 @@ public class Gun : MonoBehaviour
 				}));
 				WeaponShake.CurrentPosition = this.zoomPosition;
 				this.EnablePointer(this.zoomCrosshairID);
-				Renderer[] array = this.renderers;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < this.renderers.Length; i++)
 				{
-					Renderer renderer = array[i];
+					Renderer renderer = this.renderers[i];
 					renderer.enabled = false;
 				}
 			}
