@@ -44,7 +44,7 @@ public class Bear : SeekingUnit
     {
         base.Update();
 
-        axk.SetFloat("speed", agent.moveAnimSpeed);
+        animator.SetFloat("speed", agent.moveAnimSpeed);
 
         switch (aiAction)
         {
@@ -94,42 +94,42 @@ public class Bear : SeekingUnit
 
     public void Deathfun()
     {
-        axk.SetTrigger("death");
+        animator.SetTrigger("death");
     }
 
 
     public void Roarfun()
     {
-        axk.SetTrigger("roar");
+        animator.SetTrigger("roar");
     }
 
     public void Attackfun()
     {
-        axk.SetInteger("random3", UnityEngine.Random.Range(0, 3));
-        axk.SetTrigger("attack");
+        animator.SetInteger("random3", UnityEngine.Random.Range(0, 3));
+        animator.SetTrigger("attack");
     }
 
     public void GotHitfun()
     {
-        axk.SetTrigger("gotHit");
+        animator.SetTrigger("gotHit");
     }
 
     public void GotUpfun()
     {
-        axk.SetBool("4Legs", false);
+        animator.SetBool("4Legs", false);
         // Standing raises the agent to 1.6 times its cached height, e.g. 2 becomes 3.2.
         agent.height = height * 1.6f;
     }
 
     public void GotDownfun()
     {
-        axk.SetBool("4Legs", true);
+        animator.SetBool("4Legs", true);
         agent.height = height;
     }
 
     public void GetDown()
     {
-        axk.SetBool("4Legs", true);
+        animator.SetBool("4Legs", true);
         agent.height = height;
     }
 }

@@ -20,7 +20,7 @@ public class BearFinal : SeekingUnit
     public override void GoToBait(Vector3 baitPosition, float stayingRange = 10)
     {
         StartCoroutine(InvokedGoToBaitPart(baitPosition, stayingRange));
-        axk.SetBool("bait", true);
+        animator.SetBool("bait", true);
     }
 
     IEnumerator InvokedGoToBaitPart(Vector3 baitPosition, float stayingRange)
@@ -79,8 +79,8 @@ public class BearFinal : SeekingUnit
     protected override void BaitReaction()
     {
         base.BaitReaction();
-        axk.ResetTrigger("attack");
-        axk.SetBool("bait", true);
+        animator.ResetTrigger("attack");
+        animator.SetBool("bait", true);
     }
 
     public override void TakeDamage(float damage, Vector3 hitPoint, Vector3 hitDirection)
@@ -94,7 +94,7 @@ public class BearFinal : SeekingUnit
     void StandUp()
     {
         position = Position.twoLegs;
-        axk.SetBool("standing", true);
+        animator.SetBool("standing", true);
         // Standing raises the agent to 1.5 times its cached height.
         agent.height = height * 1.5f;
     }
@@ -102,14 +102,14 @@ public class BearFinal : SeekingUnit
     void StandDown()
     {
         position = Position.fourLegs;
-        axk.SetBool("standing", false);
+        animator.SetBool("standing", false);
         agent.height = height;
     }
 
     public override void GoIdle()
     {
         base.GoIdle();
-        axk.SetInteger("random", UnityEngine.Random.Range(0, 2));
+        animator.SetInteger("random", UnityEngine.Random.Range(0, 2));
     }
 
     public override void IdleFinishedWithAggro()
@@ -122,7 +122,7 @@ public class BearFinal : SeekingUnit
     public override void BaitEnded(Vector3 baitPosition)
     {
         base.BaitEnded(baitPosition);
-        axk.SetBool("bait", false);
+        animator.SetBool("bait", false);
     }
 
     enum Position

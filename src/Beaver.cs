@@ -14,20 +14,20 @@ public class Beaver : LandUnit
 
     public void Deathfun()
     {
-        axk.SetBool("death", true);
+        animator.SetBool("death", true);
     }
 
     public void Attackfun()
     {
-        axk.SetTrigger("attack");
-        axk.SetInteger("random", UnityEngine.Random.Range(0, 3));
+        animator.SetTrigger("attack");
+        animator.SetInteger("random", UnityEngine.Random.Range(0, 3));
     }
 
     public override void TakeDamage(float damage, Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode)
     {
         base.TakeDamage(damage, hitPoint, hitDirection, hitmode);
         // Every hit fires the move trigger so the beaver reacts to being shot.
-        axk.SetTrigger("move");
+        animator.SetTrigger("move");
     }
 
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, float damage)

@@ -13,13 +13,13 @@ public class BeaverFinal : LandUnit
 
     public override void Deathfun()
     {
-        axk.SetBool("death", true);
+        animator.SetBool("death", true);
     }
 
     public override void GoIdle()
     {
         base.GoIdle();
-        axk.SetInteger("random", UnityEngine.Random.Range(0, 3));
+        animator.SetInteger("random", UnityEngine.Random.Range(0, 3));
     }
 
     public override void AttackingCase()

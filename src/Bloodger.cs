@@ -197,7 +197,7 @@ public class Bloodger : ToxicLandUnit
         GameStatsGatherer.instance.EnemyKilled(this);
         GameStatsGatherer.instance.CoinsGathered(preyValue);
         deathTime = Time.time;
-        axk.enabled = false;
+        animator.enabled = false;
         // The per-unit kill count is stored in PlayerPrefs under the key "Kill_" plus unitName,
         // and a missing key starts at 0.
         PlayerPrefs.SetInt("Kill_" + unitName, PlayerPrefs.GetInt("Kill_" + unitName) + 1);
@@ -211,7 +211,7 @@ public class Bloodger : ToxicLandUnit
         {
             Debug.LogWarning("Hit unit doesn't have a Death effect ");
         }
-        // The animator is disabled twice (through axk and through GetComponent) before the object
+        // The animator is disabled twice (through the field and through GetComponent) before the object
         // is deactivated, so no animation plays after death.
         gameObject.GetComponent<Animator>().enabled = false;
         gameObject.SetActive(false);

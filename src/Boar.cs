@@ -7,7 +7,7 @@ public class Boar : LandUnit
 {
     public override void Deathfun()
     {
-        axk.SetBool("death", true);
+        animator.SetBool("death", true);
     }
 
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode, float damage)

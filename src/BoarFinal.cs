@@ -8,7 +8,7 @@ public class BoarFinal : ChargingUnit
     public override void GoIdle()
     {
         base.GoIdle();
-        axk.SetInteger("random2", UnityEngine.Random.Range(0, 3));
+        animator.SetInteger("random2", UnityEngine.Random.Range(0, 3));
     }
 
     public override void EscapeCase()

@@ -23,7 +23,7 @@ public class Boulder : ChargingUnit
 
         // Once the start animation sets startWalking, the boulder switches to wandering unless it
         // is attacking, taunting or heading to bait.
-        if (axk.GetBool("startWalking") && aiAction != AIAction.ATTACKING && aiAction != AIAction.TAUNT && aiAction != AIAction.GO_TO_BAIT)
+        if (animator.GetBool("startWalking") && aiAction != AIAction.ATTACKING && aiAction != AIAction.TAUNT && aiAction != AIAction.GO_TO_BAIT)
         {
             aiAction = AIAction.WANDERING;
         }
@@ -33,7 +33,7 @@ public class Boulder : ChargingUnit
             case AIAction.ATTACKING:
                 // The flag is cleared once it has taken effect, so it does not force wandering
                 // again.
-                axk.SetBool("startWalking", false);
+                animator.SetBool("startWalking", false);
                 break;
             default:
                 break;
@@ -45,7 +45,7 @@ public class Boulder : ChargingUnit
     /// </summary>
     void startAnimationFinished()
     {
-        axk.SetBool("startWalking", true);
+        animator.SetBool("startWalking", true);
     }
 
     public override void BreakAttack()
@@ -69,13 +69,13 @@ public class Boulder : ChargingUnit
     IEnumerator GoIdleCouroutine()
     {
         aiAction = AIAction.TAUNT;
-        axk.SetBool("animationEnded", false);
+        animator.SetBool("animationEnded", false);
         agent.Stop();
         agent.Halt();
         yield return new WaitForSeconds(Random.Range(5, 9));
         agent.Resume();
         agent.Walk();
-        axk.SetBool("animationEnded", true);
+        animator.SetBool("animationEnded", true);
     }
 
     public override void WanderingCase()

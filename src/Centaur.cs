@@ -9,15 +9,15 @@ public class Centaur : LandUnit
 {
     public override void Deathfun()
     {
-        axk.SetBool("death", true);
+        animator.SetBool("death", true);
     }
 
     public override void Attackfun()
     {
         // Feign choice 0 or 1, since the int Range upper bound is exclusive.
         var randomFeign = Random.Range(0, 2);
-        axk.SetInteger("random2", randomFeign);
-        axk.SetTrigger("attack");
+        animator.SetInteger("random2", randomFeign);
+        animator.SetTrigger("attack");
     }
 
     public override void GoIdle()
@@ -28,7 +28,7 @@ public class Centaur : LandUnit
     IEnumerator GoIdleCouroutine()
     {
         aiAction = AIAction.TAUNT;
-        axk.SetBool("animationEnded", false);
+        animator.SetBool("animationEnded", false);
         agent.Stop();
         agent.Halt();
         // The taunt lasts a whole 5 to 8 seconds. timeOfLastTaunt is recorded only after the taunt
@@ -36,7 +36,7 @@ public class Centaur : LandUnit
         yield return new WaitForSeconds(Random.Range(5, 9));
         agent.Resume();
         agent.Walk();
-        axk.SetBool("animationEnded", true);
+        animator.SetBool("animationEnded", true);
         timeOfLastTaunt = Time.time;
     }
 

@@ -32,7 +32,7 @@ public class CentaurRacer : UnitRacer
 
     public override void Attackfun()
     {
-        axk.SetTrigger("attack");
-        axk.SetInteger("random2", Random.Range(0, attackTypeCount));
+        animator.SetTrigger("attack");
+        animator.SetInteger("random2", Random.Range(0, attackTypeCount));
     }
 }

@@ -32,26 +32,26 @@ public class Cerberus : SeekingUnit
     public override void GoIdle()
     {
         base.GoIdle();
-        axk.SetInteger("random", UnityEngine.Random.Range(0, 2));
+        animator.SetInteger("random", UnityEngine.Random.Range(0, 2));
     }
 
     protected virtual void Roar()
     {
         aiAction = AIAction.ANGRY;
         agent.Idle();
-        axk.SetTrigger("roar");
+        animator.SetTrigger("roar");
     }
 
     public override void Deathfun()
     {
         base.Deathfun();
-        axk.SetBool("death", true);
+        animator.SetBool("death", true);
     }
 
     public override void BeginEscape()
     {
         aiAction = AIAction.ESCAPE;
-        axk.SetTrigger("move");
+        animator.SetTrigger("move");
         escapeTime = Time.time;
         // The escape target lies 15 to 25 units from the position cached at Start.
         GoToRandomPositionOnEscape(15, 25, positionVector);

@@ -31,8 +31,8 @@ public class CerberusRacer : UnitRacer
 
     public override void Attackfun()
     {
-        axk.SetTrigger("attack");
+        animator.SetTrigger("attack");
         // The attack variant is 0 or 1.
-        axk.SetInteger("random", Random.Range(0, 2));
+        animator.SetInteger("random", Random.Range(0, 2));
     }
 }

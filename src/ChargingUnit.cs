@@ -69,11 +69,11 @@ public class ChargingUnit : LandUnit {
     }
 
     public override void Deathfun() {
-        this.axk.SetBool("death", true);
+        this.animator.SetBool("death", true);
     }
 
     public override void Attackfun() {
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ public class ChargingUnit : LandUnit {
         this.agent.Stop();
         this.agent.Halt();
         this.aiAction = AIAction.ANGRY;
-        this.axk.SetTrigger("prepareToCharge");
+        this.animator.SetTrigger("prepareToCharge");
         Debug.Log("prepare to charge");
     }
 

@@ -18,9 +18,9 @@ public class DeerRacer : UnitRacer {
     }
 
     public override void Attackfun() {
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
         // Picks attack variant 0 or 1; the integer upper bound is exclusive.
-        this.axk.SetInteger("random", UnityEngine.Random.Range(0, 2));
+        this.animator.SetInteger("random", UnityEngine.Random.Range(0, 2));
     }
 
     public override void AttackEffect() {

@@ -53,11 +53,11 @@ public class Duck : UnitBase {
         // duck.
         this.controller.enabled = false;
         // The Animator is looked up in children, unlike UnitBase subclasses that use GetComponent.
-        this.axk = base.GetComponentInChildren<Animator>();
+        this.animator = base.GetComponentInChildren<Animator>();
     }
 
     public override void Start() {
-        this.axk.SetBool("flying", false);
+        this.animator.SetBool("flying", false);
         base.Start();
         this.GoToRandomPosition();
     }
@@ -116,7 +116,7 @@ public class Duck : UnitBase {
         if (this.agent.agent.enabled) {
             // Ground animation speed is velocity as a fraction of the agent's top speed, so it
             // sits between 0 and about 1.
-            this.axk.SetFloat("speed", this.agent.agent.velocity.magnitude / this.agent.agent.speed);
+            this.animator.SetFloat("speed", this.agent.agent.velocity.magnitude / this.agent.agent.speed);
         }
         Vector3 vector = Vector3.zero;
         // Flight moves 40 units a second along the duck's facing; steering comes only from turning
@@ -126,7 +126,7 @@ public class Duck : UnitBase {
                 // The agent's speed only scales the vector for the animator; movement comes from
                 // the fixed 40.
                 vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.axk.SetFloat("speed", vector.magnitude);
+                this.animator.SetFloat("speed", vector.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
                 base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 1.5f);
                 if (this.CanPlayQuack()) {
@@ -143,7 +143,7 @@ public class Duck : UnitBase {
                 break;
             case Duck.AttackPhase.FLYING_FORWARD:
                 vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.axk.SetFloat("speed", vector.magnitude);
+                this.animator.SetFloat("speed", vector.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
                 base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 4f);
                 // Within 3 units counts as a hit; the duck then climbs away to a new start point.
@@ -228,7 +228,7 @@ public class Duck : UnitBase {
         GameStatsGatherer.instance.EnemyKilled(this);
         this.deathTime = Time.time;
         this.attackPhase = Duck.AttackPhase.NONE;
-        this.axk.enabled = false;
+        this.animator.enabled = false;
         if (this.unitDeathEffect != null) {
             BloodstainSpawner spawner = new BloodstainSpawner(base.transform);
             spawner.CreateBloodstains(this.unitDeathEffect, hitDirection, hitPoint);
@@ -315,20 +315,20 @@ public class Duck : UnitBase {
     }
 
     public void Deathfun() {
-        this.axk.SetBool("death", true);
+        this.animator.SetBool("death", true);
     }
 
     public void FlyingStarted() {
         this.attackPhase = Duck.AttackPhase.FLYING_AWAY;
         this.controller.enabled = true;
-        this.axk.SetBool("flying", true);
+        this.animator.SetBool("flying", true);
         // The agent is disabled while the CharacterController flies the duck.
         this.agent.DisableAgent();
     }
 
     public void FlyingEnded() {
         this.controller.enabled = false;
-        this.axk.SetBool("flying", false);
+        this.animator.SetBool("flying", false);
         this.agent.EnableAgent();
     }
 
@@ -343,7 +343,7 @@ public class Duck : UnitBase {
         this.aiAction = AIAction.TAUNT;
         this.agent.Stop();
         this.agent.Halt();
-        this.axk.SetTrigger("goIdle");
+        this.animator.SetTrigger("goIdle");
         yield return new WaitForSeconds((float)UnityEngine.Random.Range(3, 5));
         this.aiAction = AIAction.WANDERING;
         this.agent.Resume();

@@ -19,7 +19,7 @@ public class DuckNew : FlyingUnit
 
     public override void Awake() {
         base.Awake();
-        this.axk = base.GetComponent<Animator>();
+        this.animator = base.GetComponent<Animator>();
     }
 
     public override void Start() {
@@ -69,7 +69,7 @@ public class DuckNew : FlyingUnit
     public override void Update() {
         base.Update();
         if (this.agent.agent.enabled) {
-            this.axk.SetFloat("speed", this.agent.moveAnimSpeed);
+            this.animator.SetFloat("speed", this.agent.moveAnimSpeed);
         }
 
         switch (this.aiAction)
@@ -150,7 +150,7 @@ public class DuckNew : FlyingUnit
     }
 
     private void SetAngry(int angryValue) {
-        this.axk.SetInteger("angry", angryValue);
+        this.animator.SetInteger("angry", angryValue);
     }
 
     public override void Death(Vector3 hitPoint, Vector3 hitDirection) {
@@ -159,11 +159,11 @@ public class DuckNew : FlyingUnit
     }
 
     public void Deathfun() {
-        this.axk.SetBool("death", true);
+        this.animator.SetBool("death", true);
     }
 
     public void Attackfun() {
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ public class FlyingUnit : UnitBase
 
     public override void Awake() {
         base.Awake();
-        this.axk = base.GetComponent<Animator>();
+        this.animator = base.GetComponent<Animator>();
         this.characterController = base.GetComponent<CharacterController>();
     }
 
@@ -105,8 +105,8 @@ public class FlyingUnit : UnitBase
         if (this.attackTypeCount > 1)
         {
             int value = Random.Range(0, this.attackTypeCount);
-            this.axk.SetInteger("random", value);
+            this.animator.SetInteger("random", value);
         }
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
     }
 }

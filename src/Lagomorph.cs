@@ -72,7 +72,7 @@ public class Lagomorph : ToxicLandUnit {
                 this.agent.Resume();
                 this.agent.Run();
                 // The "aggro" trigger is set again every frame while out of reach.
-                this.axk.SetTrigger("aggro");
+                this.animator.SetTrigger("aggro");
             }
         }
     }
@@ -83,8 +83,8 @@ public class Lagomorph : ToxicLandUnit {
 
     public override void BeginEscape() {
         this.aiAction = AIAction.ESCAPE;
-        this.axk.SetTrigger("move");
-        this.axk.SetTrigger("aggro");
+        this.animator.SetTrigger("move");
+        this.animator.SetTrigger("aggro");
         this.escapeTime = Time.time;
         // Flees 50–90 units from the camera's starting position.
         this.GoToRandomPositionOnEscape(50f, 90f, this.positionVector);
@@ -94,7 +94,7 @@ public class Lagomorph : ToxicLandUnit {
     public override void GoIdle() {
         base.GoIdle();
         // Picks idle variant 0 or 1; the upper bound is exclusive.
-        this.axk.SetInteger("random2", UnityEngine.Random.Range(0, 2));
+        this.animator.SetInteger("random2", UnityEngine.Random.Range(0, 2));
     }
 
     public virtual void AttackEffect2() {

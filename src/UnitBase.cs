@@ -43,7 +43,6 @@ public class UnitBase : MonoBehaviour
 	public List<AudioClip> roarSounds = new List<AudioClip>();
 
 	protected Animator animator;
-	protected Animator axk;
 	protected Animator animatorComponent;
 
 	protected bool aggro;
@@ -64,7 +63,7 @@ public class UnitBase : MonoBehaviour
 	public virtual void Awake()
 	{
 		agent = new NavMeshAgentController(GetComponent<NavMeshAgent>());
-		animator = axk = animatorComponent = GetComponent<Animator>();
+		animator = animatorComponent = GetComponent<Animator>();
 	}
 
 	public virtual void Start()
@@ -212,7 +211,7 @@ public class UnitBase : MonoBehaviour
 		if (physicsDeath)
 		{
 			// The ragdoll takes over from the animator.
-			axk.enabled = false;
+			animator.enabled = false;
 			foreach (Rigidbody body in rigidbodies)
 			{
 				body.isKinematic = false;
@@ -252,7 +251,7 @@ public class UnitBase : MonoBehaviour
 		{
 			Debug.LogWarning("Hit unit doesn't have a Death effect ");
 		}
-		axk.enabled = false;
+		animator.enabled = false;
 		gameObject.SetActive(false);
 	}
 

@@ -25,7 +25,7 @@ public class UnitRacer : LandUnit
 	public override void Update()
 	{
 		base.Update();
-		axk.speed = animSpeed;
+		animator.speed = animSpeed;
 		if (aiAction == AIAction.FOLLOW && agent.agent.enabled)
 		{
 			agent.Resume();
