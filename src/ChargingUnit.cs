@@ -47,11 +47,11 @@ public class ChargingUnit : LandUnit {
         this.aggro = true;
         if (this.aiAction != AIAction.DEAD && !immune) {
             this.health -= damage;
-            AudioSource component = base.GetComponent<AudioSource>();
-            if (!component.isPlaying && this.receiveHitsSounds.Count > 0) {
-                component.volume = 1f;
-                component.clip = this.receiveHitsSounds[UnityEngine.Random.Range(0, this.receiveHitsSounds.Count)];
-                component.Play();
+            AudioSource unitAudio = base.GetComponent<AudioSource>();
+            if (!unitAudio.isPlaying && this.receiveHitsSounds.Count > 0) {
+                unitAudio.volume = 1f;
+                unitAudio.clip = this.receiveHitsSounds[UnityEngine.Random.Range(0, this.receiveHitsSounds.Count)];
+                unitAudio.Play();
             }
             if (this.health <= 0f) {
                 this.Death(hitPoint, hitDirection);

@@ -118,17 +118,17 @@ public class Duck : UnitBase {
             // sits between 0 and about 1.
             this.animator.SetFloat("speed", this.agent.agent.velocity.magnitude / this.agent.agent.speed);
         }
-        Vector3 vector = Vector3.zero;
+        Vector3 toTarget = Vector3.zero;
         // Flight moves 40 units a second along the duck's facing; steering comes only from turning
         // toward the target, 1.5 degrees a frame away from it and 4 toward it.
         switch (this.attackPhase) {
             case Duck.AttackPhase.FLYING_AWAY:
                 // The agent's speed only scales the vector for the animator; movement comes from
                 // the fixed 40.
-                vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.animator.SetFloat("speed", vector.magnitude);
+                toTarget = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
+                this.animator.SetFloat("speed", toTarget.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
-                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 1.5f);
+                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(toTarget, Vector3.up), 1.5f);
                 if (this.CanPlayQuack()) {
                     this.PlayQuack();
                     this.lastQuackTime = Time.time;
@@ -142,10 +142,10 @@ public class Duck : UnitBase {
                 }
                 break;
             case Duck.AttackPhase.FLYING_FORWARD:
-                vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.animator.SetFloat("speed", vector.magnitude);
+                toTarget = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
+                this.animator.SetFloat("speed", toTarget.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
-                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 4f);
+                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(toTarget, Vector3.up), 4f);
                 // Within 3 units counts as a hit; the duck then climbs away to a new start point.
                 if (Vector3.Distance(this.targetPoint, base.transform.position) < 3f) {
                     this.AttackEffect();
@@ -207,7 +207,7 @@ public class Duck : UnitBase {
     /// stats, coins and stored kill count are all handled here.
     /// </summary>
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode, float damage) {
-        AudioSource component = base.GetComponent<AudioSource>();
+        AudioSource unitAudio = base.GetComponent<AudioSource>();
         if (this.shadows != null) {
             this.shadows.SetActive(false);
         }
@@ -215,8 +215,8 @@ public class Duck : UnitBase {
         // see the duck as dead.
         this.FreeAttackPoint();
         this.aiAction = AIAction.DEAD;
-        if (component.isPlaying) {
-            component.Stop();
+        if (unitAudio.isPlaying) {
+            unitAudio.Stop();
         }
         if (this.deathSounds.Count > 0) {
             AudioSource.PlayClipAtPoint(this.deathSounds[UnityEngine.Random.Range(0, this.deathSounds.Count)], base.transform.position);
@@ -274,12 +274,12 @@ public class Duck : UnitBase {
         }
         // The state is checked before the base hit changes it; only a wandering or idling duck is
         // sent into flight.
-        bool flag = false;
+        bool startFlying = false;
         if (this.aiAction == AIAction.WANDERING || this.aiAction == AIAction.TAUNT) {
-            flag = true;
+            startFlying = true;
         }
         base.TakeDamage(damage, hitPoint, hitDirection);
-        if (flag) {
+        if (startFlying) {
             this.StartAttacking();
         }
     }
@@ -293,15 +293,15 @@ public class Duck : UnitBase {
         }
         // Start point sits 20–30 units out from the target on the flat, away from the duck, and
         // 8–30 units up (a 2–5 lift times 4–6), e.g. 25 out and 3×5=15 up.
-        Vector3 b = new Vector3(0f, UnityEngine.Random.Range(2f, 5f), 0f);
-        Vector3 normalized = base.transform.position - this.objectToAttack.position;
+        Vector3 lift = new Vector3(0f, UnityEngine.Random.Range(2f, 5f), 0f);
+        Vector3 away = base.transform.position - this.objectToAttack.position;
         // The height is zeroed before normalizing so the distance out is measured on the ground
         // plane.
-        normalized.y = 0f;
-        normalized.Normalize();
-        float num = UnityEngine.Random.Range(4f, 6f);
-        float num2 = UnityEngine.Random.Range(20f, 30f);
-        Vector3 result2 = normalized * num2 + b * num + this.objectToAttack.position;
+        away.y = 0f;
+        away.Normalize();
+        float liftScale = UnityEngine.Random.Range(4f, 6f);
+        float distance = UnityEngine.Random.Range(20f, 30f);
+        Vector3 result2 = away * distance + lift * liftScale + this.objectToAttack.position;
         return result2;
     }
 

@@ -104,8 +104,8 @@ public class FlyingUnit : UnitBase
         // "random" is only set with two or more types, e.g. 3 types give 0, 1 or 2.
         if (this.attackTypeCount > 1)
         {
-            int value = Random.Range(0, this.attackTypeCount);
-            this.animator.SetInteger("random", value);
+            int attackType = Random.Range(0, this.attackTypeCount);
+            this.animator.SetInteger("random", attackType);
         }
         this.animator.SetTrigger("attack");
     }

@@ -18,8 +18,8 @@ public class HealthBar : MonoBehaviour
 	public static void CreateNewHealthBar(UnitBase unit)
 	{
 		GameObject go = (GameObject) Instantiate(Resources.Load("SniperEngine/Prefabs/HealthBar"));
-		var health = go.GetComponent<HealthBar>();
-		health.SetUnit(unit);
+		var healthBar = go.GetComponent<HealthBar>();
+		healthBar.SetUnit(unit);
 	}
 	
 	public float Value 
@@ -93,9 +93,9 @@ public class HealthBar : MonoBehaviour
 
 			transform.position = myUnit.transform.position + Vector3.up * myUnit.agent.height * myUnit.transform.localScale.y;
 
-			Vector3 tempDir = new Vector3(transform.position.x,0,transform.position.z);
+			Vector3 barPos = new Vector3(transform.position.x,0,transform.position.z);
 			Vector3 cameraPos = new Vector3(CameraLook.instance.camera.transform.position.x,0,CameraLook.instance.camera.transform.position.z);
-			transform.rotation = Quaternion.LookRotation(tempDir-cameraPos);
+			transform.rotation = Quaternion.LookRotation(barPos-cameraPos);
 
 			// Once timeToShow (2 s) passes with no change in health, the bar hides again.
 			if(showing && Time.time > timeShowingStarted + timeToShow)

@@ -117,18 +117,18 @@ public class LandUnit : UnitBase {
 	}
 
 	public virtual void WanderingCase() {
-		bool animatorContainsAgressive = false;
+		bool animatorContainsGoIdle = false;
 
 		// The flag is set only if the animator has a "goIdle" parameter; without it the unit just
 		// keeps walking to random spots.
 		foreach (AnimatorControllerParameter parameter in animator.parameters) {
 			if (parameter.name == "goIdle") {
-				animatorContainsAgressive = true;
+				animatorContainsGoIdle = true;
 			}
 		}
 
 		if (agent.agent.enabled) {
-			if (animatorContainsAgressive) {
+			if (animatorContainsGoIdle) {
 				// Example: last taunt at 5s with a 12s wait gives the next idle after 17s.
 				if (timeOfLastTaunt + timeBeforeTaunt < Time.time) {
 					timeOfLastTaunt = Time.time;

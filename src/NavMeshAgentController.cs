@@ -102,8 +102,8 @@ public class NavMeshAgentController {
     }
     public float GetDistanceFromPoint2D(Vector3 point) {
         Vector2 position = new Vector2(agent.transform.position.x, agent.transform.position.z);
-        Vector2 cameraPosition = new Vector2(point.x, point.z);
-        return Vector3.Distance(position, cameraPosition);
+        Vector2 pointPosition = new Vector2(point.x, point.z);
+        return Vector3.Distance(position, pointPosition);
     }
     
     public float height {

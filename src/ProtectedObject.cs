@@ -76,21 +76,21 @@ public class ProtectedObject : UnitBase
 	/// </summary>
 	public virtual UnitAttackPoint GetClosestFreePoint(Vector3 position)
 	{
-		UnitAttackPoint unitAttackPoint = null;
-		float num = float.MaxValue;
+		UnitAttackPoint closestPoint = null;
+		float closestDistance = float.MaxValue;
 		foreach (UnitAttackPoint attackPoint in attackPoints)
 		{
-			if (Vector3.Distance(attackPoint.transform.position, position) < num && !attackPoint.used)
+			if (Vector3.Distance(attackPoint.transform.position, position) < closestDistance && !attackPoint.used)
 			{
-				num = Vector3.Distance(attackPoint.transform.position, position);
-				unitAttackPoint = attackPoint;
+				closestDistance = Vector3.Distance(attackPoint.transform.position, position);
+				closestPoint = attackPoint;
 			}
 		}
-		if (unitAttackPoint == null)
+		if (closestPoint == null)
 		{
-			unitAttackPoint = PickupController.instance.pickup.GetClosestFreePoint(base.transform.position);
+			closestPoint = PickupController.instance.pickup.GetClosestFreePoint(base.transform.position);
 		}
-		return unitAttackPoint;
+		return closestPoint;
 	}
 
 	public void ShakeSLR(float time = 0.3f)
