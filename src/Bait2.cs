@@ -27,7 +27,7 @@ public class Bait2 : Bait {
 		onLand=true;
 		
 		if(baitGasParticlePrefab != null) {
-			baitGasParticle = Instantiate(baitGasParticlePrefab, transform.position, transform.rotation) as GameObject;
+			baitGasParticle = Instantiate(baitGasParticlePrefab, transform.position, transform.rotation);
         }
 		
 		if(shell != null) {
@@ -45,7 +45,7 @@ public class Bait2 : Bait {
 		// The z component of the quaternion gets a raw random value, not an angle, so the shell's
 		// orientation only varies randomly.
 		Quaternion shellRotatio= new Quaternion (transform.rotation.x,transform.rotation.y,Random.Range(0, 360),transform.rotation.w);
-		spawnedShell=(GameObject)Instantiate(shell, transform.position, shellRotatio);
+		spawnedShell=Instantiate(shell, transform.position, shellRotatio);
 		// Random.Range with int arguments excludes the maximum, so x and z are each one of -400,
 		// -200, 0 or 200, and y is 0 or 1000.
 		Vector3 shellSpin= new Vector3 (Random.Range(-2,2)*200, Random.Range(0,2)*1000, Random.Range(-2,2)*200);

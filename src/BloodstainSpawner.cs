@@ -33,10 +33,10 @@ public class BloodstainSpawner
 
         // Each call replaces the stored effect, so AddVelocity and RemoveParent act only on the
         // most recent one.
-        bloodstains = (Transform)Object.Instantiate(unit.unitHitEffect, hitPoint + hit.normal*0.03f, Quaternion.LookRotation(-hit.normal));
+        bloodstains = Object.Instantiate(unit.unitHitEffect, hitPoint + hit.normal*0.03f, Quaternion.LookRotation(-hit.normal));
         if (unit.unitHitEffect1 != null)
         {
-            bloodstains1 = (Transform)Object.Instantiate(unit.unitHitEffect1, hitPoint + hit.normal * 0.03f, Quaternion.LookRotation(-hit.normal));
+            bloodstains1 = Object.Instantiate(unit.unitHitEffect1, hitPoint + hit.normal * 0.03f, Quaternion.LookRotation(-hit.normal));
         }
 
 		ParticleSystem particleSystem = bloodstains.GetComponent<ParticleSystem>();
@@ -47,13 +47,13 @@ public class BloodstainSpawner
     public GameObject CreateBloodstains(Transform unitDeathEffect, Vector3 direction, Vector3 hitPosition)
     {
         hitPoint = hitPosition;
-        bloodstains = (Transform)Object.Instantiate(unitDeathEffect, hitPosition, Quaternion.identity);
+        bloodstains = Object.Instantiate(unitDeathEffect, hitPosition, Quaternion.identity);
 
         // The unit and hit used here are those stored by the last hit call; with no earlier hit,
         // unit is null and the second effect is skipped.
         if (unit != null && unit.unitHitEffect1 != null)
         {
-            bloodstains1 = (Transform)Object.Instantiate(unit.unitHitEffect1, hitPoint + hit.normal * 0.03f, Quaternion.LookRotation(-hit.normal));
+            bloodstains1 = Object.Instantiate(unit.unitHitEffect1, hitPoint + hit.normal * 0.03f, Quaternion.LookRotation(-hit.normal));
         }
 
         ParticleSystem particleSystem = bloodstains.GetComponent<ParticleSystem>();

@@ -26,8 +26,7 @@ public class ChargingUnit : LandUnit {
             PrepareToChargeStart();
         }
 
-        AIAction action = this.aiAction;
-        if(action == AIAction.ANGRY) {
+        if(this.aiAction == AIAction.ANGRY) {
             this.LookAtPlayer();
         }
     }

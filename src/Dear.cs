@@ -12,7 +12,7 @@ public class Dear : UnitBase {
     /// <summary>
     /// Starts at the lowest float so CanAttack is true on the very first check.
     /// </summary>
-    private float lastAttackTime = -3.40282347E+38f;
+    private float lastAttackTime = float.MinValue;
 
     public Dear() {
     }

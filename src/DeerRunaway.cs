@@ -36,7 +36,7 @@ public class DeerRunaway : SeekingUnit {
 
     public override void EscapeCase() {
         // The lowest float marks "no escape started"; only a finished path ends the escape.
-        if (this.agent.agent.enabled && this.escapeTime != -3.40282347E+38f && this.agent.pathComplete()) {
+        if (this.agent.agent.enabled && this.escapeTime != float.MinValue && this.agent.pathComplete()) {
             this.CancelAttack();
             this.aiAction = AIAction.WANDERING;
             this.GoToRandomPosition();

@@ -165,7 +165,7 @@ public class Duck : UnitBase {
                     // exclusive) the duck idles instead of walking on.
                     if (this.timeOfLastIdle + this.timeBetweenIdles < Time.time) {
                         this.GoIdle();
-                        this.timeBetweenIdles = (float)UnityEngine.Random.Range(1, 3);
+                        this.timeBetweenIdles = UnityEngine.Random.Range(1, 3);
                     }
                     else if (this.agent.remainingDistance < 3f) {
                         this.GoToRandomPosition();
@@ -288,8 +288,7 @@ public class Duck : UnitBase {
         if (this.objectToAttack == null) {
             // With no target the start point is 250–400 units above the camera, within ±50 units
             // sideways.
-            Vector3 result = Camera.main.transform.position + new Vector3((float)UnityEngine.Random.Range(-50, 50), (float)UnityEngine.Random.Range(250, 400), (float)UnityEngine.Random.Range(-50, 50));
-            return result;
+            return Camera.main.transform.position + new Vector3(UnityEngine.Random.Range(-50, 50), UnityEngine.Random.Range(250, 400), UnityEngine.Random.Range(-50, 50));
         }
         // Start point sits 20–30 units out from the target on the flat, away from the duck, and
         // 8–30 units up (a 2–5 lift times 4–6), e.g. 25 out and 3×5=15 up.
@@ -301,14 +300,12 @@ public class Duck : UnitBase {
         away.Normalize();
         float liftScale = UnityEngine.Random.Range(4f, 6f);
         float distance = UnityEngine.Random.Range(20f, 30f);
-        Vector3 result2 = away * distance + lift * liftScale + this.objectToAttack.position;
-        return result2;
+        return away * distance + lift * liftScale + this.objectToAttack.position;
     }
 
     public Vector3 GetEnemyAttackPoint() {
         if (this.objectToAttack != null) {
-            Vector3 result = this.objectToAttack.position + Vector3.up * 0f; 
-            return result;
+            return this.objectToAttack.position + Vector3.up * 0f;
         }
         // Without a target a swoop aims at a new start point instead.
         return this.GetStartAttackPoint();
@@ -344,7 +341,7 @@ public class Duck : UnitBase {
         this.agent.Stop();
         this.agent.Halt();
         this.animator.SetTrigger("goIdle");
-        yield return new WaitForSeconds((float)UnityEngine.Random.Range(3, 5));
+        yield return new WaitForSeconds(UnityEngine.Random.Range(3, 5));
         this.aiAction = AIAction.WANDERING;
         this.agent.Resume();
         this.agent.Walk();

@@ -12,7 +12,7 @@ public class DuckNew : FlyingUnit
     /// <summary>
     /// Starts at the lowest float so the first CanAttack check passes.
     /// </summary>
-    private float lastAttackTime = -3.40282347E+38f;
+    private float lastAttackTime = float.MinValue;
 
     public DuckNew() {
     }

@@ -32,8 +32,7 @@ public class FlyingUnit : UnitBase
 
     public override void Update() {
         base.Update();
-        AIAction action = this.aiAction;
-        if (action != AIAction.ATTACKING) {
+        if (this.aiAction != AIAction.ATTACKING) {
         }
         else
         {

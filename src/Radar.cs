@@ -24,7 +24,7 @@ public class Radar : MonoBehaviour
 
 	public void AddUnitToRadar(UnitBase unit)
 	{
-		Transform blip = (Transform)Instantiate(blipPrefab);
+		Transform blip = Instantiate(blipPrefab);
 		blip.parent = transform;
 		units.Add(unit);
 		blips.Add(blip);

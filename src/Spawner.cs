@@ -98,7 +98,7 @@ public class Spawner : MonoBehaviour
 
 	private UnitBase Spawn(Transform prefab)
 	{
-		Transform unitTransform = (Transform)Instantiate(prefab, GetSpawnPosition(), Quaternion.identity);
+		Transform unitTransform = Instantiate(prefab, GetSpawnPosition(), Quaternion.identity);
 		UnitBase unit = unitTransform.GetComponent<UnitBase>();
 		enemies.Add(unit);
 		return unit;
