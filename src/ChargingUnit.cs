@@ -26,8 +26,7 @@ public class ChargingUnit : LandUnit {
             PrepareToChargeStart();
         }
 
-        AIAction action = this.aiAction;
-        if(action == AIAction.ANGRY) {
+        if(this.aiAction == AIAction.ANGRY) {
             this.LookAtPlayer();
         }
     }
@@ -47,11 +46,11 @@ public class ChargingUnit : LandUnit {
         this.aggro = true;
         if (this.aiAction != AIAction.DEAD && !immune) {
             this.health -= damage;
-            AudioSource component = base.GetComponent<AudioSource>();
-            if (!component.isPlaying && this.receiveHitsSounds.Count > 0) {
-                component.volume = 1f;
-                component.clip = this.receiveHitsSounds[UnityEngine.Random.Range(0, this.receiveHitsSounds.Count)];
-                component.Play();
+            AudioSource unitAudio = base.GetComponent<AudioSource>();
+            if (!unitAudio.isPlaying && this.receiveHitsSounds.Count > 0) {
+                unitAudio.volume = 1f;
+                unitAudio.clip = this.receiveHitsSounds[UnityEngine.Random.Range(0, this.receiveHitsSounds.Count)];
+                unitAudio.Play();
             }
             if (this.health <= 0f) {
                 this.Death(hitPoint, hitDirection);
@@ -69,11 +68,11 @@ public class ChargingUnit : LandUnit {
     }
 
     public override void Deathfun() {
-        this.axk.SetBool("death", true);
+        this.animator.SetBool("death", true);
     }
 
     public override void Attackfun() {
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
     }
 
     /// <summary>
@@ -84,7 +83,7 @@ public class ChargingUnit : LandUnit {
         this.agent.Stop();
         this.agent.Halt();
         this.aiAction = AIAction.ANGRY;
-        this.axk.SetTrigger("prepareToCharge");
+        this.animator.SetTrigger("prepareToCharge");
         Debug.Log("prepare to charge");
     }
 

@@ -53,11 +53,11 @@ public class Duck : UnitBase {
         // duck.
         this.controller.enabled = false;
         // The Animator is looked up in children, unlike UnitBase subclasses that use GetComponent.
-        this.axk = base.GetComponentInChildren<Animator>();
+        this.animator = base.GetComponentInChildren<Animator>();
     }
 
     public override void Start() {
-        this.axk.SetBool("flying", false);
+        this.animator.SetBool("flying", false);
         base.Start();
         this.GoToRandomPosition();
     }
@@ -116,19 +116,19 @@ public class Duck : UnitBase {
         if (this.agent.agent.enabled) {
             // Ground animation speed is velocity as a fraction of the agent's top speed, so it
             // sits between 0 and about 1.
-            this.axk.SetFloat("speed", this.agent.agent.velocity.magnitude / this.agent.agent.speed);
+            this.animator.SetFloat("speed", this.agent.agent.velocity.magnitude / this.agent.agent.speed);
         }
-        Vector3 vector = Vector3.zero;
+        Vector3 toTarget = Vector3.zero;
         // Flight moves 40 units a second along the duck's facing; steering comes only from turning
         // toward the target, 1.5 degrees a frame away from it and 4 toward it.
         switch (this.attackPhase) {
             case Duck.AttackPhase.FLYING_AWAY:
                 // The agent's speed only scales the vector for the animator; movement comes from
                 // the fixed 40.
-                vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.axk.SetFloat("speed", vector.magnitude);
+                toTarget = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
+                this.animator.SetFloat("speed", toTarget.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
-                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 1.5f);
+                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(toTarget, Vector3.up), 1.5f);
                 if (this.CanPlayQuack()) {
                     this.PlayQuack();
                     this.lastQuackTime = Time.time;
@@ -142,10 +142,10 @@ public class Duck : UnitBase {
                 }
                 break;
             case Duck.AttackPhase.FLYING_FORWARD:
-                vector = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
-                this.axk.SetFloat("speed", vector.magnitude);
+                toTarget = (this.targetPoint - base.transform.position).normalized * this.agent.agent.speed;
+                this.animator.SetFloat("speed", toTarget.magnitude);
                 this.controller.Move(base.transform.forward * 40f * Time.deltaTime);
-                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(vector, Vector3.up), 4f);
+                base.transform.rotation = Quaternion.RotateTowards(base.transform.rotation, Quaternion.LookRotation(toTarget, Vector3.up), 4f);
                 // Within 3 units counts as a hit; the duck then climbs away to a new start point.
                 if (Vector3.Distance(this.targetPoint, base.transform.position) < 3f) {
                     this.AttackEffect();
@@ -165,7 +165,7 @@ public class Duck : UnitBase {
                     // exclusive) the duck idles instead of walking on.
                     if (this.timeOfLastIdle + this.timeBetweenIdles < Time.time) {
                         this.GoIdle();
-                        this.timeBetweenIdles = (float)UnityEngine.Random.Range(1, 3);
+                        this.timeBetweenIdles = UnityEngine.Random.Range(1, 3);
                     }
                     else if (this.agent.remainingDistance < 3f) {
                         this.GoToRandomPosition();
@@ -207,7 +207,7 @@ public class Duck : UnitBase {
     /// stats, coins and stored kill count are all handled here.
     /// </summary>
     public override void Death(Vector3 hitPoint, Vector3 hitDirection, Bullet.HitMode hitmode, float damage) {
-        AudioSource component = base.GetComponent<AudioSource>();
+        AudioSource unitAudio = base.GetComponent<AudioSource>();
         if (this.shadows != null) {
             this.shadows.SetActive(false);
         }
@@ -215,8 +215,8 @@ public class Duck : UnitBase {
         // see the duck as dead.
         this.FreeAttackPoint();
         this.aiAction = AIAction.DEAD;
-        if (component.isPlaying) {
-            component.Stop();
+        if (unitAudio.isPlaying) {
+            unitAudio.Stop();
         }
         if (this.deathSounds.Count > 0) {
             AudioSource.PlayClipAtPoint(this.deathSounds[UnityEngine.Random.Range(0, this.deathSounds.Count)], base.transform.position);
@@ -228,7 +228,7 @@ public class Duck : UnitBase {
         GameStatsGatherer.instance.EnemyKilled(this);
         this.deathTime = Time.time;
         this.attackPhase = Duck.AttackPhase.NONE;
-        this.axk.enabled = false;
+        this.animator.enabled = false;
         if (this.unitDeathEffect != null) {
             BloodstainSpawner spawner = new BloodstainSpawner(base.transform);
             spawner.CreateBloodstains(this.unitDeathEffect, hitDirection, hitPoint);
@@ -274,12 +274,12 @@ public class Duck : UnitBase {
         }
         // The state is checked before the base hit changes it; only a wandering or idling duck is
         // sent into flight.
-        bool flag = false;
+        bool startFlying = false;
         if (this.aiAction == AIAction.WANDERING || this.aiAction == AIAction.TAUNT) {
-            flag = true;
+            startFlying = true;
         }
         base.TakeDamage(damage, hitPoint, hitDirection);
-        if (flag) {
+        if (startFlying) {
             this.StartAttacking();
         }
     }
@@ -288,47 +288,44 @@ public class Duck : UnitBase {
         if (this.objectToAttack == null) {
             // With no target the start point is 250–400 units above the camera, within ±50 units
             // sideways.
-            Vector3 result = Camera.main.transform.position + new Vector3((float)UnityEngine.Random.Range(-50, 50), (float)UnityEngine.Random.Range(250, 400), (float)UnityEngine.Random.Range(-50, 50));
-            return result;
+            return Camera.main.transform.position + new Vector3(UnityEngine.Random.Range(-50, 50), UnityEngine.Random.Range(250, 400), UnityEngine.Random.Range(-50, 50));
         }
         // Start point sits 20–30 units out from the target on the flat, away from the duck, and
         // 8–30 units up (a 2–5 lift times 4–6), e.g. 25 out and 3×5=15 up.
-        Vector3 b = new Vector3(0f, UnityEngine.Random.Range(2f, 5f), 0f);
-        Vector3 normalized = base.transform.position - this.objectToAttack.position;
+        Vector3 lift = new Vector3(0f, UnityEngine.Random.Range(2f, 5f), 0f);
+        Vector3 away = base.transform.position - this.objectToAttack.position;
         // The height is zeroed before normalizing so the distance out is measured on the ground
         // plane.
-        normalized.y = 0f;
-        normalized.Normalize();
-        float num = UnityEngine.Random.Range(4f, 6f);
-        float num2 = UnityEngine.Random.Range(20f, 30f);
-        Vector3 result2 = normalized * num2 + b * num + this.objectToAttack.position;
-        return result2;
+        away.y = 0f;
+        away.Normalize();
+        float liftScale = UnityEngine.Random.Range(4f, 6f);
+        float distance = UnityEngine.Random.Range(20f, 30f);
+        return away * distance + lift * liftScale + this.objectToAttack.position;
     }
 
     public Vector3 GetEnemyAttackPoint() {
         if (this.objectToAttack != null) {
-            Vector3 result = this.objectToAttack.position + Vector3.up * 0f; 
-            return result;
+            return this.objectToAttack.position + Vector3.up * 0f;
         }
         // Without a target a swoop aims at a new start point instead.
         return this.GetStartAttackPoint();
     }
 
     public void Deathfun() {
-        this.axk.SetBool("death", true);
+        this.animator.SetBool("death", true);
     }
 
     public void FlyingStarted() {
         this.attackPhase = Duck.AttackPhase.FLYING_AWAY;
         this.controller.enabled = true;
-        this.axk.SetBool("flying", true);
+        this.animator.SetBool("flying", true);
         // The agent is disabled while the CharacterController flies the duck.
         this.agent.DisableAgent();
     }
 
     public void FlyingEnded() {
         this.controller.enabled = false;
-        this.axk.SetBool("flying", false);
+        this.animator.SetBool("flying", false);
         this.agent.EnableAgent();
     }
 
@@ -343,8 +340,8 @@ public class Duck : UnitBase {
         this.aiAction = AIAction.TAUNT;
         this.agent.Stop();
         this.agent.Halt();
-        this.axk.SetTrigger("goIdle");
-        yield return new WaitForSeconds((float)UnityEngine.Random.Range(3, 5));
+        this.animator.SetTrigger("goIdle");
+        yield return new WaitForSeconds(UnityEngine.Random.Range(3, 5));
         this.aiAction = AIAction.WANDERING;
         this.agent.Resume();
         this.agent.Walk();

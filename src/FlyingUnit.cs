@@ -21,7 +21,7 @@ public class FlyingUnit : UnitBase
 
     public override void Awake() {
         base.Awake();
-        this.axk = base.GetComponent<Animator>();
+        this.animator = base.GetComponent<Animator>();
         this.characterController = base.GetComponent<CharacterController>();
     }
 
@@ -32,8 +32,7 @@ public class FlyingUnit : UnitBase
 
     public override void Update() {
         base.Update();
-        AIAction action = this.aiAction;
-        if (action != AIAction.ATTACKING) {
+        if (this.aiAction != AIAction.ATTACKING) {
         }
         else
         {
@@ -104,9 +103,9 @@ public class FlyingUnit : UnitBase
         // "random" is only set with two or more types, e.g. 3 types give 0, 1 or 2.
         if (this.attackTypeCount > 1)
         {
-            int value = Random.Range(0, this.attackTypeCount);
-            this.axk.SetInteger("random", value);
+            int attackType = Random.Range(0, this.attackTypeCount);
+            this.animator.SetInteger("random", attackType);
         }
-        this.axk.SetTrigger("attack");
+        this.animator.SetTrigger("attack");
     }
 }
