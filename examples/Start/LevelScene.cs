@@ -176,7 +176,7 @@ namespace Start
 			Add<PickupController>(pickupController).playerPositions = playerPositions;
 
 			GameObject spawner = Child(root, "Spawner");
-			Spawner spawnerComponent = Add<Spawner>(spawner);
+			Add<Spawner>(spawner);
 			for (int i = 0; i < 4; i++)
 				Child(spawner, "Point" + i).transform.localPosition = Quaternion.Euler(0f, i * 90f, 0f) * new Vector3(0f, 0f, 50f);
 
@@ -481,7 +481,7 @@ namespace Start
 		static GameObject HealthBarPrefab(string name, Type type)
 		{
 			GameObject root = Engine.CreatePrefab(name);
-			Fill((Component)root.AddComponent(type), root, "myUnit");
+			Fill(root.AddComponent(type), root, "myUnit");
 			return root;
 		}
 
