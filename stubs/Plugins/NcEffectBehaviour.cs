@@ -8,8 +8,8 @@ public class NcEffectBehaviour : MonoBehaviour
 	/// new speed rate at runtime.</summary>
 	public static void AdjustSpeedRuntime(GameObject target, float fSpeedRate)
 	{
-		foreach (NcEffectBehaviour com in target.GetComponentsInChildren<NcEffectBehaviour>(true))
-			com.OnUpdateEffectSpeed(fSpeedRate, true);
+		foreach (NcEffectBehaviour effect in target.GetComponentsInChildren<NcEffectBehaviour>(true))
+			effect.OnUpdateEffectSpeed(fSpeedRate, true);
 	}
 
 	/// <summary>What a component adjusts when the effect speed changes; the base has nothing to
