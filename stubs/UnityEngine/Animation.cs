@@ -4,7 +4,6 @@
 // one playing, when that trigger is set or that bool is set true.
 // A playing clip sends each of its animation events (AnimationClip.AddEvent) to its object as the
 // clip's time passes the event's time. Nothing is drawn or moved.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

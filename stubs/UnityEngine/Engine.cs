@@ -24,7 +24,7 @@ namespace UnityEngine
 			Runtime.Frame(deltaTime);
 		}
 
-		/// <summary>Steps frames of the given length until the given game time (scaled) has passed, or
+		/// <summary>Steps frames of the given length until the given time (unscaled) has passed, or
 		/// at most maxFrames frames.</summary>
 		public static void Run(float seconds, float deltaTime = 0.02f, int maxFrames = 100000)
 		{

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's navigation, plain: there is no mesh; a NavMeshAgent walks its
 // transform straight to its destination at its speed each frame, and NavMesh.SamplePosition
 // returns the point it is given.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

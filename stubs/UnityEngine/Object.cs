@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.Object: the base of every engine object.
 // A destroyed object compares equal to null, as in the engine.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
