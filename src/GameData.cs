@@ -2336,7 +2336,6 @@ public class GameData
 				break;
 			case 1:
 				UnitySceneManager.LoadUnityScene ("DF_sunny");
-				// Unlike the other random cases, this switch has no default branch.
 				break;
 			case 2:
 				UnitySceneManager.LoadUnityScene ("DF_cloudy");
@@ -2396,6 +2395,7 @@ public class GameData
 		case 109:
 			rand = Random.Range (0, 4);
 			
+			// Unlike the other random cases, this switch has no default branch.
 			switch (rand)
 			{
 			case 0:
