@@ -269,7 +269,7 @@ public class EnemyCarControler : MonoBehaviour
 					turnRightIsPossible = false;
 				}
 			}
-			// The lane at roadEdge - 1 is the last one a car can turn right from.
+			// No car turns right from the last lane, roadEdge - 1.
 			if (this.trackController.lane == ConfRacer.roadEdge - 1)
 			{
 				turnRightIsPossible = false;
