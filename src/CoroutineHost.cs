@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs coroutines for classes that are not MonoBehaviours (PowerUp); created on first use, so its
-/// coroutines end with the scene.
+/// Runs coroutines for classes that are not MonoBehaviours (PowerUp); created on first use and kept
+/// across scene loads, as the PowerUp objects it serves are.
 /// </summary>
 public class CoroutineHost : MonoBehaviour
 {
@@ -13,7 +13,10 @@ public class CoroutineHost : MonoBehaviour
 		get
 		{
 			if (instance == null)
+			{
 				instance = new GameObject("CoroutineHost").AddComponent<CoroutineHost>();
+				DontDestroyOnLoad(instance.gameObject);
+			}
 			return instance;
 		}
 	}

@@ -144,6 +144,19 @@ namespace Game.Tests
 			Frames(1);
 			Engine.SetKey(KeyCode.X, false);
 			Assert.Single(UnityEngine.Object.FindObjectsOfType<BaitGranade>());
+
+			// a meat thrown just before a restart blocks its slot for three seconds only
+			PlayerPrefs.SetString("Equip_Items_1", "MEATBOX");
+			ShopCont.Instance.FoundItem(Items.MEATBOX).BuyOne(2);
+			IAP.StoreManager.Instance.AddGameItems(IAP.GameItemID.MEATBOX, 2);
+			PlayerScene.Load();
+			PlayerScene.Tap("PowerUp1");
+			PlayerScene.Tap("PauseButton");
+			PlayerScene.Tap(MenuManager.Instance.transform.Find("Pause").GetComponent<PausePanel>().restart.transform);
+			Engine.Run(5f);
+			PlayerScene.Tap("PowerUp1");
+			Assert.Equal(0, ShopCont.Instance.GetAmountCount(Items.MEATBOX));
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<Bait2>());
 		}
 
 		[Fact]
